@@ -1,0 +1,38 @@
+using System.Security.Cryptography.Xml;
+using System.Xml;
+namespace Drararel.Framework.Core.Certificado
+{
+    public class SignedXmlWithId : SignedXml
+    {
+        public SignedXmlWithId(XmlDocument xml)
+            : base(xml)
+        {
+        }
+
+        public SignedXmlWithId(XmlElement xmlElement)
+            : base(xmlElement)
+        {
+        }
+
+        /// <summary>
+        /// When the base lookup returns null, every element is scanned in document order for an
+        /// "Id" or "id" attribute equal to id. The first match is returned, otherwise null.
+        /// </summary>
+        public override XmlElement GetIdElement(XmlDocument doc, string id)
+        {
+            var elem = base.GetIdElement(doc, id);
+            if (elem == null)
+            {
+                var nl = doc.GetElementsByTagName("*");
+                var enu = nl.GetEnumerator();
+                while (elem == null && enu.MoveNext())
+                {
+                    var node = enu.Current as XmlElement;
+                    if (node != null && (node.HasAttribute("Id") && node.Attributes["Id"].Value == id || node.HasAttribute("id") && node.Attributes["id"].Value == id))
+                        elem = node;
+                }
+            }
+            return elem;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using FastReport.Web;
+
+namespace Drararel.VisualContab.Api.Reports
+{
+    public class VisualizarRelatorioViewModel
+    {
+        public WebReport WebReport { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using Drararel.VisualContab.DomainModel.FolhaPagamento;
+using Drararel.VisualContab.Services.Base;
+
+namespace Drararel.VisualContab.Services.FolhaPagamento.DTO
+{
+    /// <summary>
+    /// Listing result whose items are Dissidio entities.
+    /// </summary>
+    public class GetDissidioDTO : GetBaseDTO<Dissidio>
+    {
+    }
+}

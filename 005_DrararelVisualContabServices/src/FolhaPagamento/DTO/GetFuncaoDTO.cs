@@ -1,0 +1,13 @@
+using Drararel.VisualContab.DomainModel.FolhaPagamento;
+using Drararel.VisualContab.Services.Base;
+
+namespace Drararel.VisualContab.Services.FolhaPagamento.DTO
+{
+    /// <summary>
+    /// Listing result whose items are Funcao entities.
+    /// </summary>
+    public class GetFuncaoDTO : GetBaseDTO<Funcao>
+    {
+
+    }
+}

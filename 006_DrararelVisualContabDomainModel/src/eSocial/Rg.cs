@@ -1,0 +1,29 @@
+using Drararel.Framework.Core.Convert;
+using System;
+using System.Xml.Serialization;
+using Drararel.VisualContab.DomainModel.Interfaces;
+
+namespace Drararel.VisualContab.DomainModel.eSocial;
+
+/// <summary>
+/// Identity card data.
+/// </summary>
+[Serializable]
+public class Rg 
+{
+    [XmlElement(ElementName = "nrRg", Order = 1)]
+    public string NumeroRg { get; set; }
+
+    [XmlElement(ElementName = "orgaoEmissor", Order = 2)]
+    public string OrgaoEmissor { get; set; }
+
+    [XmlIgnore]
+    public DateTime DataExpedicao { get; set; }
+
+    /// <summary>
+    /// Day-month-year. An unset date gives 01-01-0001.
+    /// </summary>
+    [XmlElement(ElementName = "dtExped", Order = 3)]
+    public string DataExpedicaoStr { get => this.DataExpedicao.ToString("dd-MM-yyyy");
+        set { } }
+}

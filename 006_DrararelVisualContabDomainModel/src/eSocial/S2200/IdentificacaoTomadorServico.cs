@@ -1,0 +1,19 @@
+using System.Xml.Serialization;
+
+namespace Drararel.VisualContab.DomainModel.eSocial.S2200;
+
+[Serializable]
+public class IdentificacaoTomadorServico
+{
+    [XmlElement(ElementName = "tpInsc", Order = 1)]
+    public int TipoInscricao { get; set; }
+
+    [XmlElement(ElementName = "nrInsc", Order = 2)]
+    public string NumeroInscricao { get; set; }
+
+    /// <summary>
+    /// Optional nested establishment, omitted when null.
+    /// </summary>
+    [XmlElement(ElementName = "ideEstabVinc", Order = 3)]
+    public IdentificacaoEstabelecimentoVinculado IdeEstabVinc { get; set; }
+}

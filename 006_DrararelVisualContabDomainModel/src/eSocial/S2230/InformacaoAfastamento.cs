@@ -1,0 +1,32 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Drararel.VisualContab.DomainModel.eSocial.S2230
+{
+    /// <summary>
+    /// Leave information. The retification member is also written as an element named
+    /// infoAfastamento, nested inside the infoAfastamento element.
+    /// </summary>
+    [Serializable]
+    public class InformacaoAfastamento
+    {
+        #region Atributos
+
+        /// <Informações referentes ao inicio do afastamento do trabalhador>
+        [XmlElement(ElementName = "iniAfastamento", Order = 1)]
+        public InicioAfastamento InicioAfastamento { get; set; }
+
+        /// <Informações de retificação de evento anterior>
+        [XmlElement(ElementName = "infoAfastamento", Order = 2)]
+        public InformacaoRetificacao InformacaoRetificacao { get; set; }
+
+        /// <Informações do fim do afastamento do trabalhador>
+        [XmlElement(ElementName = "fimAfastamento", Order = 3)]
+        public FimAfastamento FimAfastamento { get; set; }
+
+        #endregion Atributos
+
+        #region Constructores
+        #endregion Constructores
+    }
+}
