@@ -32,7 +32,7 @@ namespace Drararel.Framework.Core.Helpers.Sort
                 if (string.IsNullOrWhiteSpace(param))
                     continue;
 
-                var propertyFromQueryName = param.Split(" ")[0];
+                var propertyFromQueryName = param.Split(' ')[0];
                 var objectProperty = propertyInfos.FirstOrDefault(pi => pi.Name.Equals(propertyFromQueryName, StringComparison.InvariantCultureIgnoreCase));
 
                 if (objectProperty == null)

@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Builds everything and runs the tests: starts the stand-ins the tests use, then `dotnet test`
+# on the solution (net10.0 tests, and net48 tests under Mono inside Xvfb).
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+bash stubs/db/start-db.sh
+xvfb-run -a dotnet test VisualContab.sln
