@@ -268,12 +268,16 @@ namespace Drararel.Framework.Certificado
 
             if (rsaKey is RSACryptoServiceProvider csp) //if certificate is A3
             {
-                signedXml.SigningKey = LerDispositivo(csp, pin, tipoCertificado);
+                // An A1 key (type 0) is the certificate's own key: reopening its container by name
+                // is not portable (Mono makes a new key), so it is used as is.
+                signedXml.SigningKey = tipoCertificado == 0 ? csp : LerDispositivo(csp, pin, tipoCertificado);
             }
             if (rsaKey is RSACng rsaCng) //if the certificate has been installed
             {
                 signedXml.SigningKey = rsaCng;
             }
+            // Other key types (OpenSSL on Linux) are used as they are.
+            signedXml.SigningKey = signedXml.SigningKey ?? rsaKey;
 
             signedXml.SignedInfo.SignatureMethod = "http://www.w3.org/2001/04/xmldsig-more#rsa-sha256";
 
@@ -316,12 +320,16 @@ namespace Drararel.Framework.Certificado
 
             if (rsaKey is RSACryptoServiceProvider csp) //if certificate is A3
             {
-                signedXml.SigningKey = LerDispositivo(csp, pin, tipoCertificado);
+                // An A1 key (type 0) is the certificate's own key: reopening its container by name
+                // is not portable (Mono makes a new key), so it is used as is.
+                signedXml.SigningKey = tipoCertificado == 0 ? csp : LerDispositivo(csp, pin, tipoCertificado);
             }
             if (rsaKey is RSACng rsaCng) //if the certificate has been installed
             {
                 signedXml.SigningKey = rsaCng;
             }
+            // Other key types (OpenSSL on Linux) are used as they are.
+            signedXml.SigningKey = signedXml.SigningKey ?? rsaKey;
 
             signedXml.SignedInfo.SignatureMethod = "http://www.w3.org/2001/04/xmldsig-more#rsa-sha256";
 

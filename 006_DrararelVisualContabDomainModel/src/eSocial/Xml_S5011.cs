@@ -23,33 +23,8 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         }
     }
 
-    [Serializable]
-    public class EventoContribuicaoSocial 
-    {
-        /// <summary>
-        /// Serialized as an attribute of the event element, not as a child element.
-        /// </summary>
-        [XmlAttribute]
-        public string Id { get; set; }
-
-        [XmlElement(ElementName = "ideEvento", Order = 0)]
-        public S5001.IdentificacaoEventoRetorno IdentificacaoEvento { get; set; }
-
-        [XmlElement(ElementName = "ideEmpregador", Order = 1)]
-        public IdentificacaoEmpregador IdentificacaoEmpregador { get; set; }
-
-        [XmlElement(ElementName = "infoContribuicaoSocial", Order = 2)]
-        public InformacaoContribuicaoSocial InformacaoContribuicaoSocial { get; set; }
-
-        /// <summary>
-        /// Only the event identification is pre-created. The employer and contribution blocks stay
-        /// null and are left out of the output until assigned.
-        /// </summary>
-        public EventoContribuicaoSocial()
-        {
-            this.IdentificacaoEvento = new S5001.IdentificacaoEventoRetorno();
-        }
-    }
+    // EventoContribuicaoSocial is built from EventoContribuicaoSocial.cs, which holds the same
+    // members (infoCS element, all three children created); the repeat that stood here was removed.
 
     [Serializable]
     public class InformacaoContribuicaoSocial
@@ -246,12 +221,8 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         public string CodigoTerceiro { get; set; }
     }
 
-    [Serializable]
-    public class InformacaoEmpresaParcial
-    {
-        [XmlElement(ElementName = "codTercParc", Order = 1)]
-        public string CodigoTerceiroParcial { get; set; }
-    }
+    // InformacaoEmpresaParcial is built from InformacaoEmpresaParcial.cs (the schema's members,
+    // sent by S-1020); the copy that stood here was removed.
 
     [Serializable]
     public class InformacaoComplementarObra
@@ -312,10 +283,6 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         public double ValorContribuicaoSuspensaPisPasep { get; set; }
     }
 
-    [Serializable]
-    public class InformacaoSubstuicaoPatronalOperadorPortuario
-    {
-        [XmlElement(ElementName = "indSubstPatrOpPort", Order = 1)]
-        public int IndicativoSubstituicaoPatronalOperadorPortuario { get; set; }
-    }
+    // InformacaoSubstuicaoPatronalOperadorPortuario is built from its own file (cnpjOpPortuario,
+    // sent by S-1280); the copy that stood here was removed.
 }

@@ -99,6 +99,12 @@ namespace Drararel.Framework.Core.Convert
             }
         }
 
+        /// <summary>The date, or DateTime.MinValue when there is none.</summary>
+        public static DateTime ToDateTime(this DateTime? value)
+        {
+            return value ?? DateTime.MinValue;
+        }
+
         /// <summary>One column per public property of T, one row per item, nulls as DBNull.</summary>
         public static DataTable ToDataTable<T>(this IList<T> items, string nome)
         {

@@ -39,7 +39,12 @@ namespace Drararel.Framework.Core.Enumerador
             Inclusao = 73,
             Alteracao = 65,
             Exclusao = 69,
-           
+            // Short names ('I', 'A', 'E') and the other names the callers use.
+            I = Inclusao,
+            A = Alteracao,
+            E = Exclusao,
+            Include = Inclusao,
+            Manutencao = Alteracao,
         }
 
         /// <summary>
@@ -85,6 +90,8 @@ namespace Drararel.Framework.Core.Enumerador
         {
             Envio = 1,
             Retorno = 2,
+            XMLEnvio = Envio,
+            XmlRetorno = Retorno,
         }
 
         /// <summary>
@@ -108,7 +115,10 @@ namespace Drararel.Framework.Core.Enumerador
             FimAfastamentoSocio = 7,
             DecimoTerceiro = 12,
             RescisaoFuncionario = 13,
-            RescisaoSocio = 14
+            RescisaoSocio = 14,
+            Trabalhador = Funcionario,
+            Normal = 0,
+            Inclusao = 73
 
         }
 

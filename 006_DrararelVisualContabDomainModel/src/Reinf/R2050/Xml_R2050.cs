@@ -6,22 +6,8 @@ using Drararel.VisualContab.DomainModel.Reinf.Base;
 
 namespace Drararel.VisualContab.DomainModel.Reinf.R2050
 {
-
-    /// <summary>
-    /// Root of the rural production sale event; the namespace must match the schema version used
-    /// for validation.
-    /// </summary>
-    [Serializable]
-    [XmlRoot(ElementName = "Reinf", Namespace = "http://www.reinf.esocial.gov.br/schemas/evtInfoComProd/v2_01_02")]
-    public class Xml_R2050
-    {
-        public Xml_R2050()
-        {
-            EventoComercializacaoProducao = new ();
-        }
-        [XmlElement(ElementName = "evtComProd")]
-        public EventoComercializacaoProducao EventoComercializacaoProducao { get; set; }
-    }
+    // The root class Xml_R2050 is built from R2050.cs (same members; its XmlRoot names the
+    // evtInfoProdRural schema). The repeat that stood here was removed.
 
     [Serializable]
     public class EventoComercializacaoProducao

@@ -1,4 +1,4 @@
-using Drararel.Framework.Core.Enumerador.Enumeradores;
+using static Drararel.Framework.Core.Enumerador.Enumeradores;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.Domain.Reinf

@@ -1,0 +1,135 @@
+// Stand-in for the Firebird database's starting data: EnsureCreated on the project's EntitiesContext
+// (connection from VisualContab.conexao beside this program), then the rows the programs need,
+// each inserted only when its key is missing.
+using System;
+using Drararel.Framework.Core.Extender;
+using Drararel.VisualContab.DataAccess.Context;
+using Drararel.VisualContab.DomainModel.ControleAcesso;
+using Drararel.VisualContab.DomainModel.eSocial.Controle;
+using Drararel.VisualContab.DomainModel.Geral;
+using Drararel.VisualContab.DomainModel.Reinf.Controle;
+using Microsoft.EntityFrameworkCore;
+
+namespace VisualContab.Seed
+{
+    public static class Program
+    {
+        public static int Main()
+        {
+            using var db = new EntitiesContext();
+            Console.WriteLine(db.Database.EnsureCreated() ? "Tables created." : "Tables already there.");
+
+            Add(db, new Controle { ControleId = 1, Nome = "ESCRITORIO MODELO LTDA", Fantasia = "ESCRITORIO MODELO", Cnpj = "11444777000161", Versao = "1.0.0" }, 1);
+            // EventosFolhaComplementar / EventosDecimoTerceiro are parsed as comma-separated ints.
+            Add(db, new Parametro { Sempre30 = 30, TipoAmbiente = 1, EventosFolhaComplementar = "0", EventosDecimoTerceiro = "0" }, 30);
+            // Login compares SENHA with StringExtender.Criptografa(typed password): user admin, password admin.
+            Add(db, new Usuario { UsuarioId = 1, Nome = "admin", Senha = "admin".Criptografa(), ControleAcessoPorEmpresa = 0 }, 1);
+            foreach (var (id, desc) in new[] { (1, "CNPJ"), (2, "CPF"), (3, "CAEPF"), (4, "CNO") })
+                Add(db, new TipoInscricao { TipoInscricaoId = id, Descricao = desc }, id);
+            Add(db, new Municipio { MunicipioId = 1, Nome = "SÃO PAULO", UF = "SP", Rais = "3550308" }, 1);
+            foreach (var (id, cod, desc) in EventosESocial)
+                Add(db, new TipoEvento { TipoEventoId = id, Descricao = cod, Descricao2 = desc, Grupo = GrupoESocial(cod), OrdemEnvio = GrupoESocial(cod) * 100 + id }, id);
+            foreach (var (id, cod, desc) in EventosReinf)
+                Add(db, new ReinfTipoEvento { TipoEventoId = id, Descricao = cod, Descricao2 = desc }, id);
+            db.SaveChanges();
+
+            Add(db, new Contador { ContadorId = 1, Nome = "CONTADOR MODELO", CPF = "52998224725", Crc = "1SP123456", UfCrc = "SP", MunicipioId = 1 }, 1);
+            db.SaveChanges();
+            Add(db, new Escritorio { EscritorioId = 1, Nome = "ESCRITORIO MODELO LTDA", TipoInscricaoId = 1, Cnpj = "11444777000161", Email = "escritorio@example.com", ContadorId = 1 }, 1);
+            Add(db, new Empresa
+            {
+                EmpresaId = 1, Nome = "EMPRESA MODELO LTDA", Fantasia = "EMPRESA MODELO", Ativo = 1, TipoInscricaoId = 1, Cnpj = "11222333000181",
+                MunicipioId = 1, Endereco = "RUA MODELO", Numero = "100", Bairro = "CENTRO", Cep = "01001000", Email = "empresa@example.com",
+                InicioAtivdade = new DateTime(2020, 1, 1), GeraFolha = 1, GeraESocial = 1, ContadorId = 1,
+            }, 1);
+            db.SaveChanges();
+            Console.WriteLine("Starting rows present.");
+            return 0;
+        }
+
+        static void Add<T>(DbContext db, T row, params object[] key) where T : class
+        {
+            if (db.Set<T>().Find(key) == null) db.Set<T>().Add(row);
+        }
+
+        // 1 tables, 2 non-periodic, 3 periodic, 0 totalisers (returned, never sent).
+        static int GrupoESocial(string cod) =>
+            cod.StartsWith("S-10") ? 1 : cod.StartsWith("S-12") || cod == "S-1300" ? 3 : cod.StartsWith("S-50") ? 0 : 2;
+
+        // Ids as Services' Sped/eSocial/Factory/FactoryTransmissao and TransmissaoHelper use them.
+        static readonly (int, string, string)[] EventosESocial =
+        {
+            (1, "S-1000", "Informações do Empregador/Contribuinte/Órgão Público"),
+            (2, "S-1005", "Tabela de Estabelecimentos, Obras ou Unidades de Órgãos Públicos"),
+            (3, "S-1010", "Tabela de Rubricas"),
+            (4, "S-1020", "Tabela de Lotações Tributárias"),
+            (5, "S-1030", "Tabela de Cargos/Empregos Públicos"),
+            (6, "S-1035", "Tabela de Carreiras Públicas"),
+            (7, "S-1040", "Tabela de Funções/Cargos em Comissão"),
+            (8, "S-1050", "Tabela de Horários/Turnos de Trabalho"),
+            (9, "S-1060", "Tabela de Ambientes de Trabalho"),
+            (10, "S-1070", "Tabela de Processos Administrativos/Judiciais"),
+            (11, "S-1080", "Tabela de Operadores Portuários"),
+            (12, "S-1200", "Remuneração de Trabalhador vinculado ao RGPS"),
+            (13, "S-1202", "Remuneração de Servidor vinculado a RPPS"),
+            (14, "S-1207", "Benefícios - Entes Públicos"),
+            (15, "S-1210", "Pagamentos de Rendimentos do Trabalho"),
+            (16, "S-1250", "Aquisição de Produção Rural"),
+            (17, "S-1260", "Comercialização da Produção Rural Pessoa Física"),
+            (18, "S-1270", "Contratação de Trabalhadores Avulsos Não Portuários"),
+            (19, "S-1280", "Informações Complementares aos Eventos Periódicos"),
+            (20, "S-1295", "Solicitação de Totalização para Pagamento em Contingência"),
+            (21, "S-1298", "Reabertura dos Eventos Periódicos"),
+            (22, "S-1299", "Fechamento dos Eventos Periódicos"),
+            (23, "S-1300", "Contribuição Sindical Patronal"),
+            (24, "S-2190", "Registro Preliminar de Trabalhador"),
+            (25, "S-2200", "Cadastramento Inicial do Vínculo e Admissão/Ingresso de Trabalhador"),
+            (26, "S-2205", "Alteração de Dados Cadastrais do Trabalhador"),
+            (27, "S-2206", "Alteração de Contrato de Trabalho/Relação Estatutária"),
+            (28, "S-2210", "Comunicação de Acidente de Trabalho"),
+            (29, "S-2220", "Monitoramento da Saúde do Trabalhador"),
+            (30, "S-2230", "Afastamento Temporário"),
+            (31, "S-2240", "Condições Ambientais do Trabalho - Agentes Nocivos"),
+            (32, "S-2241", "Insalubridade, Periculosidade e Aposentadoria Especial"),
+            (33, "S-2250", "Aviso Prévio"),
+            (34, "S-2260", "Convocação para Trabalho Intermitente"),
+            (35, "S-2298", "Reintegração/Outros Provimentos"),
+            (36, "S-2299", "Desligamento"),
+            (37, "S-2300", "Trabalhador Sem Vínculo de Emprego/Estatutário - Início"),
+            (38, "S-2306", "Trabalhador Sem Vínculo de Emprego/Estatutário - Alteração Contratual"),
+            (39, "S-2399", "Trabalhador Sem Vínculo de Emprego/Estatutário - Término"),
+            (40, "S-2400", "Cadastro de Beneficiário - Entes Públicos - Início"),
+            (41, "S-3000", "Exclusão de Eventos"),
+            (42, "S-5001", "Informações das Contribuições Sociais por Trabalhador"),
+            (43, "S-5002", "Imposto de Renda Retido na Fonte por Trabalhador"),
+            (44, "S-5003", "Informações do FGTS por Trabalhador"),
+            (45, "S-5011", "Informações das Contribuições Sociais Consolidadas por Contribuinte"),
+            (46, "S-5013", "Informações do FGTS Consolidadas por Contribuinte"),
+            (47, "S-2221", "Exame Toxicológico do Motorista Profissional Empregado"),
+        };
+
+        // Ids as Services' Sped/Reinf/Factory/FactoryTransmissao and ReinfService use them (14 = R-9000).
+        static readonly (int, string, string)[] EventosReinf =
+        {
+            (1, "R-1000", "Informações do Contribuinte"),
+            (2, "R-1070", "Tabela de Processos Administrativos/Judiciais"),
+            (3, "R-2010", "Retenção Contribuição Previdenciária - Serviços Tomados"),
+            (4, "R-2020", "Retenção Contribuição Previdenciária - Serviços Prestados"),
+            (5, "R-2030", "Recursos Recebidos por Associação Desportiva"),
+            (6, "R-2040", "Recursos Repassados para Associação Desportiva"),
+            (7, "R-2050", "Comercialização da Produção por Produtor Rural PJ/Agroindústria"),
+            (8, "R-2060", "Contribuição Previdenciária sobre a Receita Bruta - CPRB"),
+            (9, "R-2098", "Reabertura dos Eventos Periódicos"),
+            (10, "R-2099", "Fechamento dos Eventos Periódicos"),
+            (11, "R-3010", "Receita de Espetáculo Desportivo"),
+            (12, "R-5001", "Informações das bases e dos tributos consolidados por evento"),
+            (13, "R-5011", "Informações de bases e tributos consolidadas por período de apuração"),
+            (14, "R-9000", "Exclusão de Eventos"),
+            (15, "R-2055", "Aquisição de Produção Rural"),
+            (16, "R-4010", "Pagamentos/créditos a beneficiário pessoa física"),
+            (17, "R-4020", "Pagamentos/créditos a beneficiário pessoa jurídica"),
+            (18, "R-4080", "Retenção no recebimento"),
+            (19, "R-4099", "Fechamento/reabertura dos eventos da série R-4000"),
+        };
+    }
+}
