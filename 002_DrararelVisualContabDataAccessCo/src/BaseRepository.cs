@@ -29,7 +29,7 @@ namespace Drararel.VisualContab.DataAccess.Context.Repositories
         private IQueryable<T> Query(Expression<Func<T, bool>> filter, Func<IQueryable<T>, IOrderedQueryable<T>> orderBy, Func<IQueryable<T>, IIncludableQueryable<T, object>> include)
         {
             IQueryable<T> query = _dbSet;
-            if (include != null) query = include(query);
+            if (include != null) query = include(query) ?? query; // an include that gives null adds nothing
             if (filter != null) query = query.Where(filter);
             if (orderBy != null) query = orderBy(query);
             return query;

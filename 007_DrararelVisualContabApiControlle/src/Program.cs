@@ -3,6 +3,7 @@ using AutoMapper;
 using Drararel.Framework.Core.Convert;
 using Drararel.Framework.Core.Helpers;
 using Drararel.VisualContab.DataAccess.Context;
+using FirebirdSql.EntityFrameworkCore.Firebird;
 using Drararel.VisualContab.Services.Mapper;
 using Drararel.VisualContab.Services.Settings;
 using Microsoft.AspNetCore.Cors.Infrastructure;

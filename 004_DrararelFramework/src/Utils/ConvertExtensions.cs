@@ -14,5 +14,14 @@ namespace Drararel.Framework.Utils
         public static bool ToBoolean(this object value, bool valorPadrao = false) => ConvertUtils.ToBoolean(value, valorPadrao);
 
         public static string ToString(this object value, string valorPadrao) => ConvertUtils.ToString(value, valorPadrao);
+
+        public static short ToInt16(this object value, short valorPadrao = 0) => ConvertUtils.ToInt16(value, valorPadrao);
+
+        public static int ToTipoInscricaoESocial(this int tipoInscricaoId) => ConvertUtils.ToTipoInscricaoESocial(tipoInscricaoId);
+
+        public static int ToTipoInscricaoESocialEstabelecimento(this int tipoInscricaoId) => ConvertUtils.ToTipoInscricaoESocialEstabelecimento(tipoInscricaoId);
+
+        /// <summary>eSocial inscription type of a service taker's inscription; 0 when it has none.</summary>
+        public static int ToTipoInscricaoESocialTomador(this int? tipoInscricaoId) => tipoInscricaoId.HasValue ? ConvertUtils.ToTipoInscricaoESocial(tipoInscricaoId.Value) : 0;
     }
 }

@@ -1,3 +1,4 @@
+using Drararel.Framework.Core.Extensions;
 using Drararel.VisualContab.DataAccess.Context.Repositories.Interfaces;
 using Drararel.VisualContab.Domain.Financeiro;
 using Drararel.VisualContab.Domain.Geral;
@@ -108,6 +109,38 @@ namespace Drararel.VisualContab.Services.Financeiro
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Lists settlements filtered by the ids set on the search object (settlement, entry, payment
+        /// type); a null object lists them all. Page is zero-based and, when page or size is missing,
+        /// page 0 of 50 rows is returned, as in FinanceiroService. Without a sort column the rows come
+        /// in id order.
+        /// </summary>
+        public List<FinanceiroBaixa> Get(FinanceiroBaixa pesquisaDTO, int? page, int? pageSize, string typeSort = "asc", string sort = "")
+        {
+            Expression<Func<FinanceiroBaixa, bool>> expression = model => model.FinanceiroBaixaId > 0;
+
+            if (pesquisaDTO != null)
+            {
+                if (pesquisaDTO.FinanceiroBaixaId != 0)
+                    expression = ExpressionExtension<FinanceiroBaixa>.AppendExpression(expression, model => model.FinanceiroBaixaId == pesquisaDTO.FinanceiroBaixaId);
+                if (pesquisaDTO.FinanceiroId != 0)
+                    expression = ExpressionExtension<FinanceiroBaixa>.AppendExpression(expression, model => model.FinanceiroId == pesquisaDTO.FinanceiroId);
+                if (pesquisaDTO.EspecieId != 0)
+                    expression = ExpressionExtension<FinanceiroBaixa>.AppendExpression(expression, model => model.EspecieId == pesquisaDTO.EspecieId);
+            }
+
+            if (!page.HasValue || !pageSize.HasValue)
+            {
+                page = 0;
+                pageSize = 50;
+            }
+
+            var column = string.IsNullOrEmpty(sort) ? "FinanceiroBaixaId" : sort + " " + typeSort;
+
+            return this.unitOfWork.FinanceiroBaixaRepository.Get2(expression, s => s, column, pageSize.Value, page.Value * pageSize.Value,
+                i => i.Include(a => a.Especie)).ToList();
         }
 
         public List<FinanceiroBaixa> GetBaixasByFinanceiroId(int id)

@@ -202,4 +202,12 @@ public class DemonstrativoFolhaService : IBaseService<Drararel.VisualContab.Doma
     {
         return true;
     }
+
+    /// <summary>
+    /// No report template exists for this listing and no controller asks for one.
+    /// </summary>
+    public MemoryStream Report(GetDemonstrativoFolhaDTO data)
+    {
+        throw new NotSupportedException();
+    }
 }

@@ -300,5 +300,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
 
             return validationDictionary.IsValid;
         }
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetDependenteDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

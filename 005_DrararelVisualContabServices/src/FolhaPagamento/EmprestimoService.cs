@@ -254,4 +254,12 @@ public class EmprestimoService : Base.IBaseService<Emprestimo, GetEmprestimoDTO>
             return new Tuple<bool, Emprestimo>(false, objeto);
         }
     }
+
+    /// <summary>
+    /// No report template exists for this listing and no controller asks for one.
+    /// </summary>
+    public MemoryStream Report(GetEmprestimoDTO data)
+    {
+        throw new NotSupportedException();
+    }
 }

@@ -193,5 +193,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 return Tuple.Create(false, objeto);
             }
         }
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetEpiDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -245,5 +245,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 return new Tuple<bool, Evento>(false, objeto);
             }
         }
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetEventoDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

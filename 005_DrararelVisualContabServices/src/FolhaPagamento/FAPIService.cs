@@ -240,5 +240,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
 
             return validationDictionary.IsValid;
         }
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetFAPIDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

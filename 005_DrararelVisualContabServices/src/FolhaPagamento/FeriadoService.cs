@@ -250,5 +250,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 return new Tuple<bool, Domain.FolhaPagamento.Feriado>(false, objeto);
             }
         }
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetFeriadoDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -185,5 +185,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 return new Tuple<bool, Funcao>(false, objeto);
             }
         }
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetFuncaoDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

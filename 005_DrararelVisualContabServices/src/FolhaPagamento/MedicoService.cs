@@ -204,6 +204,14 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
         {
             return this.validationDictionary;
         }
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetMedicoDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 
 }

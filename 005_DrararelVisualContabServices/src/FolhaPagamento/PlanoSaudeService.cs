@@ -233,5 +233,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 return new Tuple<bool, PlanoSaude>(false, objeto);
             }
         }
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetPlanoSaudeDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

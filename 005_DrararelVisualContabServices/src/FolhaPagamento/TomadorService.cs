@@ -292,5 +292,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
             }
         }
 
+
+        /// <summary>
+        /// No report template exists for this listing and no controller asks for one.
+        /// </summary>
+        public MemoryStream Report(GetTomadorResponseDTO data)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -220,6 +220,22 @@ namespace Drararel.VisualContab.Services.Geral
             return resultado;
         }
 
+        /// <summary>
+        /// Lookup of one partner by SocioId, carrying only EmpresaId, SocioId and Nome like the other
+        /// partner lookups. The same SocioId can exist under several companies; the first is returned,
+        /// or null when none matches.
+        /// </summary>
+        public Socio GetSocioLookup(int id)
+        {
+            return this.unitOfWork.SocioRepository.Get(w => w.SocioId == id,
+                s => new Socio
+                {
+                    EmpresaId = s.EmpresaId,
+                    SocioId = s.SocioId,
+                    Nome = s.Nome
+                }).FirstOrDefault();
+        }
+
         public IList<Socio> GetAllSocioByEmpresaLookup(int empresaId)
         {
             IList<Socio> lista = new List<Socio>();

@@ -51,7 +51,7 @@ namespace Drararel.VisualContab.Services.Geral
             var retorno = ViaCep.ConsultarCep(cep.SomenteNumeros());
             // Matches on the upper-cased town name and state as returned by the lookup, so a
             // spelling or accent difference finds no town.
-            var municipio = repository.Get(w => w.Nome.ToUpper().Equals(retorno.localidade) && w.UF.ToUpper().Equals(retorno.uf));
+            var municipio = repository.Get(w => w.Nome.ToUpper().Equals((retorno.localidade ?? "").ToUpper()) && w.UF.ToUpper().Equals((retorno.uf ?? "").ToUpper()));
             // No matching town yields MunicipioId 0 while the address fields are still filled from
             // the lookup.
             var idMunicipio = municipio?.MunicipioId ?? 0;

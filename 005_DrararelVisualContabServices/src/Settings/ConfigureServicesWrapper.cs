@@ -97,6 +97,7 @@ namespace Drararel.VisualContab.Services.Settings
             services.AddScoped(typeof(IControleService), typeof(ControleService));
             services.AddScoped(typeof(IControleAcessoService), typeof(ControleAcessoService));
             services.AddScoped(typeof(IESocialService), typeof(ESocialService));
+            services.AddScoped(typeof(Drararel.VisualContab.Services.Sped.Reinf.Interfaces.IReinfService), typeof(Drararel.VisualContab.Services.Sped.Reinf.ReinfService));
             services.AddScoped(typeof(IGeralService), typeof(GeralService));
             services.AddScoped(typeof(IFolhaPagamentoService), typeof(FolhaPagamentoService));
             services.AddScoped(typeof(IEscritaFiscalService), typeof(EscritaFiscalService));

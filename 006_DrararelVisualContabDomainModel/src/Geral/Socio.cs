@@ -54,6 +54,13 @@ namespace Drararel.VisualContab.DomainModel.Geral
         public int? PreliminarId { get; set; }
         [Column("DEMISSAOID")]
         public int? DemissaoId { get; set; }
+        /// <summary>1 marks the partner who signs for the company (the Reinf R-1000 contact).</summary>
+        [Column("ASSINATURA")]
+        public int? Assinatura { get; set; }
+        [Column("FONE")]
+        public string Fone { get; set; }
+        [Column("CELULAR")]
+        public string Celular { get; set; }
 
         #region Referências
         public virtual Empresa Empresa { get; set; }

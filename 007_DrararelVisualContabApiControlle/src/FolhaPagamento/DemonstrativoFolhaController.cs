@@ -9,9 +9,9 @@ namespace Drararel.VisualContab.Api.Controllers.FolhaPagamento
 {
     [ApiController]
     [Route("FolhaPagamento")]
-    public class DemonstrativoFolhaController : BaseController<DemonstrativoFolha, IBaseService<DemonstrativoFolha, GetDemonstrativoEventoDTO>, GetDemonstrativoEventoDTO>
+    public class DemonstrativoFolhaController : BaseController<DemonstrativoFolha, IBaseService<DemonstrativoFolha, GetDemonstrativoFolhaDTO>, GetDemonstrativoFolhaDTO>
     {
-        public DemonstrativoFolhaController(IBaseService<DemonstrativoFolha, GetDemonstrativoEventoDTO> service)
+        public DemonstrativoFolhaController(IBaseService<DemonstrativoFolha, GetDemonstrativoFolhaDTO> service)
             : base(service)
         {
         }

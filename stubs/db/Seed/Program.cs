@@ -24,7 +24,7 @@ namespace VisualContab.Seed
             Add(db, new Parametro { Sempre30 = 30, TipoAmbiente = 1, EventosFolhaComplementar = "0", EventosDecimoTerceiro = "0" }, 30);
             // Login compares SENHA with StringExtender.Criptografa(typed password): user admin, password admin.
             Add(db, new Usuario { UsuarioId = 1, Nome = "admin", Senha = "admin".Criptografa(), ControleAcessoPorEmpresa = 0 }, 1);
-            foreach (var (id, desc) in new[] { (1, "CNPJ"), (2, "CPF"), (3, "CAEPF"), (4, "CNO") })
+            foreach (var (id, desc) in new[] { (1, "CNPJ"), (2, "CEI"), (3, "CPF"), (4, "CNO") })
                 Add(db, new TipoInscricao { TipoInscricaoId = id, Descricao = desc }, id);
             Add(db, new Municipio { MunicipioId = 1, Nome = "SÃO PAULO", UF = "SP", Rais = "3550308" }, 1);
             foreach (var (id, cod, desc) in EventosESocial)

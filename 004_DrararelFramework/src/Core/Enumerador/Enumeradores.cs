@@ -55,7 +55,9 @@ namespace Drararel.Framework.Core.Enumerador
            CNPJ = 1,
            CPF = 2,
            CEI = 3,
-           CNO  =4
+           CNO  =4,
+           // Table 05 names 3 CAEPF; the other spellings are the ones the callers use.
+           CAEPF = CEI, Cnpj = CNPJ, Caepf = CAEPF, Cno = CNO
         }
 
         public enum TipoInscricaoVisualContab
@@ -101,7 +103,8 @@ namespace Drararel.Framework.Core.Enumerador
         {
             Todos = 0,
             Funcionario = 1,
-            Socio = 2
+            Socio = 2,
+            Trabalhador = Funcionario, Sócio = Socio
         }
 
         public enum TipoRegistro

@@ -30,6 +30,9 @@ namespace Drararel.Framework.Core.Utils
 
         public static string ToStringSN(this bool? value) => value == true ? "S" : "N";
 
+        /// <summary>Flag stored as an int: 1 gives "S", anything else "N".</summary>
+        public static string ToStringSN(this int value) => value == 1 ? "S" : "N";
+
         /// <summary>
         /// Formats a number with the given format ("00" gives "05" for 5); a null or empty value
         /// gives valorPadrao.

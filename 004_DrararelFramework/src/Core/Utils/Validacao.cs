@@ -23,7 +23,7 @@ namespace Drararel.Framework.Core.Utils
             return n[9] - '0' == d1 && n[10] - '0' == d2;
         }
 
-        public static bool ValidarCnpj(string cnpj)
+        public static bool ValidarCnpj(this string cnpj)
         {
             var n = cnpj.SomenteNumeros();
             if (n.Length != 14 || Repetido(n)) return false;

@@ -51,6 +51,8 @@ namespace Drararel.Framework.Core.XML
             return documento.ToString(SaveOptions.DisableFormatting);
         }
 
+        public static string RemoveTag(string tag, XmlDocument xml) => RemoveTag(tag, xml.OuterXml);
+
         public static XmlElement ToXmlElement(this XElement element)
         {
             var documento = new XmlDocument();

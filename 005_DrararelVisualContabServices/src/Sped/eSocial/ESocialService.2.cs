@@ -1,6 +1,6 @@
 using Drararel.Framework.Core;
 using Drararel.Framework.Core.Convert;
-using Drararel.Framework.Core.Enumerador.Enumeradores;
+using static Drararel.Framework.Core.Enumerador.Enumeradores;
 using Drararel.Framework.Core.Extensions;
 using Drararel.Framework.Core.Utils;
 using Drararel.VisualContab.DataAccess.Context.Repositories.Interfaces;
@@ -393,7 +393,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
                             // key 1234567 becomes "123", so the code is 123. Substring throws when
                             // the key has fewer than four digits.
                             int codigoEvento = ConvertUtils.ToInt32(ConvertUtils.ToString(currentControle.ChaveSecundaria).Substring(0, ConvertUtils.ToString(currentControle.ChaveSecundaria).Length - 4));
-                            var evento = eventos.Where(w => w.Codigo == codigoEvento).FirstOrDefault();
+                            var evento = eventos.Where(w => w.EventoId == codigoEvento).FirstOrDefault();
                             currentControle.ObjetoSecundario = new DomainModel.eSocial.Controle.ObjetoSecundario()
                             {
                                 Codigo = Convert.ToInt32(currentControle.ChaveSecundaria),

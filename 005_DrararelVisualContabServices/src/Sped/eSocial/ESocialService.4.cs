@@ -4,6 +4,7 @@ using Drararel.VisualContab.Domain.FolhaPagamento;
 using Drararel.VisualContab.DomainModel.eSocial;
 using Drararel.VisualContab.DomainModel.eSocial.Controle;
 using Drararel.VisualContab.DomainModel.FolhaPagamento;
+using Evento = Drararel.VisualContab.DomainModel.FolhaPagamento.Evento;
 using Drararel.VisualContab.DomainModel.FolhaPagamento.SST;
 using Drararel.VisualContab.DomainModel.FolhaPagamento.SST.AmbienteTrabalho;
 using Drararel.VisualContab.DomainModel.Geral;
@@ -69,7 +70,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
                         // 10052023 gives "1005" and code 1005. ToInt32 with default 0 yields 0
                         // when the remaining text is not a number.
                         int codigoEvento = Drararel.Framework.Core.Convert.ConvertUtils.ToInt32((Drararel.Framework.Core.Convert.ConvertUtils.ToString(currentControle.ChaveSecundaria).Substring(0, Drararel.Framework.Core.Convert.ConvertUtils.ToString(currentControle.ChaveSecundaria).Length - 4)),0);
-                        Evento? evento = eventos.Where(w => w.CodigoESocial == codigoEvento).FirstOrDefault();
+                        Evento? evento = eventos.Where(w => w.EventoId == codigoEvento).FirstOrDefault();
                         currentControle.ObjetoSecundario = new ObjetoSecundario()
                         {
                             Codigo = Convert.ToInt32(currentControle.ChaveSecundaria),

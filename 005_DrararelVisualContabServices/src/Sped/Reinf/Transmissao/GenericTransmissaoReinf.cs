@@ -46,7 +46,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao
                 X509Certificate2 certificate = Drararel.Framework.Certificado.Certificado.GetCertificate(certificado.NumeroCertificado, true);
                 // Only TipoAmbiente 1 goes to the pre-production host; any other value, including
                 // 0, posts to production.
-                string url = reinf.TipoAmbiente == 1 ? URL_HOMOLOGACAO_WEBSERVICE_ENVIO_REST : URL_PRODUCAO_WEBSERVICE_ENVIO_REST;
+                string url = EnderecoWebService.Obter(reinf.TipoAmbiente == 1 ? URL_HOMOLOGACAO_WEBSERVICE_ENVIO_REST : URL_PRODUCAO_WEBSERVICE_ENVIO_REST);
 
                 using (var handler = new HttpClientHandler())
                 {

@@ -36,5 +36,15 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao
                 .Processar(reinfControle);
         }
 
+        /// <summary>
+        /// Builds the event of the row's type through the same sender that Processar uses.
+        /// </summary>
+        public T ObterEvento<T>(ReinfControle reinfControle)
+        {
+            return FactoryTransmissao
+                .GetTransmissao(reinfControle.ReinfTipoEventoId, this.reinfService, this.escritaService, this.geralService, this.folhaService)
+                .ObterEvento<T>(reinfControle);
+        }
+
     }
 }

@@ -80,7 +80,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Builder
             var dataInicioObrigatoriedadePeriodico = Transmissao.Eventos.TransmissaoHelper
                 .ObterDataInicioObrigatoriedadePeriodico(eSocialControle.Empresa, eSocialControle.TipoAmbiente);
 
-            List<DemonstrativoEvento> eventosCalculo = null;
+            IList<DemonstrativoEvento> eventosCalculo = null;
             if (!alocado)
             {
                 eventosCalculo = demonstrativoEvento.ObterEventosFolha(eventos,

@@ -48,7 +48,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Interfaces
             basicHttpBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
 
             // ENDERECO PARA WS
-            EndpointAddress endpointAddress = new EndpointAddress(tipoAmbiente == 1 ? URL_HOMOLOGACAO_WEBSERVICE_ENVIO : URL_PRODUCAO_WEBSERVICE_ENVIO);
+            EndpointAddress endpointAddress = new EndpointAddress(EnderecoWebService.Obter(tipoAmbiente == 1 ? URL_HOMOLOGACAO_WEBSERVICE_ENVIO : URL_PRODUCAO_WEBSERVICE_ENVIO));
             // REALIZA O ENVIO
             System.Security.Cryptography.X509Certificates.X509Certificate2 pCertificado = Drararel.Framework.Certificado.Certificado.GetCertificate(certificado.NumeroCertificado, true);
 

@@ -45,11 +45,11 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Consulta
       Certificado certificado = TransmissaoHelper.ObterCertificado(reinf.Empresa);
       try
       {
-        X509Certificate2 certificate = Framework.Certificado.Certificado.GetCertificate(certificado.NumeroCertificado, true);
+        X509Certificate2 certificate = Drararel.Framework.Certificado.Certificado.GetCertificate(certificado.NumeroCertificado, true);
 
         // TipoAmbiente 1 uses the homologation host and any other value the production host; the
         // batch protocol is appended as the last path segment.
-        var urlRequest = (reinf.TipoAmbiente == 1 ? URL_HOMOLOGACAO_WEBSERVICE_CONSULTA_REST : URL_PRODUCAO_WEBSERVICE_CONSULTA_REST) + reinf.ProtocoloEnvio;
+        var urlRequest = EnderecoWebService.Obter((reinf.TipoAmbiente == 1 ? URL_HOMOLOGACAO_WEBSERVICE_CONSULTA_REST : URL_PRODUCAO_WEBSERVICE_CONSULTA_REST) + reinf.ProtocoloEnvio);
 
         using (HttpClientHandler Handler = new HttpClientHandler())
         {

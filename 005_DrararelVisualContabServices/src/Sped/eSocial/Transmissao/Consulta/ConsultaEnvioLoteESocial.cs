@@ -43,7 +43,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
             basicHttpBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
             // tipoAmbiente 1 selects the restricted-production endpoint; every other value goes to
             // production.
-            EndpointAddress endpointAddress = new EndpointAddress((tipoAmbiente == 1) ? URL_HOMOLOGACAO_WEBSERVICE_CONSULTA : URL_PRODUCAO_WEBSERVICE_CONSULTA);
+            EndpointAddress endpointAddress = new EndpointAddress(EnderecoWebService.Obter((tipoAmbiente == 1) ? URL_HOMOLOGACAO_WEBSERVICE_CONSULTA : URL_PRODUCAO_WEBSERVICE_CONSULTA));
             // The certificate is looked up by its number in the company's Certificado record.
             X509Certificate2 certificate = Drararel.Framework.Certificado.Certificado.GetCertificate(certificado.NumeroCertificado, true);
             eSocialWSConsulta.ServicoConsultarLoteEventosClient client = new eSocialWSConsulta.ServicoConsultarLoteEventosClient(basicHttpBinding, endpointAddress);

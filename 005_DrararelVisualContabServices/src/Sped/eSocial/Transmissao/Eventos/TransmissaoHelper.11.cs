@@ -4,6 +4,7 @@ using Drararel.Framework.Core.Utils;
 using Drararel.VisualContab.Domain;
 using Drararel.VisualContab.Domain.EscritaFiscal;
 using Drararel.VisualContab.Domain.FolhaPagamento;
+using Trabalhador = Drararel.VisualContab.Domain.FolhaPagamento.Trabalhador;
 using Drararel.VisualContab.Domain.Geral;
 using Drararel.VisualContab.DomainModel.eSocial;
 using Drararel.VisualContab.DomainModel.eSocial.S1200;
@@ -110,7 +111,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                     {
                         PeriodoReferencia = demonstrativo.PeriodoInicial
                     };
-                    var tomadores = eventosPeriodoInicial.SelectMany(b => b.DemonstrativoTomador);
+                    var tomadores = eventosPeriodoInicial.SelectMany(b => b.DemonstrativosTomadores);
                     var tomadores2 = tomadores.GroupBy(x => x.TomadorId).Select(x => x.First());
                     // Without any tomador links, all events go under a single location coded "0";
                     // with links, one entry is built per distinct TomadorId.
@@ -120,7 +121,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         {
                             // Selects only this tomador's links across all events, so the amounts
                             // in its detail come solely from that location.
-                            var tomadoresLotacao = eventosPeriodoInicial.SelectMany(b => b.DemonstrativoTomador.Where(t => t.TomadorId == tomador.TomadorId));
+                            var tomadoresLotacao = eventosPeriodoInicial.SelectMany(b => b.DemonstrativosTomadores.Where(t => t.TomadorId == tomador.TomadorId));
                             var lotacao = folhaService.GetTomadorById(tomador.TomadorId);
                             var eventos = tomadoresLotacao.Select(a => a.DemonstrativoEvento).ToList();
 

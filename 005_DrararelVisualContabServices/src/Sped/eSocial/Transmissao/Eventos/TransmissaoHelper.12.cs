@@ -17,7 +17,9 @@ using Drararel.VisualContab.DomainModel.eSocial.S5011;
 using Drararel.VisualContab.DomainModel.FolhaPagamento;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.DomainModel.v2;
+using Drararel.VisualContab.Services.EscritaFiscal;
 using Drararel.VisualContab.Services.Exceptions;
+using Drararel.VisualContab.Services.Financeiro;
 using Drararel.VisualContab.Services.Geral;
 using Drararel.VisualContab.Services.Sped.eSocial.Interfaces;
 
@@ -36,35 +38,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         protected static IEscritaFiscalService _escritaFiscalService;
         #endregion Services
 
-        /// <summary>
-        /// Sets only the eSocial and general services; any folha or escrita fiscal service set by
-        /// an earlier overload is left as it was.
-        /// </summary>
-        public static void Init(IESocialService spedService, IGeralService geralService)
-        {
-            _spedService = spedService;
-            _geralService = geralService;
-        }
-
-        /// <summary>
-        /// Use this overload when the helper must read payroll data, as the establishment event
-        /// does.
-        /// </summary>
-        public static void Init(IESocialService spedService, IGeralService geralService, IFolhaPagamentoService folhaPagamentoService)
-        {
-            _spedService = spedService;
-            _geralService = geralService;
-            _folhaPagamentoService = folhaPagamentoService;
-        }
-
-        /// <summary>
-        /// Use this overload when the helper must read tax-bookkeeping data.
-        /// </summary>
-        public static void Init(IESocialService spedService, IGeralService geralService, IEscritaFiscalService escritaFiscalService)
-        {
-            _spedService = spedService;
-            _geralService = geralService;
-            _escritaFiscalService = escritaFiscalService;
-        }
+        // The Init overloads live in TransmissaoHelper.cs: this file held a second copy of the same three
+        // signatures, which set the fields above instead of the ones the helper's methods read.
     }
 }

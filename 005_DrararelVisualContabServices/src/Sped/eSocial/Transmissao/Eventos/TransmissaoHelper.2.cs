@@ -1,3 +1,4 @@
+using static Drararel.Framework.Core.Enumerador.Enumeradores;
 using System;
 using System.Linq;
 using System.Collections.Generic;

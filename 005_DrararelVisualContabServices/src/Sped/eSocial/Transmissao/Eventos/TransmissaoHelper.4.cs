@@ -9,6 +9,7 @@ using Drararel.Framework.Core.Utils;
 using Drararel.Framework.Utils;
 using Drararel.VisualContab.DataAccess.Geral.Repositories;
 using Drararel.VisualContab.Domain.FolhaPagamento;
+using Trabalhador = Drararel.VisualContab.Domain.FolhaPagamento.Trabalhador;
 using Drararel.VisualContab.DomainModel.eSocial;
 using Drararel.VisualContab.DomainModel.eSocial.Controle;
 using Drararel.VisualContab.DomainModel.eSocial.S2205;
@@ -240,7 +241,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             {
                 retorno.LocalTrabalhoGeral = new LocalTrabalhoGeral
                 {
-                    TipoInscricao = socio.Empresa.TipoInscricaoId.ToTipoInscricaoESocialEstabelecimento(),
+                    TipoInscricao = (Enumeradores.TipoInscricaoESocial)socio.Empresa.TipoInscricaoId.ToTipoInscricaoESocialEstabelecimento(),
                     NumeroInscricao = socio.Empresa.TipoInscricaoId == 2 ? socio.Empresa.Caepf.SomenteNumeros() : socio.Empresa.Cnpj.SomenteNumeros()
                 };
             }

@@ -17,6 +17,10 @@ using Drararel.VisualContab.DomainModel.EscritaFiscal;
 using Drararel.Framework.Core.Extensions;
 using Drararel.VisualContab.DomainModel.FolhaPagamento.SST;
 using Drararel.VisualContab.DomainModel.FolhaPagamento.SST.AmbienteTrabalho;
+using Medico = Drararel.VisualContab.DomainModel.eSocial.S2220.Medico;
+using InformacaoAmbienteTrabalho = Drararel.VisualContab.DomainModel.eSocial.S2240.InformacaoAmbienteTrabalho;
+using Epi = Drararel.VisualContab.DomainModel.eSocial.S2240.Epi;
+using AgenteNocivo = Drararel.VisualContab.DomainModel.eSocial.S2240.AgenteNocivo;
 
 namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 {
@@ -76,10 +80,10 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             // other type gets indicator 2.
             foreach (var itemSaidas in saidaServicoProducaoRural.GroupBy(x => x.ClienteFornecedor.TipoInscricaoId).Select(x => x.First()))
             {
-                // This builds one representative sale per buyer document (CpfCgc) within the
+                // This builds one representative sale per buyer document (Cnpj) within the
                 // current inscription type. Each buyer is therefore processed once, even when it
                 // has several invoices.
-                var saidasPorCliente = saidaServicoProducaoRural.Where(x => x.ClienteFornecedor.TipoInscricaoId == itemSaidas.ClienteFornecedor.TipoInscricaoId).GroupBy(x => x.ClienteFornecedor.CpfCgc).Select(x => x.First());
+                var saidasPorCliente = saidaServicoProducaoRural.Where(x => x.ClienteFornecedor.TipoInscricaoId == itemSaidas.ClienteFornecedor.TipoInscricaoId).GroupBy(x => x.ClienteFornecedor.Cnpj).Select(x => x.First());
 
                 var tipoComercializacao = new TipoComercializacao { IndicativoComercializacao = itemSaidas.ClienteFornecedor.TipoInscricaoId == 1 ? 3 : 2 };
 
@@ -97,7 +101,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         identificacaoAdquirente.TipoInscricao = (Enumeradores.TipoInscricaoESocial)ConvertUtils.ToTipoInscricaoESocial(saidasPorTipo.ClienteFornecedor.TipoInscricaoId);
                         identificacaoAdquirente.NumeroInscricao = StringUtils.SomenteNumeros(saidasPorTipo.ClienteFornecedor.Cnpj);
 
-                        foreach (var saidasClienteFornecedor in saidasPorCliente.Where(x => x.ClienteFornecedor.TipoInscricaoId == itemSaidas.ClienteFornecedor.TipoInscricaoId && x.ClienteFornecedor.CpfCgc == saidasPorTipo.ClienteFornecedor.CpfCgc))
+                        foreach (var saidasClienteFornecedor in saidasPorCliente.Where(x => x.ClienteFornecedor.TipoInscricaoId == itemSaidas.ClienteFornecedor.TipoInscricaoId && x.ClienteFornecedor.Cnpj == saidasPorTipo.ClienteFornecedor.Cnpj))
                         {
                             identificacaoAdquirente.NotasFiscais = new List<Nfs>();
 
@@ -106,7 +110,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                             // This matches invoices by buyer document alone, without filtering on
                             // inscription type. A document shared across types would pull in all
                             // of its sales.
-                            foreach (var itemSaida in saidaServicoProducaoRural.Where(x => x.ClienteFornecedor.CpfCgc == saidasClienteFornecedor.ClienteFornecedor.CpfCgc))
+                            foreach (var itemSaida in saidaServicoProducaoRural.Where(x => x.ClienteFornecedor.Cnpj == saidasClienteFornecedor.ClienteFornecedor.Cnpj))
                             {
                                 // The invoice's gross value is the sum of its items'
                                 // ValorContabil. A sale with no items gives 0.
@@ -180,9 +184,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 else
                 {
                     // This sums only the first sale per buyer, because saidasPorCliente keeps one
-                    // record per CpfCgc. Further invoices from the same buyer are not included in
+                    // record per buyer document. Further invoices from the same buyer are not included in
                     // this total.
-                    tipoComercializacao.ValorTotalComercializacao = saidasPorCliente.Sum(x => x.ValorTotalNota);
+                    tipoComercializacao.ValorTotalComercializacao = saidasPorCliente.Sum(x => x.ValorTotal);
                 }
 
                 identificacaoEstabelecimento.TipoComercializacao.Add(tipoComercializacao);

@@ -143,10 +143,10 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 
                     // Only statements whose start period precedes the agreement's start date
                     // become retroactive periods under that agreement.
-                    foreach (var folha in referencias.Where(w => w.PeriodoInicial < dissidio.Dissidio.DataInicial.Value))
+                    foreach (var folha in referencias.Where(w => w.PeriodoInicial < dissidio.Dissidio.DataDissidio.Value))
                     {
                         var identificador = ObterLocalTrabalho(eSocialControle.Empresa);
-                        var demonstrativoEventos = folhaService.GetEventosDemonstrativo(folha, trabalhador, consultarEsocialNatRubrica: true);
+                        var demonstrativoEventos = folhaService.GetEventosDemonstrativo(folha, trabalhador, true);
                         if (demonstrativoEventos != null && demonstrativoEventos.Count() > 0)
                         {
                             var identificacaoPeriodo = new IdePeriodoADC();

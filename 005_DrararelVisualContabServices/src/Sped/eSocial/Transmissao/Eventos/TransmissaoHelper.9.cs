@@ -9,6 +9,7 @@ using Drararel.VisualContab.DataAccess;
 using Drararel.VisualContab.DataAccess.FolhaPagamento;
 using Drararel.VisualContab.DataAccess.Sped.eSocial.Controle;
 using Drararel.VisualContab.Domain.FolhaPagamento;
+using Trabalhador = Drararel.VisualContab.Domain.FolhaPagamento.Trabalhador;
 using Drararel.VisualContab.Domain.Sped.eSocial;
 using Drararel.VisualContab.DomainModel.eSocial;
 using Drararel.VisualContab.DomainModel.eSocial.Controle;

@@ -9,6 +9,7 @@ using Drararel.VisualContab.DomainModel.eSocial.S2299;
 using Drararel.VisualContab.DomainModel.FolhaPagamento;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.Domain.FolhaPagamento;
+using Trabalhador = Drararel.VisualContab.Domain.FolhaPagamento.Trabalhador;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -88,7 +88,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 
             // TipoInscricaoId 2 uses the CPF and 3 uses the full CNPJ. Any other value except 4
             // sends the 8-digit CNPJ root.
-            identificacao.TipoInscricao = (Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)ConvertUtils.ToTipoInscricaoESocial(empresa.TipoInscricaoId);
+            identificacao.TipoInscricao = (Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)ConvertUtils.ToTipoInscricaoESocial(empresa.TipoInscricaoId);
             if (empresa.TipoInscricaoId == 2)
                 identificacao.NumeroInscricao = StringUtils.SomenteNumeros(empresa.Cpf);
             else if (empresa.TipoInscricaoId == 3)
@@ -101,12 +101,12 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 // CPF.
                 if (cpf.Length >= 14)
                 {
-                    identificacao.TipoInscricao = Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial.CNPJ;
+                    identificacao.TipoInscricao = Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial.CNPJ;
                     identificacao.NumeroInscricao = cpf.Substring(0, 8);
                 }
                 else
                 {
-                    identificacao.TipoInscricao = Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial.CPF;
+                    identificacao.TipoInscricao = Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial.CPF;
                     identificacao.NumeroInscricao = cpf;
                 }
             }
@@ -163,7 +163,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         public static IdentificacaoEmpregador ObterLocalTrabalho(Empresa empresa)
         {
             var local = new IdentificacaoEmpregador();
-            local.TipoInscricao = (Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)(ConvertUtils.ToTipoInscricaoESocialEstabelecimento(empresa.TipoInscricaoId));
+            local.TipoInscricao = (Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)(ConvertUtils.ToTipoInscricaoESocialEstabelecimento(empresa.TipoInscricaoId));
             // TipoInscricaoId 2 identifies the workplace by CAEPF, and every other type by CNPJ.
             if (empresa.TipoInscricaoId == 2)
                 local.NumeroInscricao = StringUtils.SomenteNumeros(empresa.Caepf);
@@ -175,7 +175,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         public static IdentificacaoEmpregador ObterLocalTrabalho(Tomador tomador)
         {
             var local = new IdentificacaoEmpregador();
-            local.TipoInscricao = (Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)(ConvertUtils.ToTipoInscricaoESocial(tomador.TipoInscricaoId));
+            local.TipoInscricao = (Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)(ConvertUtils.ToTipoInscricaoESocial(tomador.TipoInscricaoId));
             local.NumeroInscricao = StringUtils.SomenteNumeros(tomador.Cnpj);
             return local;
         }
@@ -361,14 +361,14 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 // When the lotation is a contractor site, the contractor's id is read from
                 // ChaveSecundaria, with 0 used when it is not numeric.
                 Tomador tomador = folhaService.GetTomadorById(ConvertUtils.ToInt32(eSocialControle.ChaveSecundaria, 0));
-                identificacao.TipoInscricao = (Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)(ConvertUtils.ToTipoInscricaoESocialEstabelecimento(tomador.TipoInscricaoId));
+                identificacao.TipoInscricao = (Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)(ConvertUtils.ToTipoInscricaoESocialEstabelecimento(tomador.TipoInscricaoId));
                 identificacao.NumeroInscricao = StringUtils.SomenteNumeros(tomador.Cnpj);
                 identificacao.InicioValidade = eSocialControle.Periodo;
             }
             else
             {
-                identificacao.TipoInscricao = (Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)(ConvertUtils.ToTipoInscricaoESocialEstabelecimento(eSocialControle.Empresa.TipoInscricaoId));
-                if (identificacao.TipoInscricao == Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial.CAEPF)
+                identificacao.TipoInscricao = (Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)(ConvertUtils.ToTipoInscricaoESocialEstabelecimento(eSocialControle.Empresa.TipoInscricaoId));
+                if (identificacao.TipoInscricao == Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial.CAEPF)
                     identificacao.NumeroInscricao = StringUtils.SomenteNumeros(eSocialControle.Empresa.Caepf);
                 else
                     identificacao.NumeroInscricao = StringUtils.SomenteNumeros(eSocialControle.Empresa.Cnpj);

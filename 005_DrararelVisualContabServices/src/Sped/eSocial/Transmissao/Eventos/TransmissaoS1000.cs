@@ -1,3 +1,4 @@
+using static Drararel.Framework.Core.Enumerador.Enumeradores;
 using Drararel.Framework.Core.Enumerador;
 using Drararel.Framework.Core.Extender;
 using Drararel.Framework.Core.Extensions;

@@ -1,3 +1,4 @@
+using static Drararel.Framework.Core.Enumerador.Enumeradores;
 using Drararel.Framework.Core.Utils;
 using Drararel.Framework.Utils;
 using Drararel.VisualContab.DomainModel.eSocial.Controle;

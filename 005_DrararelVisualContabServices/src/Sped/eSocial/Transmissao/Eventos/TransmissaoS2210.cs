@@ -32,7 +32,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             var empresa = geralService.GetEmpresaById(eSocialControle.EmpresaId);
             // The CAT is loaded as an inclusion record. The worker comes from cat.Trabalhador and
             // not from a separate query.
-            var cat = folhaService.GetCATById(chaveSecundaria, Framework.Core.Enumerador.Enumeradores.TipoRegistro.Inclusao);
+            var cat = folhaService.GetCATById(chaveSecundaria, Drararel.Framework.Core.Enumerador.Enumeradores.TipoRegistro.Inclusao);
 
             var evento = new DomainModel.eSocial.S2210.Xml_S2210();
 
