@@ -1,8 +1,11 @@
 #!/usr/bin/env bash
-# Builds everything and runs the tests: starts the stand-ins the tests use, then `dotnet test`
+# Builds everything and runs the tests: starts the stand-ins the tests use (database, web services,
+# signing certificate; the API tests start the Web API themselves), then `dotnet test`
 # on the solution (net10.0 tests, and net48 tests under Mono inside Xvfb).
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 bash stubs/db/start-db.sh
+bash stubs/WebServices/run.sh
+bash stubs/cert/make-cert.sh >/dev/null
 xvfb-run -a dotnet test VisualContab.sln

@@ -1042,7 +1042,7 @@ namespace Drararel.VisualContab.Reinf
             this.Controls.Add(panel3);
             this.Controls.Add(panel2);
             this.Controls.Add(panel1);
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
+            this.Icon = Drararel.VisualContab.Reinf.Properties.Resources.VisualContabREINFIcon;
             this.MinimumSize = new Size(800, 600);
             this.Name = "FormReinf";
             Text = "Central Reinf";

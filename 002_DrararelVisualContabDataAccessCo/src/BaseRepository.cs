@@ -70,10 +70,21 @@ namespace Drararel.VisualContab.DataAccess.Context.Repositories
             _dbSet.Add(entity);
         }
 
+        /// <summary>
+        /// Marks the entity modified. A detached copy replaces a tracked instance with the same key
+        /// (for example one read while validating), which stops being tracked.
+        /// </summary>
         public void Update(T entity)
         {
             var entry = _contexto.Entry(entity);
-            if (entry.State == EntityState.Detached) _dbSet.Attach(entity);
+            if (entry.State == EntityState.Detached)
+            {
+                var chave = _contexto.Model.FindEntityType(typeof(T)).FindPrimaryKey().Properties;
+                var rastreado = _contexto.ChangeTracker.Entries<T>().FirstOrDefault(e =>
+                    chave.All(p => Equals(e.Property(p.Name).CurrentValue, entry.Property(p.Name).CurrentValue)));
+                if (rastreado != null) rastreado.State = EntityState.Detached;
+                _dbSet.Attach(entity);
+            }
             entry.State = EntityState.Modified;
         }
 

@@ -8,13 +8,17 @@ using System.Xml.Serialization;
 
 namespace Drararel.Framework.Core.XML
 {
-    /// <summary>XML serialization helpers: no XML declaration and no xsi/xsd namespace declarations.</summary>
+    /// <summary>
+    /// XML serialization helpers: no XML declaration, no xsi/xsd namespace declarations, and the
+    /// root's namespace as the default one, so elements in it carry no prefix.
+    /// </summary>
     public static class XmlUtils
     {
         private static string Serializar(object objeto, bool indentar)
         {
             var namespaces = new XmlSerializerNamespaces();
-            namespaces.Add(string.Empty, string.Empty);
+            var raiz = (XmlRootAttribute)Attribute.GetCustomAttribute(objeto.GetType(), typeof(XmlRootAttribute));
+            namespaces.Add(string.Empty, raiz?.Namespace ?? string.Empty);
             var settings = new XmlWriterSettings { OmitXmlDeclaration = true, Indent = indentar, Encoding = new UTF8Encoding(false) };
             using (var texto = new StringWriter())
             using (var writer = XmlWriter.Create(texto, settings))

@@ -1,0 +1,66 @@
+using System.Net;
+using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using Xunit;
+
+namespace VisualContab.Tests
+{
+    /// <summary>Web API jobs 1, 2, 3, 7, 8 and 34: login, dashboard, lookups, Escritorio, CEP, Swagger.</summary>
+    [Collection("database")]
+    public class ApiComumTests : ApiTestBase
+    {
+        public ApiComumTests(ApiFixture api) : base(api) { }
+
+        [Fact]
+        public async Task Job01_Login_GivesToken_WrongPasswordGivesLoginServiceMessage_AndAlias()
+        {
+            var ok = await Json(await Client.PostAsJsonAsync("/Seguranca", new { login = "admin", senha = "admin", alias = "base" }));
+            Assert.Equal(3, ok.GetProperty("token").GetString().Split('.').Length);
+            var errado = await Client.PostAsJsonAsync("/Seguranca", new { login = "admin", senha = "errada", alias = "base" });
+            Assert.Equal(HttpStatusCode.BadRequest, errado.StatusCode);
+            Assert.Contains("Usuário/senha ou alias inválidos!", System.Text.RegularExpressions.Regex.Unescape(await errado.Content.ReadAsStringAsync()));
+            var alias = await Json(await Client.PostAsJsonAsync("/Seguranca/Alias", new { alias = "base" }));
+            Assert.False(string.IsNullOrEmpty(alias.GetProperty("token").GetString()));
+        }
+
+        [Fact]
+        public async Task Job02_Dashboard()
+        {
+            var resposta = await Client.GetAsync("/Dashboard");
+            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+        }
+
+        [Fact]
+        public async Task Job03_LookupLists()
+        {
+            Assert.Contains("\"SP\"", (await Get("/Lookup/Estado")).GetRawText());
+            Assert.Equal(System.Text.Json.JsonValueKind.Array, (await Get("/Lookup/Departamento")).ValueKind);
+            Assert.Equal(System.Text.Json.JsonValueKind.Array, (await Get("/Lookup/Empresa")).ValueKind);
+        }
+
+        [Fact]
+        public async Task Job07_Escritorio_NeedsToken()
+        {
+            using var semToken = new HttpRequestMessage(HttpMethod.Get, "/Escritorio");
+            semToken.Headers.Authorization = new AuthenticationHeaderValue("Bearer", "x");
+            Assert.Equal(HttpStatusCode.Unauthorized, (await Client.SendAsync(semToken)).StatusCode);
+            Assert.Equal(HttpStatusCode.OK, (await Client.GetAsync("/Escritorio")).StatusCode);
+        }
+
+        [Fact]
+        public async Task Job08_MunicipioAndCep()
+        {
+            Assert.NotEqual(0, (await Get("/Municipio")).GetArrayLength());
+            var cep = await Get("/Municipio/GetMunicipioCep?cep=01001-000");
+            Assert.Equal(1, cep.GetProperty("municipioId").GetInt32());
+        }
+
+        [Fact]
+        public async Task Job34_SwaggerUi()
+        {
+            var resposta = await Client.GetAsync("/swagger/index.html");
+            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+            Assert.Contains("swagger", await resposta.Content.ReadAsStringAsync());
+        }
+    }
+}

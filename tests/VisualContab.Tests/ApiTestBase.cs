@@ -1,0 +1,62 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using Xunit;
+
+namespace VisualContab.Tests
+{
+    /// <summary>Helpers for the Web API job tests: JSON calls through the fixture's client.</summary>
+    public abstract class ApiTestBase
+    {
+        protected readonly ApiFixture api;
+        protected HttpClient Client => api.Client;
+
+        protected ApiTestBase(ApiFixture api) => this.api = api;
+
+        protected async Task<JsonElement> Json(HttpResponseMessage resposta, HttpStatusCode esperado = HttpStatusCode.OK)
+        {
+            var corpo = await resposta.Content.ReadAsStringAsync();
+            Assert.True(resposta.StatusCode == esperado, $"{resposta.RequestMessage.Method} {resposta.RequestMessage.RequestUri}: {(int)resposta.StatusCode} {corpo}");
+            return corpo.Length == 0 ? default : JsonDocument.Parse(corpo).RootElement.Clone();
+        }
+
+        protected async Task<JsonElement> Get(string url) => await Json(await Client.GetAsync(url));
+
+        /// <summary>
+        /// BaseController round trip: POST creates (id given by the service), the list finds it by
+        /// its text, Details reads it, PUT changes the text, DELETE removes it.
+        /// </summary>
+        protected async Task RoundTrip(string rota, string id, string campo, Dictionary<string, object> corpo, string filtro)
+        {
+            var texto = (string)corpo[campo];
+            var criado = await Json(await Client.PostAsJsonAsync(rota, corpo));
+            Assert.True(criado.GetProperty("item1").GetBoolean());
+            var novo = criado.GetProperty("item2").GetProperty(id).GetInt32();
+            try
+            {
+                var lista = await Get($"{rota}?{filtro}={Uri.EscapeDataString(texto)}");
+                Assert.Contains(texto, lista.GetRawText());
+                var lido = await Get($"{rota}/Details?id={novo}");
+                Assert.Equal(texto, lido.GetProperty(campo).GetString());
+                var alterado = new Dictionary<string, object>(corpo) { [id] = novo, [campo] = texto + "X" };
+                Assert.True((await Json(await Client.PutAsJsonAsync(rota, alterado), HttpStatusCode.Accepted)).GetProperty("item1").GetBoolean());
+                Assert.Equal(texto + "X", (await Get($"{rota}/Details?id={novo}")).GetProperty(campo).GetString());
+            }
+            finally
+            {
+                await Json(await Client.DeleteAsync($"{rota}?id={novo}"), HttpStatusCode.Accepted);
+            }
+            var depois = await Client.GetAsync($"{rota}/Details?id={novo}");
+            Assert.DoesNotContain(texto, await depois.Content.ReadAsStringAsync());
+        }
+
+        /// <summary>POST with a mistake the service checks: 400 holding its validation message.</summary>
+        protected async Task Invalido(string rota, object corpo, string mensagem)
+        {
+            var resposta = await Client.PostAsJsonAsync(rota, corpo);
+            var texto = await resposta.Content.ReadAsStringAsync();
+            Assert.True(resposta.StatusCode == HttpStatusCode.BadRequest, $"{(int)resposta.StatusCode} {texto}");
+            Assert.Contains(mensagem, JsonDocument.Parse(texto).RootElement.GetRawText().Replace("\\u00E9", "é").Replace("\\u00E3", "ã"));
+        }
+    }
+}
