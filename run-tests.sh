@@ -5,6 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+export VISUALCONTAB_WEBSERVICES_URL="http://127.0.0.1:${VC_WEBSERVICES_PORT:-5080}"
 bash stubs/db/start-db.sh
 bash stubs/WebServices/run.sh
 bash stubs/cert/make-cert.sh >/dev/null

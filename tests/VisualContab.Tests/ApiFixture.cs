@@ -13,7 +13,9 @@ namespace VisualContab.Tests
     /// </summary>
     public class ApiFixture : IDisposable
     {
-        public const string Url = "https://127.0.0.1:15001";
+        // Ports 15000/15001 unless VC_API_TEST_PORT gives the HTTPS one (HTTP is the one below it).
+        public static readonly int Porta = int.TryParse(Environment.GetEnvironmentVariable("VC_API_TEST_PORT"), out var p) ? p : 15001;
+        public static readonly string Url = $"https://127.0.0.1:{Porta}";
         private readonly Process processo;
         private readonly StringWriter saida = new();
 
@@ -34,11 +36,11 @@ namespace VisualContab.Tests
             {
                 WorkingDirectory = pasta, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false
             };
-            info.Environment["PortaHttp"] = "15000";
-            info.Environment["PortaHttps"] = "15001";
+            info.Environment["PortaHttp"] = (Porta - 1).ToString();
+            info.Environment["PortaHttps"] = Porta.ToString();
             info.Environment["CaminhoCertificadoPfx"] = pfx;
             info.Environment["SenhaCertificadoPfx"] = "visualcontab";
-            info.Environment["VISUALCONTAB_WEBSERVICES_URL"] = "http://127.0.0.1:5080";
+            info.Environment["VISUALCONTAB_WEBSERVICES_URL"] = Environment.GetEnvironmentVariable("VISUALCONTAB_WEBSERVICES_URL") ?? "http://127.0.0.1:5080";
             processo = Process.Start(info);
             processo.OutputDataReceived += (_, e) => { lock (saida) saida.WriteLine(e.Data); };
             processo.ErrorDataReceived += (_, e) => { lock (saida) saida.WriteLine(e.Data); };
