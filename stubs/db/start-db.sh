@@ -2,7 +2,7 @@
 # Stand-in for the Firebird database server: starts a private PostgreSQL 15 cluster on 127.0.0.1,
 # makes the role and database that VisualContab.conexao (beside this script) names, and runs the
 # Seed program (tables from EntitiesContext + starting rows) when it builds. Safe to run again.
-# Env: VC_PGDATA (data directory, default /var/lib/postgresql/visualcontab), VC_SKIP_SEED=1.
+# Env: VC_PGDATA (data directory, default /var/lib/postgresql/visualcontab), VC_SKIP_SEED=1, VC_CERT_SERIAL.
 set -euo pipefail
 here="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 bin=/usr/lib/postgresql/15/bin
@@ -44,7 +44,9 @@ fi
 echo "Role '$user' and database '$db' ready."
 
 # Tables and starting rows, from the project's own EntitiesContext.
+# The companies' certificate number is the serial of the stand-in A1 certificate (stubs/cert).
 if [ "${VC_SKIP_SEED:-0}" != 1 ]; then
+  export VC_CERT_SERIAL="${VC_CERT_SERIAL:-$(bash "$here/../cert/make-cert.sh" | tail -n1)}"
   if dotnet build "$here/Seed/Seed.csproj" -c Release -nologo -v q >"${TMPDIR:-/tmp}/visualcontab-seed-build.log" 2>&1; then
     dotnet "$here/Seed/bin/Release/net10.0/Seed.dll"
   else

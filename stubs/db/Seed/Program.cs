@@ -17,6 +17,7 @@ namespace VisualContab.Seed
         public static int Main()
         {
             using var db = new EntitiesContext();
+            var serial = Environment.GetEnvironmentVariable("VC_CERT_SERIAL");
             Console.WriteLine(db.Database.EnsureCreated() ? "Tables created." : "Tables already there.");
 
             Add(db, new Controle { ControleId = 1, Nome = "ESCRITORIO MODELO LTDA", Fantasia = "ESCRITORIO MODELO", Cnpj = "11444777000161", Versao = "1.0.0" }, 1);
@@ -35,12 +36,12 @@ namespace VisualContab.Seed
 
             Add(db, new Contador { ContadorId = 1, Nome = "CONTADOR MODELO", CPF = "52998224725", Crc = "1SP123456", UfCrc = "SP", MunicipioId = 1 }, 1);
             db.SaveChanges();
-            Add(db, new Escritorio { EscritorioId = 1, Nome = "ESCRITORIO MODELO LTDA", TipoInscricaoId = 1, Cnpj = "11444777000161", Email = "escritorio@example.com", ContadorId = 1 }, 1);
+            Add(db, new Escritorio { EscritorioId = 1, Nome = "ESCRITORIO MODELO LTDA", TipoInscricaoId = 1, Cnpj = "11444777000161", Email = "escritorio@example.com", ContadorId = 1, NumeroCertificado = serial }, 1);
             Add(db, new Empresa
             {
                 EmpresaId = 1, Nome = "EMPRESA MODELO LTDA", Fantasia = "EMPRESA MODELO", Ativo = 1, TipoInscricaoId = 1, Cnpj = "11222333000181",
                 MunicipioId = 1, Endereco = "RUA MODELO", Numero = "100", Bairro = "CENTRO", Cep = "01001000", Email = "empresa@example.com",
-                InicioAtivdade = new DateTime(2020, 1, 1), GeraFolha = 1, GeraESocial = 1, ContadorId = 1,
+                InicioAtivdade = new DateTime(2020, 1, 1), GeraFolha = 1, GeraESocial = 1, ContadorId = 1, NumeroCertificado = serial,
             }, 1);
             db.SaveChanges();
             Console.WriteLine("Starting rows present.");
