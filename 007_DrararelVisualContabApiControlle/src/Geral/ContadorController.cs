@@ -22,7 +22,7 @@ namespace Drararel.VisualContab.Api.Controllers.Geral
         [HttpGet]
         public IActionResult Get(int? codigo, string nome, string cpf, int? page, int? pageSize, string sort, string sortType = "asc")
         {
-            var result = contadorService.Get(new Contador { ContadorId = codigo ?? -1, Nome = nome ?? "", CPF = cpf ?? "" }, page, pageSize, sortType, sort);
+            var result = contadorService.Get(new Contador { ContadorId = codigo ?? 0, Nome = nome ?? "", CPF = cpf ?? "" }, page, pageSize, sortType, sort);
             return Ok(result);
         }
 

@@ -28,6 +28,14 @@ namespace VisualContab.Seed
             foreach (var (id, desc) in new[] { (1, "CNPJ"), (2, "CEI"), (3, "CPF"), (4, "CNO") })
                 Add(db, new TipoInscricao { TipoInscricaoId = id, Descricao = desc }, id);
             Add(db, new Municipio { MunicipioId = 1, Nome = "SÃO PAULO", UF = "SP", Rais = "3550308" }, 1);
+            // Brazil: the nationality TrabalhadorService checks against 1058.
+            Add(db, new Pais { PaisId = 1058, Nome = "BRASIL", Nacionalidade = 10, DescricaoNacionalidade = "BRASILEIRA" }, 1058);
+            // eSocial rubric natures (Tabela 03) that an Evento's RubricaId names.
+            foreach (var (id, nome) in new[] { (1000, "Salário, vencimento, soldo"), (9201, "Contribuição Previdenciária") })
+                Add(db, new Drararel.VisualContab.DomainModel.FolhaPagamento.Rubrica { RubricaId = id, Nome = nome, Descricao = nome }, id);
+            // Payment kinds that a Financeiro settlement (FinanceiroBaixa.EspecieId) must name.
+            foreach (var (id, desc) in new[] { (1, "DINHEIRO"), (2, "CHEQUE"), (3, "CARTÃO"), (4, "DEPÓSITO") })
+                Add(db, new Drararel.VisualContab.Domain.Geral.Especie { EspecieId = id, Descricao = desc }, id);
             foreach (var (id, cod, desc) in EventosESocial)
                 Add(db, new TipoEvento { TipoEventoId = id, Descricao = cod, Descricao2 = desc, Grupo = GrupoESocial(cod), OrdemEnvio = GrupoESocial(cod) * 100 + id }, id);
             foreach (var (id, cod, desc) in EventosReinf)
