@@ -52,6 +52,13 @@ namespace VisualContab.Seed
                 InicioAtivdade = new DateTime(2020, 1, 1), GeraFolha = 1, GeraESocial = 1, ContadorId = 1, NumeroCertificado = serial,
             }, 1);
             db.SaveChanges();
+
+            // eSocial: what S-1000 (TransmissaoS1000) reads of the company, its enquadramento and the electronic-register option.
+            Add(db, new RegimeEstadual { RegimeEstadualId = 1, Descricao = "NORMAL" }, 1);
+            db.SaveChanges();
+            Add(db, new Enquadramento { EmpresaId = 1, Periodo = new DateTime(2020, 1, 1), RegimeEstadualId = 1, RegimeFederalId = 1, ClassificacaoTributariaId = 99, FAP = 1, AliquotaRatSat = 1, FpasId = 515 }, 1, new DateTime(2020, 1, 1));
+            db.Set<Empresa>().Find(1).RegEletronicoEmpregados ??= 1;
+            db.SaveChanges();
             Console.WriteLine("Starting rows present.");
             return 0;
         }
