@@ -53,10 +53,14 @@ namespace VisualContab.Seed
             }, 1);
             db.SaveChanges();
 
-            // eSocial: what S-1000 (TransmissaoS1000) reads of the company, its enquadramento and the electronic-register option.
+            // eSocial S-1000 (TransmissaoS1000) and EFD-Reinf R-1000 read the company's tax classification (enquadramento)
+            // valid for the period and the electronic-register option; R-1000, for a CNPJ, also that period's closing
+            // (situation of the company): all from its first period, January 2020.
             Add(db, new RegimeEstadual { RegimeEstadualId = 1, Descricao = "NORMAL" }, 1);
             db.SaveChanges();
-            Add(db, new Enquadramento { EmpresaId = 1, Periodo = new DateTime(2020, 1, 1), RegimeEstadualId = 1, RegimeFederalId = 1, ClassificacaoTributariaId = 99, FAP = 1, AliquotaRatSat = 1, FpasId = 515 }, 1, new DateTime(2020, 1, 1));
+            Add(db, new Enquadramento { EmpresaId = 1, Periodo = new DateTime(2020, 1, 1), RegimeEstadualId = 1, RegimeFederalId = 1, ClassificacaoTributariaId = 99, FAP = 1, AliquotaRatSat = 1, FpasId = 515,
+                IndicativoEscrituracao = 1 }, 1, new DateTime(2020, 1, 1));
+            Add(db, new Fechamento { EmpresaId = 1, Periodo = new DateTime(2020, 1, 1), SituacaoEmpresa = 0 }, 1, new DateTime(2020, 1, 1));
             db.Set<Empresa>().Find(1).RegEletronicoEmpregados ??= 1;
             db.SaveChanges();
             Console.WriteLine("Starting rows present.");

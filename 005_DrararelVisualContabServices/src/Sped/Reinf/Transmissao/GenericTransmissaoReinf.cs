@@ -56,7 +56,8 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao
                     handler.ClientCertificates.Add(certificate);
                     using (var httpClient = new HttpClient(handler))
                     {
-                        var content = new StringContent(element.ToString(), Encoding.UTF8, "application/xml");
+                        // Posted unindented, as stored in XmlEnvio: indentation inside the signed event would break its digest.
+                        var content = new StringContent(element.ToString(SaveOptions.DisableFormatting), Encoding.UTF8, "application/xml");
                         // Blocking on Result keeps this method synchronous; a network or TLS
                         // failure surfaces here and lands in the catch below.
                         httpResponse = httpClient.PostAsync(url, content).Result;
