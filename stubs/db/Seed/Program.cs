@@ -2,6 +2,7 @@
 // (connection from VisualContab.conexao beside this program), then the rows the programs need,
 // each inserted only when its key is missing.
 using System;
+using System.Linq;
 using Drararel.Framework.Core.Extender;
 using Drararel.VisualContab.DataAccess.Context;
 using Drararel.VisualContab.DomainModel.ControleAcesso;
@@ -62,6 +63,15 @@ namespace VisualContab.Seed
                 IndicativoEscrituracao = 1 }, 1, new DateTime(2020, 1, 1));
             Add(db, new Fechamento { EmpresaId = 1, Periodo = new DateTime(2020, 1, 1), SituacaoEmpresa = 0 }, 1, new DateTime(2020, 1, 1));
             db.Set<Empresa>().Find(1).RegEletronicoEmpregados ??= 1;
+            db.SaveChanges();
+            // Nothing here creates the desks' event rows: a new database starts with the company's events pending,
+            // EFD-Reinf R-1000 and R-2099, eSocial S-1000.
+            var inicio = new DateTime(2020, 1, 1);
+            if (!db.Set<ReinfControle>().Any())
+                foreach (var tipo in new[] { 1, 10 })
+                    db.Add(new ReinfControle { EmpresaId = 1, ReinfTipoEventoId = tipo, Periodo = inicio, DataEvento = inicio, Acao = "I", TipoAmbiente = 1 });
+            if (!db.Set<ESocialControle>().Any())
+                db.Add(new ESocialControle { EmpresaId = 1, TipoEventoId = 1, Periodo = inicio, DataEvento = inicio, Acao = "I", TipoAmbiente = 1 });
             db.SaveChanges();
             Console.WriteLine("Starting rows present.");
             return 0;
