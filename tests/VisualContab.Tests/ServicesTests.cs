@@ -2,8 +2,11 @@ using System.Text;
 using AutoMapper;
 using Drararel.VisualContab.DataAccess.Context;
 using Drararel.VisualContab.Domain.FolhaPagamento;
+using Drararel.VisualContab.DomainModel.FolhaPagamento;
 using Drararel.VisualContab.Services.Base;
 using Drararel.VisualContab.Services.FolhaPagamento.DTO;
+using Drararel.VisualContab.Services.FolhaPagamento.Processamento.DTO;
+using Drararel.VisualContab.Services.FolhaPagamento.Processamento.INSS;
 using Drararel.VisualContab.Services.Mapper;
 using Drararel.VisualContab.Services.Settings;
 using Microsoft.AspNetCore.Mvc;
@@ -85,6 +88,33 @@ namespace VisualContab.Tests
                 contexto.Departamentos.Remove(contexto.Departamentos.Single(d => d.DepartamentoId == criado.Item2.DepartamentoId));
                 contexto.SaveChanges();
             }
+        }
+
+        /// <summary>
+        /// The payroll run's INSS rule over the seeded tables: 11% of the lines whose event has an INSS incidence
+        /// (events 1 and 81; 501 has none), the base capped at the Base of the latest TabelaINSS dated on or before
+        /// the period (2023: 7507.49, 2024: 7786.02); the deduction is added as event 501 dated on the period.
+        /// </summary>
+        [Theory]
+        [InlineData("2024-03-15", 501, 3000, 1000, 330.00)]
+        [InlineData("2024-03-15", 81, 7000, 2000, 856.46)]
+        [InlineData("2023-12-31", 81, 7000, 2000, 825.82)]
+        public void Inss_ElevenPercentOfTheIncidentLines_CappedAtTheCeilingOfThePeriodsTable(string periodo, int outroEvento, double salario, double outro, double inss)
+        {
+            using var provider = Provider();
+            using var scope = provider.CreateScope();
+            var processamento = new ProcessamentoFolhaDTO();
+            // Periodo is internal to the services; the payroll run sets it from its input.
+            typeof(ProcessamentoFolhaDTO).GetProperty("Periodo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(processamento, DateTime.Parse(periodo));
+            processamento.DemonstrativoEventos.Add(new DemonstrativoEvento { EventoId = 1, Provento = salario });
+            processamento.DemonstrativoEventos.Add(new DemonstrativoEvento { EventoId = outroEvento, Provento = outro });
+
+            var linha = scope.ServiceProvider.GetRequiredService<IInssService>().CalcularInss(processamento).DemonstrativoEventos.Last();
+
+            Assert.Equal(3, processamento.DemonstrativoEventos.Count);
+            Assert.Equal((501, DateTime.Parse(periodo)), (linha.EventoId, linha.Dia));
+            Assert.Equal(inss, linha.Desconto, 2);
+            Assert.Equal(linha.Desconto, linha.Valor);
         }
     }
 }

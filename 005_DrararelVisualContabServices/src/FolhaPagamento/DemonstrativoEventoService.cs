@@ -73,8 +73,8 @@ public class DemonstrativoEventoService : IBaseService<DemonstrativoEvento, GetD
 
         try
         {
-            // The next id follows the current maximum, as for the other registers.
-            demonstrativoEventoRepository.AddIncrement(demonstrativoEvento, demonstrativoEventoRepository.Max(s => s.DemonstrativoEventoId));
+            // The id comes from the database, as for the lines that the payroll run adds.
+            demonstrativoEventoRepository.Add(demonstrativoEvento);
             unitOfWork.Save();
             unitOfWork.Commit();
 

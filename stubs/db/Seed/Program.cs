@@ -6,7 +6,10 @@ using System.Linq;
 using Drararel.Framework.Core.Extender;
 using Drararel.VisualContab.DataAccess.Context;
 using Drararel.VisualContab.DomainModel.ControleAcesso;
+using Drararel.VisualContab.Domain.Geral;
 using Drararel.VisualContab.DomainModel.eSocial.Controle;
+using Drararel.VisualContab.DomainModel.FolhaPagamento;
+using Drararel.VisualContab.DomainModel.FolhaPagamento.Tabelas;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.DomainModel.Reinf.Controle;
 using Microsoft.EntityFrameworkCore;
@@ -31,12 +34,9 @@ namespace VisualContab.Seed
             Add(db, new Municipio { MunicipioId = 1, Nome = "SÃO PAULO", UF = "SP", Rais = "3550308" }, 1);
             // Brazil: the nationality TrabalhadorService checks against 1058.
             Add(db, new Pais { PaisId = 1058, Nome = "BRASIL", Nacionalidade = 10, DescricaoNacionalidade = "BRASILEIRA" }, 1058);
-            // eSocial rubric natures (Tabela 03) that an Evento's RubricaId names.
-            foreach (var (id, nome) in new[] { (1000, "Salário, vencimento, soldo"), (9201, "Contribuição Previdenciária") })
-                Add(db, new Drararel.VisualContab.DomainModel.FolhaPagamento.Rubrica { RubricaId = id, Nome = nome, Descricao = nome }, id);
             // Payment kinds that a Financeiro settlement (FinanceiroBaixa.EspecieId) must name.
             foreach (var (id, desc) in new[] { (1, "DINHEIRO"), (2, "CHEQUE"), (3, "CARTÃO"), (4, "DEPÓSITO") })
-                Add(db, new Drararel.VisualContab.Domain.Geral.Especie { EspecieId = id, Descricao = desc }, id);
+                Add(db, new Especie { EspecieId = id, Descricao = desc }, id);
             foreach (var (id, cod, desc) in EventosESocial)
                 Add(db, new TipoEvento { TipoEventoId = id, Descricao = cod, Descricao2 = desc, Grupo = GrupoESocial(cod), OrdemEnvio = GrupoESocial(cod) * 100 + id }, id);
             foreach (var (id, cod, desc) in EventosReinf)
@@ -63,6 +63,27 @@ namespace VisualContab.Seed
                 IndicativoEscrituracao = 1 }, 1, new DateTime(2020, 1, 1));
             Add(db, new Fechamento { EmpresaId = 1, Periodo = new DateTime(2020, 1, 1), SituacaoEmpresa = 0 }, 1, new DateTime(2020, 1, 1));
             db.Set<Empresa>().Find(1).RegEletronicoEmpregados ??= 1;
+            db.SaveChanges();
+
+            // Payroll reference rows: kinship types (eSocial table 07, id = code), banks, payslip types, the
+            // natures of the events (eSocial table 03, which an Evento's RubricaId names) and the events the payroll
+            // run writes (1 salary, 81 pro-labore, 501 INSS; InssESocial = codIncCP, 11 = monthly base, 31 = employee's
+            // contribution), and the INSS ceiling (Base) by year, the table InssService reads.
+            foreach (var (id, desc) in new[] { (1, "Cônjuge"), (2, "Companheiro(a)"), (3, "Filho(a) ou enteado(a)"), (4, "Filho(a) ou enteado(a) universitário(a)"),
+                (6, "Irmão(ã), neto(a) ou bisneto(a) sob guarda judicial"), (9, "Pais, avós e bisavós"), (10, "Menor pobre sob guarda judicial"),
+                (11, "Pessoa incapaz sob tutela ou curatela"), (12, "Ex-cônjuge"), (99, "Agregado/Outros") })
+                Add(db, new Parentesco { ParentescoId = id, Descricao = desc, TipoESocial = id }, id);
+            foreach (var (id, nome) in new[] { (1, "BANCO DO BRASIL S.A."), (33, "BANCO SANTANDER (BRASIL) S.A."), (104, "CAIXA ECONOMICA FEDERAL"), (237, "BANCO BRADESCO S.A."), (341, "ITAU UNIBANCO S.A.") })
+                Add(db, new Banco { BancoId = id, Nome = nome }, id);
+            Add(db, new DemonstrativoTipo { DemonstrativoTipoId = 1, Descricao = "FOLHA MENSAL", Sigla = "FOL", TipoPagamento = 1 }, 1);
+            Add(db, new DemonstrativoTipo { DemonstrativoTipoId = 4, Descricao = "RETIRADA PRO-LABORE", Sigla = "RET", TipoPagamento = 1 }, 4);
+            foreach (var (id, nome) in new[] { (1000, "Salário, vencimento, soldo"), (3506, "Retiradas (pró-labore) de diretores proprietários"), (9201, "Contribuição Previdenciária") })
+                Add(db, new Rubrica { RubricaId = id, Nome = nome, Descricao = nome }, id);
+            db.SaveChanges();
+            foreach (var (id, desc, pd, rubrica, tipo, inss, irrf, fgts) in new[] { (1, "SALARIO", 0, 1000, 1, 11, 11, 11), (81, "PRO-LABORE", 0, 3506, 1, 11, 11, 0), (501, "INSS", 1, 9201, 2, 31, 41, 0) })
+                Add(db, new Evento { EventoId = id, Descricao = desc, ProventoDesconto = pd, RubricaId = rubrica, TipoRubricaESocial = tipo, InssESocial = inss, IrrfESocial = irrf, FgtsESocial = fgts, ChaveESocial = id * 10000 + id }, id);
+            foreach (var (ano, teto) in new[] { (2023, 7507.49), (2024, 7786.02), (2025, 8157.41) })
+                Add(db, new TabelaINSS { Periodo = new DateTime(ano, 1, 1), Base = teto, Aliquota = 11 }, new DateTime(ano, 1, 1));
             db.SaveChanges();
             // Nothing here creates the desks' event rows: a new database starts with the company's events pending,
             // EFD-Reinf R-1000 and R-2099, eSocial S-1000.

@@ -247,13 +247,12 @@ public class ProcessamentoFolhaService : IProcessamentoFolhaService
             if (demonstrativoFolha.DemonstrativoFolhaId == 0)
             {
                 demonstrativoFolhaRepository.Add(demonstrativoFolha);
-
+                // Saved inside the transaction so the new statement has its generated Id for the lines.
+                unitOfWork.Save();
             }
 
             foreach (var item in posProcessamento.DemonstrativoEventos)
             {
-                // For a newly added statement this copies the Id as it stands after Add. The value
-                // may still be 0 before Save.
                 item.DemonstrativoFolhaId = demonstrativoFolha.DemonstrativoFolhaId;
 
                 if (isFuncionario)

@@ -1,0 +1,209 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text;
+using Drararel.VisualContab.DataAccess.Context;
+using Drararel.VisualContab.DomainModel.FolhaPagamento.SST;
+using Drararel.VisualContab.DomainModel.Geral;
+using Xunit;
+
+namespace VisualContab.Tests
+{
+    /// <summary>Web API payroll (jobs 26-33): dependents, loans, toxicology exams, payslips, the payroll run and the payslip export.</summary>
+    [Collection("database")]
+    public class ApiFolhaPagamentoTests : ApiTestBase
+    {
+        public ApiFolhaPagamentoTests(ApiFixture api) : base(api) { }
+
+        /// <summary>
+        /// A partner of company 1 through POST /FolhaPagamento/Trabalhador (a Tipo other than F or S gets the common
+        /// checks only) and his SOCIOS row, which his dependents and withdrawals reference and no route writes.
+        /// </summary>
+        private async Task<int> Socio(string nome)
+        {
+            var t = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Trabalhador", new { empresaId = 1, nome, tipo = "A" }))).GetProperty("item2");
+            var socio = new Socio { EmpresaId = 1, SocioId = t.GetProperty("socioId").GetInt32(), TrabalhadorIdBanco = t.GetProperty("trabalhadorIdBanco").GetInt32(), Nome = nome };
+            using var db = new EntitiesContext();
+            db.Socios.Add(socio);
+            db.SaveChanges();
+            return socio.TrabalhadorIdBanco;
+        }
+
+        /// <summary>Removes the partner's payslip lines, dependents and SOCIOS row, then DELETE /FolhaPagamento/Trabalhador (the rest cascades).</summary>
+        private async Task Remover(int id)
+        {
+            using (var db = new EntitiesContext())
+            {
+                db.DemonstrativoEvento.RemoveRange(db.DemonstrativoEvento.Where(e => e.SocioId == id));
+                db.Dependente.RemoveRange(db.Dependente.Where(d => d.TrabalhadorId == id));
+                db.Socios.RemoveRange(db.Socios.Where(s => s.EmpresaId == 1 && s.TrabalhadorIdBanco == id));
+                db.SaveChanges();
+            }
+            await Json(await Client.DeleteAsync($"/FolhaPagamento/Trabalhador?id={id}"), HttpStatusCode.Accepted);
+        }
+
+        private async Task<string> Pdf(string url)
+        {
+            var resposta = await Client.GetAsync(url);
+            var bytes = await resposta.Content.ReadAsByteArrayAsync();
+            Assert.True(resposta.IsSuccessStatusCode, Encoding.UTF8.GetString(bytes));
+            Assert.StartsWith("%PDF", Encoding.Latin1.GetString(bytes));
+            return Encoding.Latin1.GetString(bytes);
+        }
+
+        [Fact]
+        public async Task Job26_Dependente_RoundTrip_AndValidation()
+        {
+            var id = await Socio("SOCIO DEPENDENTE API");
+            try
+            {
+                await Invalido("/FolhaPagamento/Dependente", new { nome = "", trabalhadorId = id, parentescoId = 3 }, "Nome deve conter um valor");
+                await RoundTrip("/FolhaPagamento/Dependente", "dependenteId", "nome", new() { ["nome"] = "DEPENDENTE TESTE API", ["trabalhadorId"] = id, ["parentescoId"] = 3 }, "nome");
+            }
+            finally { await Remover(id); }
+        }
+
+        [Fact]
+        public async Task Job27_28_Emprestimo_RoundTrip_AndItsInstallments()
+        {
+            var id = await Socio("SOCIO EMPRESTIMO API");
+            Dictionary<string, object> Corpo(string contrato, int parcelas) => new()
+            {
+                ["trabalhadorId"] = id, ["bancoId"] = 341, ["contratoNumero"] = contrato, ["contratoInicio"] = "2024-01-10",
+                ["contratoValor"] = 3000, ["descontoInicio"] = "2024-02-01", ["parcelaQtd"] = parcelas
+            };
+            try
+            {
+                await Invalido("/FolhaPagamento/Emprestimo", Corpo("CTR X", 0), "Quantidade de parcelas deve ser maior que zero.");
+                await RoundTrip("/FolhaPagamento/Emprestimo", "emprestimoId", "contratoNumero", Corpo("CTR-TESTE-API", 3), "contratoNumero");
+
+                var emprestimo = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Emprestimo", Corpo("CTR-PARCELAS-API", 3)))).GetProperty("item2").GetProperty("emprestimoId").GetInt32();
+                await Invalido("/FolhaPagamento/EmprestimoItem", new { emprestimoId = emprestimo, parcela = 1, periodo = "2024-02-01", valor = 0 }, "Valor deve ser maior que zero.");
+                var parcela = new Dictionary<string, object> { ["emprestimoId"] = emprestimo, ["parcela"] = 1, ["periodo"] = "2024-02-01", ["valor"] = 1000, ["pago"] = 0 };
+                parcela["emprestimoItemId"] = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/EmprestimoItem", parcela))).GetProperty("item2").GetProperty("emprestimoItemId").GetInt32();
+                Assert.Equal(1, (await Get($"/FolhaPagamento/EmprestimoItem/ByEmprestimo/{emprestimo}")).GetArrayLength());
+                parcela["pago"] = 1;
+                await Json(await Client.PutAsJsonAsync("/FolhaPagamento/EmprestimoItem", parcela), HttpStatusCode.Accepted);
+                Assert.Equal(1, (await Get($"/FolhaPagamento/EmprestimoItem?emprestimoId={emprestimo}&pago=1")).GetProperty("totalCount").GetInt32());
+                await Json(await Client.DeleteAsync($"/FolhaPagamento/EmprestimoItem?id={parcela["emprestimoItemId"]}"), HttpStatusCode.Accepted);
+                Assert.Equal(0, (await Get($"/FolhaPagamento/EmprestimoItem/ByEmprestimo/{emprestimo}")).GetArrayLength());
+                await Json(await Client.DeleteAsync($"/FolhaPagamento/Emprestimo?id={emprestimo}"), HttpStatusCode.Accepted);
+            }
+            finally { await Remover(id); }
+        }
+
+        [Fact]
+        public async Task Job29_ExameToxicologico_CreateListUpdate_AndDeleteMarksIt()
+        {
+            var id = await Socio("SOCIO EXAME API");
+            var medico = new Medico { MedicoId = 990001, Nome = "MEDICO TESTE API", OrgaoClasse = 1, CRM = "123456", UF = "SP", CPF = "52998224725" };
+            using (var db = new EntitiesContext()) { db.Medico.Add(medico); db.SaveChanges(); }
+            var exame = new Dictionary<string, object>
+            {
+                ["trabalhadorId"] = id, ["dataExame"] = "2024-03-05", ["cnpjLaboratorio"] = "11222333000181", ["codigoSequencialExame"] = "12345", ["medicoId"] = medico.MedicoId
+            };
+            try
+            {
+                await Invalido("/FolhaPagamento/ExameToxicologico", exame, "O codigo sequencial é inválido, deve obter 11 caracteres.");
+                exame["codigoSequencialExame"] = "SP123456789";
+                exame["exameToxicologicoId"] = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/ExameToxicologico", exame))).GetProperty("item2").GetProperty("exameToxicologicoId").GetInt32();
+                Assert.Equal(1, (await Get($"/FolhaPagamento/ExameToxicologico?trabalhadorId={id}&dataExame=2024-03-05")).GetProperty("totalCount").GetInt32());
+                exame["dataExame"] = "2024-03-06";
+                await Json(await Client.PutAsJsonAsync("/FolhaPagamento/ExameToxicologico", exame), HttpStatusCode.Accepted);
+                Assert.Equal("SP123456789", (await Get($"/FolhaPagamento/ExameToxicologico/Details?id={exame["exameToxicologicoId"]}")).GetProperty("codigoSequencialExame").GetString());
+                Assert.Equal(1, (await Get($"/FolhaPagamento/ExameToxicologico?trabalhadorId={id}&dataExame=2024-03-06")).GetProperty("totalCount").GetInt32());
+
+                await Json(await Client.DeleteAsync($"/FolhaPagamento/ExameToxicologico?id={exame["exameToxicologicoId"]}"), HttpStatusCode.Accepted);
+                Assert.Equal(0, (await Get($"/FolhaPagamento/ExameToxicologico?trabalhadorId={id}")).GetProperty("totalCount").GetInt32());
+                using var db = new EntitiesContext();
+                Assert.NotNull(db.ExameToxicologico.Single(e => e.TrabalhadorId == id).DataExclusão);
+            }
+            finally
+            {
+                await Remover(id);
+                using var db = new EntitiesContext();
+                db.Medico.Remove(db.Medico.Find(medico.MedicoId));
+                db.SaveChanges();
+            }
+        }
+
+        [Fact]
+        public async Task Job30_31_DemonstrativoFolha_RoundTrip_AndItsLines_WithPayslipPdf()
+        {
+            Dictionary<string, object> Folha(string descricao) => new()
+            {
+                ["empresaId"] = 1, ["demonstrativoTipoId"] = 1, ["apuracao"] = 1, ["periodoInicial"] = "2024-05-01",
+                ["periodoFinal"] = "2024-05-31", ["dataPagamento"] = "2024-06-05", ["descricao"] = descricao
+            };
+            await RoundTrip("/FolhaPagamento/DemonstrativoFolha", "demonstrativoFolhaId", "descricao", Folha("FOLHA TESTE API"), "descricao");
+
+            var id = await Socio("SOCIO HOLERITE API");
+            var folha = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/DemonstrativoFolha", Folha("FOLHA HOLERITE API")))).GetProperty("item2").GetProperty("demonstrativoFolhaId").GetInt32();
+            try
+            {
+                var linha = new Dictionary<string, object> { ["demonstrativoFolhaId"] = folha, ["eventoId"] = 999999, ["socioId"] = id, ["dia"] = "2024-05-01", ["provento"] = 4321.5 };
+                await Invalido("/FolhaPagamento/DemonstrativoEvento", linha, "Evento não encontrado.");
+                linha["eventoId"] = 1;
+                linha["demonstrativoEventoId"] = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/DemonstrativoEvento", linha))).GetProperty("item2").GetProperty("demonstrativoEventoId").GetInt32();
+                linha["provento"] = 5432.1;
+                await Json(await Client.PutAsJsonAsync("/FolhaPagamento/DemonstrativoEvento", linha), HttpStatusCode.Accepted);
+                var lista = await Get($"/FolhaPagamento/DemonstrativoEvento?trabalhadorId={id}&demonstrativoFolhaId={folha}");
+                Assert.Equal(5432.1, lista.GetProperty("items")[0].GetProperty("provento").GetDouble());
+
+                var pdf = await Pdf($"/FolhaPagamento/DemonstrativoEvento/Report?trabalhadorId={id}&demonstrativoFolhaId={folha}");
+                Assert.Contains($"{id} - SOCIO HOLERITE API", pdf);
+                Assert.Contains("SALARIO", pdf);
+                Assert.Contains("5,432.10", pdf);
+
+                await Json(await Client.DeleteAsync($"/FolhaPagamento/DemonstrativoEvento?id={linha["demonstrativoEventoId"]}"), HttpStatusCode.Accepted);
+                Assert.Equal(0, (await Get($"/FolhaPagamento/DemonstrativoEvento?trabalhadorId={id}&demonstrativoFolhaId={folha}")).GetProperty("totalCount").GetInt32());
+            }
+            finally
+            {
+                await Client.DeleteAsync($"/FolhaPagamento/DemonstrativoFolha?id={folha}");
+                await Remover(id);
+            }
+        }
+
+        [Fact]
+        public async Task Job32_33_PayrollRun_WritesTheLinesWithInss_ThenPayslipExportAndPdf()
+        {
+            var id = await Socio("SOCIO FOLHA API");
+            int? folha = null;
+            try
+            {
+                using (var db = new EntitiesContext())
+                {
+                    db.Retirada.Add(new Retirada { EmpresaId = 1, SocioId = db.Socios.Single(s => s.TrabalhadorIdBanco == id).SocioId, Periodo = new DateTime(2024, 1, 1), TrabalhadorId = id, Valor = 5000 });
+                    db.SaveChanges();
+                }
+                await Invalido("/FolhaPagamento/Processamento", new { periodo = "2024-03-15", tipo = 4, listTrabalhadores = Array.Empty<int>() }, "Informar ao menos trabalhador para processamento");
+                await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Processamento", new { periodo = "2024-03-15", tipo = 4, listTrabalhadores = new[] { id } }));
+
+                using (var db = new EntitiesContext())
+                {
+                    var linhas = db.DemonstrativoEvento.Where(e => e.SocioId == id).OrderBy(e => e.EventoId).ToList();
+                    Assert.Equal(new[] { 81, 501 }, linhas.Select(l => l.EventoId));
+                    Assert.Equal(5000, linhas[0].Provento);
+                    Assert.Equal(550, linhas[1].Desconto, 2);
+                    folha = linhas[0].DemonstrativoFolhaId;
+                    Assert.Equal(4, db.DemonstrativoFolha.Find(folha).DemonstrativoTipoId);
+                }
+
+                var exportado = await Get($"/FolhaPagamento/Relatorio/Demonstrativo/Export?filtro=1-{id}");
+                Assert.Equal(new[] { 81, 501 }, exportado.GetProperty("items").EnumerateArray().Select(i => i.GetProperty("eventoId").GetInt32()));
+                var pdf = await Pdf($"/FolhaPagamento/Relatorio/Demonstrativo/Report?filtro=1-{id}-{folha}");
+                Assert.Contains($"{id} - SOCIO FOLHA API", pdf);
+                Assert.Contains("PRO-LABORE", pdf);
+                Assert.Contains("(INSS)", pdf);
+                Assert.Contains("(550.00)", pdf);
+            }
+            finally
+            {
+                await Remover(id);
+                using var db = new EntitiesContext();
+                db.DemonstrativoFolha.RemoveRange(db.DemonstrativoFolha.Where(f => f.DemonstrativoFolhaId == folha && !db.DemonstrativoEvento.Any(e => e.DemonstrativoFolhaId == folha)));
+                db.SaveChanges();
+            }
+        }
+    }
+}
