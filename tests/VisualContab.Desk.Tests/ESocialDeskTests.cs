@@ -50,11 +50,7 @@ namespace VisualContab.Desk.Tests
             login.Show();
             Controle<TextBox>(login, "txtUsuario").Text = "admin";
             Controle<TextBox>(login, "txtSenha").Text = "errada";
-            using (var modais = new Modais())
-            {
-                Controle<Button>(login, "btnEntrar").PerformClick();
-                Assert.Equal(new[] { "Login" }, modais.Titulos);
-            }
+            Assert.Equal(new[] { "Login" }, Janelas.Responder(() => Controle<Button>(login, "btnEntrar").PerformClick()));
             Assert.Empty(Application.OpenForms.OfType<FormPaineleSocial>());
 
             Controle<TextBox>(login, "txtSenha").Text = "admin";
@@ -89,11 +85,7 @@ namespace VisualContab.Desk.Tests
             {
                 Filtrar(painel, "rbPendente");
                 Linha(painel, id).Cells["ColSelecionar"].Value = true;
-                using (var modais = new Modais())
-                {
-                    Controle<Button>(painel, "btnEnviar").PerformClick();
-                    Assert.Equal(new[] { "Processar" }, modais.Titulos);
-                }
+                Assert.Equal(new[] { "Processar" }, Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick()));
             }
             var linha = Ler(id);
             Assert.Contains("<evtInfoEmpregador Id=\"" + linha.IdEvento + "\"", linha.XmlEnvio);
@@ -119,11 +111,7 @@ namespace VisualContab.Desk.Tests
             {
                 Filtrar(painel, "rbAguardandoRetorno");
                 Linha(painel, id).Cells["ColSelecionar"].Value = true;
-                using (var modais = new Modais())
-                {
-                    Controle<Button>(painel, "btnConsultar").PerformClick();
-                    Assert.Empty(modais.Titulos);
-                }
+                Assert.Empty(Janelas.Responder(() => Controle<Button>(painel, "btnConsultar").PerformClick()));
                 Assert.Null(Linha(painel, id));
             }
             var linha = Ler(id);
@@ -144,18 +132,16 @@ namespace VisualContab.Desk.Tests
                 Filtrar(painel, "rbPendente");
                 foreach (int i in ids)
                     Linha(painel, i).Cells["ColSelecionar"].Value = true;
-                using (new Modais())
-                    Controle<Button>(painel, "btnEnviar").PerformClick();
+                Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick());
                 int rejeitado = ids.Single(i => Ler(i).NumeroRecibo == null);
                 var linha = Ler(rejeitado);
 
-                var vistos = new List<string>();
-                using (var modais = new Modais(f => vistos.Add(f is FormESocialXML x ? x.textBox1.Text
-                    : f is FormESocialOcorrencias o ? string.Join("|", Controle<DataGridView>(o, "GridOcorrencias").Rows.Cast<DataGridViewRow>().Select(r => ((Ocorrencia)r.DataBoundItem).Codigo + " " + ((Ocorrencia)r.DataBoundItem).Descricao)) : f.Text)))
+                var vistos = Janelas.Responder(() =>
                 {
                     foreach (string coluna in new[] { "ColXMLEnvio", "ColXMLRetorno", "ColOcorrencias", "ColExcluir" })
-                        Clicar(painel, rejeitado, coluna);
-                }
+                        Janelas.ClicarCelula(Grid(painel), coluna, Linha(painel, rejeitado).Index);
+                }, f => f is FormESocialXML x ? x.textBox1.Text
+                    : f is FormESocialOcorrencias o ? string.Join("|", Controle<DataGridView>(o, "GridOcorrencias").Rows.Cast<DataGridViewRow>().Select(r => ((Ocorrencia)r.DataBoundItem).Codigo + " " + ((Ocorrencia)r.DataBoundItem).Descricao)) : null);
                 Assert.Contains("<evtInfoEmpregador Id=\"" + idEvento + "\">", vistos[0]);
                 Assert.Contains("<protocoloEnvio>" + linha.ProtocoloEnvio + "</protocoloEnvio>", vistos[1]);
                 Assert.StartsWith("143 Evento duplicado: o Id " + idEvento, vistos[2]);
@@ -214,49 +200,13 @@ namespace VisualContab.Desk.Tests
         static DataGridViewRow Linha(Form painel, int id) =>
             Grid(painel).Rows.Cast<DataGridViewRow>().SingleOrDefault(l => ((ESocialControle)l.DataBoundItem).ESocialControleId == id);
 
-        /// <summary>A click on a link or button cell: the grid raises CellContentClick.</summary>
-        static void Clicar(Form painel, int id, string coluna)
-        {
-            var grid = Grid(painel);
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[coluna].Index, Linha(painel, id).Index) });
-        }
-
-        static T Controle<T>(Form form, string nome) where T : Control => (T)form.Controls.Find(nome, true).Single();
+        static T Controle<T>(Form form, string nome) where T : Control => Janelas.Controle<T>(form, nome);
 
         static bool Esperar(Func<bool> condicao, int segundos)
         {
             for (var fim = DateTime.Now.AddSeconds(segundos); DateTime.Now < fim; Thread.Sleep(500))
                 if (condicao()) return true;
             return false;
-        }
-
-        /// <summary>
-        /// Answers the modal windows (MessageBox and the desk's dialogs) from a timer on this thread, the
-        /// one their loop runs on: each is passed to ler, its title kept, and it is answered Yes (or OK) or closed.
-        /// </summary>
-        sealed class Modais : IDisposable
-        {
-            readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            public readonly List<string> Titulos = new List<string>();
-
-            public Modais(Action<Form> ler = null)
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        ler?.Invoke(f);
-                        Titulos.Add(f.Text);
-                        var botoes = f.Controls.OfType<Button>().ToList();
-                        var botao = botoes.FirstOrDefault(b => b.Text.Replace("&", "") == "Yes") ?? botoes.FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
-                        if (botao != null) botao.PerformClick(); else f.Close();
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() => timer.Dispose();
         }
 
         /// <summary>Names (WM_NAME) of the display's windows and their children, those of other processes too.</summary>

@@ -142,17 +142,11 @@ namespace VisualContab.Desk.Tests
 
         DataGridView Grid => C<DataGridView>("GridReinf");
 
-        T C<T>(string nome) where T : class => (T)(object)form.Controls.Find(nome, true)[0];
+        T C<T>(string nome) where T : Control => Janelas.Controle<T>(form, nome);
 
         void Clicar(string botao) => C<Button>(botao).PerformClick();
 
-        /// <summary>A click on the row's cell, as the grid raises it.</summary>
-        void Clicar(int id, string coluna)
-        {
-            Grid.CurrentCell = Grid.Rows[Linha(id)].Cells[coluna];
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Grid, new object[] { new DataGridViewCellEventArgs(Grid.Columns[coluna].Index, Linha(id)) });
-        }
+        void Clicar(int id, string coluna) => Janelas.ClicarCelula(Grid, coluna, Linha(id));
 
         void Filtrar(string situacao)
         {
@@ -172,27 +166,10 @@ namespace VisualContab.Desk.Tests
                 .Processar(S<IReinfService>().GetReinfControleById(id));
         }
 
-        /// <summary>Runs the action while a timer on the UI thread answers every dialog it opens; returns what each showed.</summary>
-        List<string> Responder(Action acao)
-        {
-            var vistos = new List<string>();
-            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                    {
-                        vistos.Add(f is FormReinfXML x ? x.textBox1.Text
-                            : f is FormReinfOcorrencias o ? string.Join(" ", o.GridOcorrencias.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColCodigo"].Value).OrderBy(c => c))
-                            : f.Text);
-                        f.DialogResult = DialogResult.Yes;
-                    }
-                };
-                timer.Start();
-                acao();
-            }
-            return vistos;
-        }
+        /// <summary>Answers the dialogs the action opens; returns what each showed: the XML, the occurrence codes, or the title.</summary>
+        static List<string> Responder(Action acao) => Janelas.Responder(acao, f => f is FormReinfXML x ? x.textBox1.Text
+            : f is FormReinfOcorrencias o ? string.Join(" ", o.GridOcorrencias.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColCodigo"].Value).OrderBy(c => c))
+            : null);
 
         /// <summary>Test data: the row waits on a lot the stand-in received and will reject (its event is not signed).</summary>
         static void AguardarLoteRejeitado(int id)
