@@ -11,10 +11,6 @@ namespace VisualContab.Tests
     {
         public ApiCadastrosTests(ApiFixture api) : base(api) { }
 
-        /// <summary>POST that must succeed (200, item1 true): the new row's id from item2.</summary>
-        private async Task<int> Criar(string rota, object corpo, string id) =>
-            (await Json(await Client.PostAsJsonAsync(rota, corpo))).GetProperty("item2").GetProperty(id).GetInt32();
-
         /// <summary>
         /// Controllers with their own routes: POST Create answers 202 with the row, the list finds it,
         /// PUT without id is refused (400), PUT changes the text, GetById reads it, DELETE removes it.

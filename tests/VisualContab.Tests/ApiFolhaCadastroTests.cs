@@ -1,5 +1,4 @@
 using System.Net.Http.Json;
-using System.Text;
 using Xunit;
 
 namespace VisualContab.Tests
@@ -10,23 +9,12 @@ namespace VisualContab.Tests
     {
         public ApiFolhaCadastroTests(ApiFixture api) : base(api) { }
 
-        private async Task<string> Pdf(string url)
-        {
-            var resposta = await Client.GetAsync(url);
-            var bytes = await resposta.Content.ReadAsByteArrayAsync();
-            Assert.True(resposta.IsSuccessStatusCode, Encoding.UTF8.GetString(bytes));
-            var texto = Encoding.Latin1.GetString(bytes);
-            Assert.StartsWith("%PDF", texto);
-            return texto;
-        }
-
         [Fact]
         public async Task Job14_Departamento_RoundTrip_Validation_AndPdf()
         {
             await Invalido("/FolhaPagamento/Departamento", new { descricao = "" }, "Descrição deve estar preenchida");
             await RoundTrip("/FolhaPagamento/Departamento", "departamentoId", "descricao", new() { ["descricao"] = "DEPTO TESTE API" }, "descricao");
-            var criado = await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Departamento", new { descricao = "DEPTO RELATORIO API" }));
-            var id = criado.GetProperty("item2").GetProperty("departamentoId").GetInt32();
+            var id = await Criar("/FolhaPagamento/Departamento", new { descricao = "DEPTO RELATORIO API" }, "departamentoId");
             try { Assert.Contains("DEPTO RELATORIO API", await Pdf($"/FolhaPagamento/Departamento/Report?codigo={id}")); }
             finally { await Client.DeleteAsync($"/FolhaPagamento/Departamento?id={id}"); }
         }
@@ -36,8 +24,7 @@ namespace VisualContab.Tests
             await Invalido("/FolhaPagamento/Sindicato", new { nome = "SIND X", cnpj = "11222333000100", patronal = 0, cep = "01001000" }, "CNPJ inválido");
             Dictionary<string, object> Corpo(string nome) => new() { ["nome"] = nome, ["cnpj"] = "11222333000181", ["patronal"] = 0, ["cep"] = "01001000" };
             await RoundTrip("/FolhaPagamento/Sindicato", "sindicatoId", "nome", Corpo("SIND TESTE API"), "nome");
-            var criado = await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Sindicato", Corpo("SIND RELATORIO API")));
-            var id = criado.GetProperty("item2").GetProperty("sindicatoId").GetInt32();
+            var id = await Criar("/FolhaPagamento/Sindicato", Corpo("SIND RELATORIO API"), "sindicatoId");
             try { Assert.Contains("SIND RELATORIO API", await Pdf($"/FolhaPagamento/Sindicato/Report?codigo={id}")); }
             finally { await Client.DeleteAsync($"/FolhaPagamento/Sindicato?id={id}"); }
         }
@@ -47,8 +34,7 @@ namespace VisualContab.Tests
         {
             await Invalido("/FolhaPagamento/CBO", new { descricao = "CBO X", codigoCBO = "" }, "Codigo deve conter um valor");
             await RoundTrip("/FolhaPagamento/CBO", "cboId", "descricao", new() { ["descricao"] = "CBO TESTE API", ["codigoCBO"] = "999901" }, "descricao");
-            var cbo = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/CBO", new { descricao = "CBO DA FUNCAO API", codigoCBO = "999902" })))
-                .GetProperty("item2").GetProperty("cboId").GetInt32();
+            var cbo = await Criar("/FolhaPagamento/CBO", new { descricao = "CBO DA FUNCAO API", codigoCBO = "999902" }, "cboId");
             try
             {
                 await Invalido("/FolhaPagamento/Funcao", new { descricao = "FUNCAO X" }, "CBO deve ser selecionado");

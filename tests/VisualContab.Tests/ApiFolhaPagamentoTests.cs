@@ -1,6 +1,5 @@
 using System.Net;
 using System.Net.Http.Json;
-using System.Text;
 using Drararel.VisualContab.DataAccess.Context;
 using Drararel.VisualContab.DomainModel.FolhaPagamento.SST;
 using Drararel.VisualContab.DomainModel.Geral;
@@ -41,15 +40,6 @@ namespace VisualContab.Tests
             await Json(await Client.DeleteAsync($"/FolhaPagamento/Trabalhador?id={id}"), HttpStatusCode.Accepted);
         }
 
-        private async Task<string> Pdf(string url)
-        {
-            var resposta = await Client.GetAsync(url);
-            var bytes = await resposta.Content.ReadAsByteArrayAsync();
-            Assert.True(resposta.IsSuccessStatusCode, Encoding.UTF8.GetString(bytes));
-            Assert.StartsWith("%PDF", Encoding.Latin1.GetString(bytes));
-            return Encoding.Latin1.GetString(bytes);
-        }
-
         [Fact]
         public async Task Job26_Dependente_RoundTrip_AndValidation()
         {
@@ -76,10 +66,10 @@ namespace VisualContab.Tests
                 await Invalido("/FolhaPagamento/Emprestimo", Corpo("CTR X", 0), "Quantidade de parcelas deve ser maior que zero.");
                 await RoundTrip("/FolhaPagamento/Emprestimo", "emprestimoId", "contratoNumero", Corpo("CTR-TESTE-API", 3), "contratoNumero");
 
-                var emprestimo = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Emprestimo", Corpo("CTR-PARCELAS-API", 3)))).GetProperty("item2").GetProperty("emprestimoId").GetInt32();
+                var emprestimo = await Criar("/FolhaPagamento/Emprestimo", Corpo("CTR-PARCELAS-API", 3), "emprestimoId");
                 await Invalido("/FolhaPagamento/EmprestimoItem", new { emprestimoId = emprestimo, parcela = 1, periodo = "2024-02-01", valor = 0 }, "Valor deve ser maior que zero.");
                 var parcela = new Dictionary<string, object> { ["emprestimoId"] = emprestimo, ["parcela"] = 1, ["periodo"] = "2024-02-01", ["valor"] = 1000, ["pago"] = 0 };
-                parcela["emprestimoItemId"] = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/EmprestimoItem", parcela))).GetProperty("item2").GetProperty("emprestimoItemId").GetInt32();
+                parcela["emprestimoItemId"] = await Criar("/FolhaPagamento/EmprestimoItem", parcela, "emprestimoItemId");
                 Assert.Equal(1, (await Get($"/FolhaPagamento/EmprestimoItem/ByEmprestimo/{emprestimo}")).GetArrayLength());
                 parcela["pago"] = 1;
                 await Json(await Client.PutAsJsonAsync("/FolhaPagamento/EmprestimoItem", parcela), HttpStatusCode.Accepted);
@@ -105,7 +95,7 @@ namespace VisualContab.Tests
             {
                 await Invalido("/FolhaPagamento/ExameToxicologico", exame, "O codigo sequencial é inválido, deve obter 11 caracteres.");
                 exame["codigoSequencialExame"] = "SP123456789";
-                exame["exameToxicologicoId"] = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/ExameToxicologico", exame))).GetProperty("item2").GetProperty("exameToxicologicoId").GetInt32();
+                exame["exameToxicologicoId"] = await Criar("/FolhaPagamento/ExameToxicologico", exame, "exameToxicologicoId");
                 Assert.Equal(1, (await Get($"/FolhaPagamento/ExameToxicologico?trabalhadorId={id}&dataExame=2024-03-05")).GetProperty("totalCount").GetInt32());
                 exame["dataExame"] = "2024-03-06";
                 await Json(await Client.PutAsJsonAsync("/FolhaPagamento/ExameToxicologico", exame), HttpStatusCode.Accepted);
@@ -137,13 +127,13 @@ namespace VisualContab.Tests
             await RoundTrip("/FolhaPagamento/DemonstrativoFolha", "demonstrativoFolhaId", "descricao", Folha("FOLHA TESTE API"), "descricao");
 
             var id = await Socio("SOCIO HOLERITE API");
-            var folha = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/DemonstrativoFolha", Folha("FOLHA HOLERITE API")))).GetProperty("item2").GetProperty("demonstrativoFolhaId").GetInt32();
+            var folha = await Criar("/FolhaPagamento/DemonstrativoFolha", Folha("FOLHA HOLERITE API"), "demonstrativoFolhaId");
             try
             {
                 var linha = new Dictionary<string, object> { ["demonstrativoFolhaId"] = folha, ["eventoId"] = 999999, ["socioId"] = id, ["dia"] = "2024-05-01", ["provento"] = 4321.5 };
                 await Invalido("/FolhaPagamento/DemonstrativoEvento", linha, "Evento não encontrado.");
                 linha["eventoId"] = 1;
-                linha["demonstrativoEventoId"] = (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/DemonstrativoEvento", linha))).GetProperty("item2").GetProperty("demonstrativoEventoId").GetInt32();
+                linha["demonstrativoEventoId"] = await Criar("/FolhaPagamento/DemonstrativoEvento", linha, "demonstrativoEventoId");
                 linha["provento"] = 5432.1;
                 await Json(await Client.PutAsJsonAsync("/FolhaPagamento/DemonstrativoEvento", linha), HttpStatusCode.Accepted);
                 var lista = await Get($"/FolhaPagamento/DemonstrativoEvento?trabalhadorId={id}&demonstrativoFolhaId={folha}");

@@ -60,7 +60,7 @@ namespace VisualContab.Tests
             const string rota = "/FolhaPagamento/Particularidade";
             await Invalido(rota, new { empresaId = 1, eventoId = 9901, anoInicial = 2024 }, "Trabalhador é obrigatório.");
             var corpo = new Dictionary<string, object> { ["empresaId"] = 1, ["trabalhadorId"] = 9901, ["eventoId"] = 9901, ["anoInicial"] = 2024, ["valor"] = 123.45 };
-            var id = (await Json(await Client.PostAsJsonAsync(rota, corpo))).GetProperty("item2").GetProperty("particularidadeId").GetInt32();
+            var id = await Criar(rota, corpo, "particularidadeId");
             try
             {
                 Assert.Contains($"\"particularidadeId\":{id},", (await Get($"{rota}/ByTrabalhador/9901?empresaId=1")).GetRawText());

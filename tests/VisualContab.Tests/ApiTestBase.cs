@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Http.Json;
+using System.Text;
 using System.Text.Json;
 using Xunit;
 
@@ -21,6 +22,21 @@ namespace VisualContab.Tests
         }
 
         protected async Task<JsonElement> Get(string url) => await Json(await Client.GetAsync(url));
+
+        /// <summary>POST that must succeed (200): the new row's id from item2.</summary>
+        protected async Task<int> Criar(string rota, object corpo, string id) =>
+            (await Json(await Client.PostAsJsonAsync(rota, corpo))).GetProperty("item2").GetProperty(id).GetInt32();
+
+        /// <summary>GET of a report: a PDF; its text.</summary>
+        protected async Task<string> Pdf(string url)
+        {
+            var resposta = await Client.GetAsync(url);
+            var bytes = await resposta.Content.ReadAsByteArrayAsync();
+            Assert.True(resposta.IsSuccessStatusCode, Encoding.UTF8.GetString(bytes));
+            var texto = Encoding.Latin1.GetString(bytes);
+            Assert.StartsWith("%PDF", texto);
+            return texto;
+        }
 
         /// <summary>
         /// BaseController round trip: POST creates (id given by the service), the list finds it by
