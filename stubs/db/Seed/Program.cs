@@ -22,6 +22,7 @@ namespace VisualContab.Seed
         {
             using var db = new EntitiesContext();
             var serial = Environment.GetEnvironmentVariable("VC_CERT_SERIAL");
+            var inicio = new DateTime(2020, 1, 1); // the company's first period
             Console.WriteLine(db.Database.EnsureCreated() ? "Tables created." : "Tables already there.");
 
             Add(db, new Controle { ControleId = 1, Nome = "ESCRITORIO MODELO LTDA", Fantasia = "ESCRITORIO MODELO", Cnpj = "11444777000161", Versao = "1.0.0" }, 1);
@@ -50,7 +51,7 @@ namespace VisualContab.Seed
             {
                 EmpresaId = 1, Nome = "EMPRESA MODELO LTDA", Fantasia = "EMPRESA MODELO", Ativo = 1, TipoInscricaoId = 1, Cnpj = "11222333000181",
                 MunicipioId = 1, Endereco = "RUA MODELO", Numero = "100", Bairro = "CENTRO", Cep = "01001000", Email = "empresa@example.com",
-                InicioAtivdade = new DateTime(2020, 1, 1), GeraFolha = 1, GeraESocial = 1, ContadorId = 1, NumeroCertificado = serial,
+                InicioAtivdade = inicio, GeraFolha = 1, GeraESocial = 1, ContadorId = 1, NumeroCertificado = serial,
             }, 1);
             db.SaveChanges();
 
@@ -59,9 +60,9 @@ namespace VisualContab.Seed
             // (situation of the company): all from its first period, January 2020.
             Add(db, new RegimeEstadual { RegimeEstadualId = 1, Descricao = "NORMAL" }, 1);
             db.SaveChanges();
-            Add(db, new Enquadramento { EmpresaId = 1, Periodo = new DateTime(2020, 1, 1), RegimeEstadualId = 1, RegimeFederalId = 1, ClassificacaoTributariaId = 99, FAP = 1, AliquotaRatSat = 1, FpasId = 515,
-                IndicativoEscrituracao = 1 }, 1, new DateTime(2020, 1, 1));
-            Add(db, new Fechamento { EmpresaId = 1, Periodo = new DateTime(2020, 1, 1), SituacaoEmpresa = 0 }, 1, new DateTime(2020, 1, 1));
+            Add(db, new Enquadramento { EmpresaId = 1, Periodo = inicio, RegimeEstadualId = 1, RegimeFederalId = 1, ClassificacaoTributariaId = 99, FAP = 1, AliquotaRatSat = 1, FpasId = 515,
+                IndicativoEscrituracao = 1 }, 1, inicio);
+            Add(db, new Fechamento { EmpresaId = 1, Periodo = inicio, SituacaoEmpresa = 0 }, 1, inicio);
             db.Set<Empresa>().Find(1).RegEletronicoEmpregados ??= 1;
             db.SaveChanges();
 
@@ -87,7 +88,6 @@ namespace VisualContab.Seed
             db.SaveChanges();
             // Nothing here creates the desks' event rows: a new database starts with the company's events pending,
             // EFD-Reinf R-1000 and R-2099, eSocial S-1000.
-            var inicio = new DateTime(2020, 1, 1);
             if (!db.Set<ReinfControle>().Any())
                 foreach (var tipo in new[] { 1, 10 })
                     db.Add(new ReinfControle { EmpresaId = 1, ReinfTipoEventoId = tipo, Periodo = inicio, DataEvento = inicio, Acao = "I", TipoAmbiente = 1 });
