@@ -29,7 +29,7 @@ public class EscritaFiscalService : IEscritaFiscalService
 
 	public IList<Saida> GetListSaidaByEmpresaPeridodoProducaoRural(int empresaId, DateTime periodo)
 	{
-		IEnumerable<Saida>? lstSaida = unitOfWork.SaidaRepository.GetAll(w => w.EmpresaId == empresaId && w.Periodo == periodo, includeEntities: i => i.Include(e => e.ClienteFornecedor).Include(e => e.ItensSaida).ThenInclude(s => s.Produto).Include(e => e.ItensSaida).ThenInclude(s => s.Contabil));
+		IEnumerable<Saida>? lstSaida = unitOfWork.SaidaRepository.GetAll(w => w.EmpresaId == empresaId && w.Periodo == periodo, includeEntities: i => i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensSaida).ThenInclude(s => s.Produto).Include(e => e.ItensSaida).ThenInclude(s => s.Contabil));
 		// Each header's items are rebuilt from the items of every loaded header with the same
 		// EmpresaId, Periodo and Lancamento, so two headers sharing a Lancamento end up holding
 		// the same combined item list.
@@ -58,12 +58,12 @@ public class EscritaFiscalService : IEscritaFiscalService
 			// queried, not just empresaId.
 			int[] lstEmpresas = geralService.GetListEmpresaMatrizFilial(empresaId).Select(s => s.EmpresaId).ToArray();
 			lstSaida = unitOfWork.SaidaRepository.GetAll(w => lstEmpresas.Contains(w.EmpresaId) && w.Periodo == periodo, includeEntities: i =>
-																																										 i.Include(e => e.ClienteFornecedor).Include(e => e.ItensSaida).ThenInclude(s => s.Produto).Include(e => e.ItensSaida).ThenInclude(s => s.Contabil)).ToList();
+																																										 i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensSaida).ThenInclude(s => s.Produto).Include(e => e.ItensSaida).ThenInclude(s => s.Contabil)).ToList();
 		}
 		else
 		{
 			lstSaida = unitOfWork.SaidaRepository.GetAll(w => w.EmpresaId == empresaId && w.Periodo == periodo, includeEntities: i =>
-																																										 i.Include(e => e.ClienteFornecedor).Include(e => e.ItensSaida).ThenInclude(s => s.Produto).Include(e => e.ItensSaida).ThenInclude(s => s.Contabil)).ToList();
+																																										 i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensSaida).ThenInclude(s => s.Produto).Include(e => e.ItensSaida).ThenInclude(s => s.Contabil)).ToList();
 		}
 
 		// The rebuild matches on EmpresaId as well as Lancamento, so when matriz and filiais are
@@ -85,7 +85,7 @@ public class EscritaFiscalService : IEscritaFiscalService
 		var participante = unitOfWork.ParticipanteRepository.Get(w => w.ClienteFornecedorId == clienteFornecedorId);
 
 		var lstEntrada = unitOfWork.EntradaRepository.GetAll(w => w.EmpresaId == empresaId && w.Periodo == periodo, includeEntities: i =>
-																																  i.Include(e => e.ClienteFornecedor).Include(e => e.ItensEntrada).ThenInclude(s => s.Produto).Include(e => e.ItensEntrada).ThenInclude(s => s.Contabil)).ToList();
+																																  i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensEntrada).ThenInclude(s => s.Produto).Include(e => e.ItensEntrada).ThenInclude(s => s.Contabil)).ToList();
 		// Matching by document picks up entries from every ClienteFornecedor row that shares the
 		// same rural-producer number.
 		var lstFiltrada = lstEntrada.Where(w => w.ClienteFornecedor.CNPJCPFPRODUTORRURAL.Equals(participante.CNPJCPFPRODUTORRURAL)).ToList();
@@ -107,12 +107,12 @@ public class EscritaFiscalService : IEscritaFiscalService
 		{
 			int[] lstEmpresas = geralService.GetListEmpresaMatrizFilial(empresaId).Select(s => s.EmpresaId).ToArray();
 			lstEntrada = unitOfWork.EntradaRepository.GetAll(w => lstEmpresas.Contains(w.EmpresaId) && w.Periodo == periodo, includeEntities: i =>
-																																											i.Include(e => e.ClienteFornecedor).Include(e => e.ItensEntrada).ThenInclude(s => s.Produto).Include(e => e.ItensEntrada).ThenInclude(s => s.Contabil)).ToList();
+																																											i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensEntrada).ThenInclude(s => s.Produto).Include(e => e.ItensEntrada).ThenInclude(s => s.Contabil)).ToList();
 		}
 		else
 		{
 			lstEntrada = unitOfWork.EntradaRepository.GetAll(w => w.EmpresaId == empresaId && w.Periodo == periodo, includeEntities: i =>
-																																											i.Include(e => e.ClienteFornecedor).Include(e => e.ItensEntrada).ThenInclude(s => s.Produto).Include(e => e.ItensEntrada).ThenInclude(s => s.Contabil)).ToList();
+																																											i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensEntrada).ThenInclude(s => s.Produto).Include(e => e.ItensEntrada).ThenInclude(s => s.Contabil)).ToList();
 		}
 
 		// Same regrouping as for sales: items are collected across all loaded entries and then
@@ -163,12 +163,12 @@ public class EscritaFiscalService : IEscritaFiscalService
 		{
 			int[] lstEmpresas = geralService.GetListEmpresaMatrizFilial(empresaId).Select(s => s.EmpresaId).ToArray();
 			lstServico = unitOfWork.ServicoRepository.GetAll(w => lstEmpresas.Contains(w.EmpresaId) && w.Periodo == periodo, includeEntities: i =>
-																																												i.Include(e => e.ClienteFornecedor).Include(e => e.ItensServico).ThenInclude(s => s.Produto).Include(e => e.ItensServico).ThenInclude(s => s.Contabil)).ToList();
+																																												i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensServico).ThenInclude(s => s.Produto).Include(e => e.ItensServico).ThenInclude(s => s.Contabil)).ToList();
 		}
 		else
 		{
 			lstServico = unitOfWork.ServicoRepository.GetAll(w => w.EmpresaId == empresaId && w.Periodo == periodo, includeEntities: i =>
-																																												i.Include(e => e.ClienteFornecedor).Include(e => e.ItensServico).ThenInclude(s => s.Produto).Include(e => e.ItensServico).ThenInclude(s => s.Contabil)).ToList();
+																																												i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensServico).ThenInclude(s => s.Produto).Include(e => e.ItensServico).ThenInclude(s => s.Contabil)).ToList();
 		}
 
 		lstServico.AsParallel().ForAll(item =>
