@@ -829,23 +829,28 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Eventos
             if (reinfControle.Empresa.TipoInscricaoId == 2)
             {
                 // The identifier is "ID", the digit 2, the CPF digits, three zeros, then the
-                // current local time as yyyyMMddHHmmss, then the fixed sequence "00001". Two calls
-                // for the same company within one second therefore return the same id.
-                return $"ID2{Drararel.Framework.Core.Utils.StringUtils.SomenteNumeros(reinfControle.Empresa.Cpf)}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}00001";
+                // current local time as yyyyMMddHHmmss, then a 5-digit sequence, so that two calls
+                // for the same company within one second return different ids.
+                return $"ID2{Drararel.Framework.Core.Utils.StringUtils.SomenteNumeros(reinfControle.Empresa.Cpf)}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}{ProximaSequencia():00000}";
             }
             else if (reinfControle.Empresa.TipoInscricaoId == 3)
             {
-                return $"ID2{Drararel.Framework.Core.Utils.StringUtils.SomenteNumeros(reinfControle.Empresa.Cnpj)}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}00001";
+                return $"ID2{Drararel.Framework.Core.Utils.StringUtils.SomenteNumeros(reinfControle.Empresa.Cnpj)}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}{ProximaSequencia():00000}";
             }
             else
             {
                 // For any other registration type only the first eight CNPJ digits are used,
                 // padded with six zeros. A CNPJ of "12.345.678/0001-90" gives "ID112345678000000"
-                // followed by the timestamp and "00001". The CNPJ must have at least eight digits,
+                // followed by the timestamp and the sequence. The CNPJ must have at least eight digits,
                 // or Substring throws.
-                return $"ID1{Drararel.Framework.Core.Utils.StringUtils.SomenteNumeros(reinfControle.Empresa.Cnpj).Substring(0, 8)}000000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}00001";
+                return $"ID1{Drararel.Framework.Core.Utils.StringUtils.SomenteNumeros(reinfControle.Empresa.Cnpj).Substring(0, 8)}000000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}{ProximaSequencia():00000}";
             }
         }
+
+        private static int sequencia;
+
+        /// <summary>The next event-id sequence, 1 to 99999 and again from 1, so that the ids of one batch differ.</summary>
+        private static int ProximaSequencia() => (System.Threading.Interlocked.Increment(ref sequencia) - 1) % 99999 + 1;
 
         /// <summary>
         /// Certificate source: if the head office (or the company itself, when it has no head

@@ -253,8 +253,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         /// <summary>
         /// Returns the stored event id, or generates one and persists it so that later calls reuse
         /// the same id. The generated id is a prefix, then the registration number, then zero
-        /// padding, then a timestamp to the second, then a fixed sequence of 00001. Two ids
-        /// generated for the same company in the same second would therefore match.
+        /// padding, then a timestamp to the second, then a 5-digit sequence that tells apart the
+        /// ids generated in the same second.
         /// </summary>
         public static string ObterId(ESocialControle eSocialControle)
         {
@@ -265,22 +265,22 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 // CNPJ digits after "ID2". The fallback branch uses only the first 8 CNPJ digits
                 // after "ID1".
                 if (eSocialControle.Empresa.TipoInscricaoId == 2) //CPF
-                    id = $"ID2{eSocialControle.Empresa.Cpf.SomenteNumeros()}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}00001";
+                    id = $"ID2{eSocialControle.Empresa.Cpf.SomenteNumeros()}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}{ProximaSequencia():00000}";
                 else if (eSocialControle.Empresa.TipoInscricaoId == 3) //CNPJ
-                    id = $"ID2{eSocialControle.Empresa.Cnpj.SomenteNumeros()}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}00001";
+                    id = $"ID2{eSocialControle.Empresa.Cnpj.SomenteNumeros()}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}{ProximaSequencia():00000}";
 
                 else if (eSocialControle.Empresa.TipoInscricaoId == 4)
                 {
                     // Type 4 keeps its number in the Cpf field. With 14 or more digits it is
                     // treated as a CNPJ and cut to its first 8 digits, otherwise as a CPF.
                     if (eSocialControle.Empresa.Cpf.SomenteNumeros().Length >= 14) //CNPJ
-                        id = $"ID1{eSocialControle.Empresa.Cpf.SomenteNumeros().Substring(0, 8)}000000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}00001";
+                        id = $"ID1{eSocialControle.Empresa.Cpf.SomenteNumeros().Substring(0, 8)}000000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}{ProximaSequencia():00000}";
                     else //CPF
-                        id = $"ID2{eSocialControle.Empresa.Cpf.SomenteNumeros()}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}00001";
+                        id = $"ID2{eSocialControle.Empresa.Cpf.SomenteNumeros()}000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}{ProximaSequencia():00000}";
 
                 }
                 else //CNPJ
-                    id = $"ID1{eSocialControle.Empresa.Cnpj.SomenteNumeros().Substring(0, 8)}000000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}00001";
+                    id = $"ID1{eSocialControle.Empresa.Cnpj.SomenteNumeros().Substring(0, 8)}000000{DateTime.Now.Year.ToString("0000")}{DateTime.Now.Month.ToString("00")}{DateTime.Now.Day.ToString("00")}{DateTime.Now.Hour.ToString("00")}{DateTime.Now.Minute.ToString("00")}{DateTime.Now.Second.ToString("00")}{ProximaSequencia():00000}";
 
 
                 eSocialControle.IdEvento = id;
@@ -295,6 +295,11 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             }
             return id;
         }
+
+        private static int sequencia;
+
+        /// <summary>The next event-id sequence, 1 to 99999 and again from 1, so that the ids of one batch differ.</summary>
+        private static int ProximaSequencia() => (System.Threading.Interlocked.Increment(ref sequencia) - 1) % 99999 + 1;
 
         public static IdentificacaoEventoNaoPeriodico ObterIdentificacaoEventoNaoPeriodico(ESocialControle eSocialControle, bool informarIndicativoGuia = false)
         {
