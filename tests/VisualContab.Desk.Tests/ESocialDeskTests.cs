@@ -7,6 +7,7 @@ using Drararel.VisualContab.DataAccess.Context;
 using Drararel.VisualContab.DomainModel.ControleAcesso;
 using Drararel.VisualContab.DomainModel.eSocial.Consulta;
 using Drararel.VisualContab.DomainModel.eSocial.Controle;
+using Drararel.VisualContab.DomainModel.EscritaFiscal;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.eSocial.ControleAcesso;
 using Drararel.VisualContab.eSocial.ESocial;
@@ -152,6 +153,28 @@ namespace VisualContab.Desk.Tests
                 Assert.Equal(1, db.Set<ESocialControle>().Count(e => ids.Contains(e.ESocialControleId)));
         }
 
+        [Fact]
+        public void Job42_EnviarTresEventosDaEmpresa_S1260DeixaAsNotasIntactas_CadaUmTemRecibo()
+        {
+            var itens = Vendas();
+            int[] ids = { NovaLinha(), NovaLinha(tipo: 17), NovaLinha() };
+            using (var painel = AbrirPainel())
+            {
+                Filtrar(painel, "rbPendente");
+                foreach (int i in ids)
+                    Linha(painel, i).Cells["ColSelecionar"].Value = true;
+                // Enviar consults the lots it has just sent.
+                Assert.Equal(new[] { "Processar" }, Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick()));
+            }
+            var lidos = ids.Select(Ler).ToList();
+            Assert.Equal(3, lidos.Select(l => l.NumeroRecibo).Where(r => r != null).Distinct().Count());
+            // Events built in one second differ by the Id's last five digits, its sequence.
+            Assert.Equal(3, lidos.Select(l => l.IdEvento.Substring(l.IdEvento.Length - 5)).Distinct().Count());
+            // S-1260: the sale's item of account 161 alone; the sale keeps both items.
+            Assert.Contains("<vlrBruto>800.00</vlrBruto>", lidos[1].XmlEnvio);
+            Assert.Equal(itens, Vendas(false));
+        }
+
         public void Dispose()
         {
             using (var db = new EntitiesContext())
@@ -162,17 +185,47 @@ namespace VisualContab.Desk.Tests
             }
         }
 
-        /// <summary>A pending S-1000 row (inclusion) of Empresa 1 in the parameters' environment.</summary>
-        int NovaLinha(string idEvento = null)
+        /// <summary>A pending S-1000 row (or of another event type) for Empresa 1 in the parameters' environment.</summary>
+        int NovaLinha(string idEvento = null, int tipo = 1)
         {
             using (var db = new EntitiesContext())
             {
-                var linha = new ESocialControle { EmpresaId = 1, TipoEventoId = 1, Acao = "I", Periodo = new DateTime(2024, 1, 1), DataEvento = DateTime.Now, IdEvento = idEvento,
+                var linha = new ESocialControle { EmpresaId = 1, TipoEventoId = tipo, Tipo = 1, Acao = "I", Periodo = new DateTime(2024, 1, 1), DataEvento = DateTime.Now, IdEvento = idEvento,
                     TipoAmbiente = db.Set<Parametro>().Find(30).TipoAmbiente };
                 db.Add(linha);
                 db.SaveChanges();
                 linhas.Add(linha.ESocialControleId);
                 return linha.ESocialControleId;
+            }
+        }
+
+        /// <summary>
+        /// Test data (with novas, made anew): a sale of the rows' period to a company, with an item of the rural
+        /// production account 161 and one of another account; returns the item rows' values.
+        /// </summary>
+        static List<string> Vendas(bool novas = true)
+        {
+            const int venda = 920060;
+            var periodo = new DateTime(2024, 1, 1);
+            using (var db = new EntitiesContext())
+            {
+                if (novas)
+                {
+                    db.RemoveRange(db.Set<ItemSaida>().Where(i => i.Lancamento == venda));
+                    db.RemoveRange(db.Set<Saida>().Where(i => i.Lancamento == venda));
+                    if (db.Set<ClienteFornecedor>().Find(venda) == null)
+                    {
+                        db.Add(new ClienteFornecedor { ClienteFornecedorId = venda, Nome = "ADQUIRENTE", TipoInscricaoId = 1, Cnpj = "11222333000181" });
+                        db.Add(new Produto { ProdutoId = venda, EmpresaId = 1, Descricao = "PRODUTO RURAL" });
+                        db.Add(new Contabil { ContabilId = venda, Descricao = "OUTRA" });
+                        if (db.Set<Contabil>().Find(161) == null) db.Add(new Contabil { ContabilId = 161, Descricao = "VENDA PRODUÇÃO RURAL" });
+                    }
+                    db.Add(new Saida { EmpresaId = 1, Periodo = periodo, Lancamento = venda, Serie = "1", Numero = "123", DataEmissao = periodo, ClienteFornecedorId = venda, ValorTotal = 1000, ItensSaida = new List<ItemSaida> {
+                        new ItemSaida { Item = 1, ContabilId = 161, ValorContabil = 800, ProdutoId = venda },
+                        new ItemSaida { Item = 2, ContabilId = venda, ValorContabil = 200, ProdutoId = venda } } });
+                    db.SaveChanges();
+                }
+                return db.Set<ItemSaida>().Where(i => i.Lancamento == venda).AsEnumerable().Select(i => $"{i.Item}: {i.ContabilId} {i.ValorContabil}").OrderBy(i => i).ToList();
             }
         }
 

@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Threading;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Drararel.VisualContab.DataAccess.Context;
+using Drararel.VisualContab.DomainModel.EscritaFiscal;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.DomainModel.Reinf.Controle;
 using Drararel.VisualContab.Reinf;
@@ -27,7 +28,7 @@ namespace VisualContab.Desk.Tests
     /// </summary>
     public class ReinfDeskTests : IDisposable
     {
-        const int R1000 = 1, R2099 = 10, SemCertificado = 920010;
+        const int R1000 = 1, R2060 = 8, R2099 = 10, R2055 = 15, SemCertificado = 920010, Produtor = 920055;
         static readonly string Url = Environment.GetEnvironmentVariable("VISUALCONTAB_WEBSERVICES_URL");
         readonly ServiceProvider provedor;
         readonly IServiceScope escopo;
@@ -106,7 +107,6 @@ namespace VisualContab.Desk.Tests
         public void Job38_Consultar_BotaoETimer_AprovamComOReciboDoServico()
         {
             Enviar(ids[0]);
-            Thread.Sleep(1000); // the event Id carries the second it was made in
             Enviar(ids[1]);
             Filtrar("rbAguardandoRetorno");
             Assert.Equal(ids.Take(2), Ids());
@@ -138,6 +138,28 @@ namespace VisualContab.Desk.Tests
             Assert.Equal(new[] { "MS0030 MS0031" }, Responder(() => Clicar(ids[1], "ColLnkErros")));
             Assert.Equal(new[] { "Exclusão", "" }, Responder(() => Clicar(ids[2], "ColExcluir")));
             Assert.Equal(ids.Skip(1).Take(1), Ids());
+        }
+
+        [Fact]
+        public void Job37_EnviarTresEventosComNotas_ItensFicamXmlLevaOsFiltradosECadaUmTemRecibo()
+        {
+            var itens = Notas();
+            int[] enviados = { ids[0], NovaLinha(R2060, null), NovaLinha(R2055, Produtor) };
+            Filtrar("rbPendente");
+            foreach (var id in enviados) Grid.Rows[Linha(id)].Cells[0].Value = true;
+            Responder(() => Clicar("btnEnviar"));
+            Filtrar("rbAguardandoRetorno");
+            C<CheckBox>("CkbSelecionarTodos").Checked = true;
+            Clicar("btnConsultar");
+
+            Assert.Equal(itens, Notas(false));
+            var lidos = enviados.Select(Ler).ToList();
+            Assert.Equal(3, lidos.Select(l => l.NumeroRecibo).Where(r => r != null).Distinct().Count());
+            // Events built in one second differ by the Id's last five digits, its sequence.
+            Assert.Equal(3, lidos.Select(l => Regex.Match(l.XmlEnvio, @"Id=""ID1112223330{6}\d{14}(\d{5})""").Groups[1].Value).Where(v => v != "").Distinct().Count());
+            // R-2060: the sale's and the service's CPRB items (1000 + 300); R-2055: the producer's purchase item of account 11.
+            Assert.Contains("<vlrRecBrutaAtiv>1300.00</vlrRecBrutaAtiv>", lidos[1].XmlEnvio);
+            Assert.Contains("<vlrBruto>700.00</vlrBruto>", lidos[2].XmlEnvio);
         }
 
         DataGridView Grid => C<DataGridView>("GridReinf");
@@ -184,6 +206,61 @@ namespace VisualContab.Desk.Tests
                 linha.DataEnvio = DateTime.Now;
                 linha.XmlEnvio = lote;
                 db.SaveChanges();
+            }
+        }
+
+        int NovaLinha(int tipo, long? chave)
+        {
+            using (var db = new EntitiesContext())
+            {
+                var linha = new ReinfControle { EmpresaId = 1, ReinfTipoEventoId = tipo, ChaveSecundaria = chave, Periodo = new DateTime(2020, 1, 1), DataEvento = new DateTime(2020, 1, 1), Acao = "I", TipoAmbiente = 1 };
+                db.Add(linha);
+                db.SaveChanges();
+                return linha.ReinfControleId;
+            }
+        }
+
+        /// <summary>
+        /// Test data (with novas, made anew): a sale, a service and a rural producer's purchase of the rows' period, each
+        /// with an item of a CPRB account or of account 11 and items of another account; returns the item rows' values.
+        /// </summary>
+        static List<string> Notas(bool novas = true)
+        {
+            var periodo = new DateTime(2020, 1, 1);
+            using (var db = new EntitiesContext())
+            {
+                if (novas)
+                {
+                    db.RemoveRange(db.Set<ItemSaida>().Where(i => i.Lancamento == Produtor));
+                    db.RemoveRange(db.Set<ItemServico>().Where(i => i.Lancamento == Produtor));
+                    db.RemoveRange(db.Set<ItemEntrada>().Where(i => i.Lancamento == Produtor));
+                    db.RemoveRange(db.Set<Saida>().Where(i => i.Lancamento == Produtor));
+                    db.RemoveRange(db.Set<Servico>().Where(i => i.Lancamento == Produtor));
+                    db.RemoveRange(db.Set<Entrada>().Where(i => i.Lancamento == Produtor));
+                    if (db.Set<ClienteFornecedor>().Find(Produtor) == null)
+                    {
+                        db.Add(new ClienteFornecedor { ClienteFornecedorId = Produtor, Nome = "PRODUTOR RURAL", TipoInscricaoId = 2, CpfProdutorRural = "11144477735" });
+                        db.Add(new Produto { ProdutoId = Produtor, EmpresaId = 1, Descricao = "PRODUTO", CaeId = "12345678" });
+                        db.Add(new PartilhaSimples { PartilhaId = Produtor, Descricao = "PARTILHA" });
+                        db.Add(new Contabil { ContabilId = Produtor, Descricao = "CPRB", Faturamento = 1, Cprb = 1, AliquotaCPRB = 4.5 });
+                        db.Add(new Contabil { ContabilId = Produtor + 1, Descricao = "OUTRA" });
+                        if (db.Set<Contabil>().Find(11) == null) db.Add(new Contabil { ContabilId = 11, Descricao = "COMPRA PRODUTOR RURAL" });
+                    }
+                    db.Add(new Saida { EmpresaId = 1, Periodo = periodo, Lancamento = Produtor, DataEmissao = periodo, ClienteFornecedorId = Produtor, ValorTotal = 1500, ItensSaida = new List<ItemSaida> {
+                        new ItemSaida { Item = 1, ContabilId = Produtor, ValorContabil = 1000, ProdutoId = Produtor },
+                        new ItemSaida { Item = 2, ContabilId = Produtor + 1, ValorContabil = 500, ProdutoId = Produtor } } });
+                    db.Add(new Servico { EmpresaId = 1, Periodo = periodo, Lancamento = Produtor, DataEmissao = periodo, ClienteFornecedorId = Produtor, ValorTotal = 600, ItensServico = new List<ItemServico> {
+                        new ItemServico { Item = 1, ContabilId = Produtor, ValorContabil = 300, ProdutoId = Produtor },
+                        new ItemServico { Item = 2, ContabilId = Produtor + 1, ValorContabil = 200, ProdutoId = Produtor },
+                        new ItemServico { Item = 3, ContabilId = Produtor + 1, ValorContabil = 100, ProdutoId = Produtor } } });
+                    db.Add(new Entrada { EmpresaId = 1, Periodo = periodo, Lancamento = Produtor, DataEntrada = periodo, DataEmissao = periodo, ClienteFornecedorId = Produtor, ValorTotal = 750, ItensEntrada = new List<ItemEntrada> {
+                        new ItemEntrada { Item = 1, ContabilId = 11, PartilhaId = Produtor, ValorContabil = 700, ProdutoId = Produtor },
+                        new ItemEntrada { Item = 2, ContabilId = Produtor + 1, PartilhaId = Produtor, ValorContabil = 50, ProdutoId = Produtor } } });
+                    db.SaveChanges();
+                }
+                return db.Set<ItemSaida>().Where(i => i.Lancamento == Produtor).AsEnumerable().Select(i => $"saída {i.Item}: {i.ValorContabil}")
+                    .Concat(db.Set<ItemServico>().Where(i => i.Lancamento == Produtor).AsEnumerable().Select(i => $"serviço {i.Item}: {i.ValorContabil}"))
+                    .Concat(db.Set<ItemEntrada>().Where(i => i.Lancamento == Produtor).AsEnumerable().Select(i => $"entrada {i.Item}: {i.ValorContabil}")).OrderBy(i => i).ToList();
             }
         }
 
