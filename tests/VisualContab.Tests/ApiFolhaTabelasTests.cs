@@ -55,6 +55,23 @@ namespace VisualContab.Tests
         }
 
         [Fact]
+        public async Task Job24_Evento_ListPageOne_HoldsTheThirdAndFourthRows()
+        {
+            var ids = new[] { 9911, 9912, 9913, 9914, 9915 };
+            try
+            {
+                foreach (var id in ids)
+                    await Criar("/FolhaPagamento/Evento", new { eventoId = id, descricao = $"EVENTO PAGINA API {id}", proventoDesconto = 0, tipo = 1, rubricaId = 1000, chaveESocial = 1000 }, "eventoId");
+                var pagina = await Get("/FolhaPagamento/Evento?descricao=EVENTO%20PAGINA%20API&page=1&pageSize=2");
+                Assert.Equal(new[] { 9913, 9914 }, pagina.GetProperty("items").EnumerateArray().Select(i => i.GetProperty("eventoId").GetInt32()));
+            }
+            finally
+            {
+                foreach (var id in ids) await Client.DeleteAsync($"/FolhaPagamento/Evento?id={id}");
+            }
+        }
+
+        [Fact]
         public async Task Job25_Particularidade_CreateListGetUpdateDelete_AndValidation()
         {
             const string rota = "/FolhaPagamento/Particularidade";

@@ -183,7 +183,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 IncorporaSalario = s.IncorporaSalario,
                 ChaveESocial = s.ChaveESocial,
                 EventoFeriasId = s.EventoFeriasId
-            }, sortExpression, pSize, pIndex).ToList();
+            }, sortExpression, pSize, pIndex * pSize).ToList();
 
             // The count uses the same filter without paging, so it is the total of all matching
             // rows.
