@@ -1,6 +1,8 @@
 using System.Net;
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
+using Drararel.VisualContab.DataAccess.Context;
+using Drararel.VisualContab.Domain.FolhaPagamento;
 using Xunit;
 
 namespace VisualContab.Tests
@@ -24,10 +26,29 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job02_Dashboard()
+        public async Task Job02_Dashboard_CountsThisMonthsProcessedPayroll_NotAnotherMonths()
         {
-            var resposta = await Client.GetAsync("/Dashboard");
-            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+            var mes = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            var outroMes = new DateTime(2024, 8, 1);
+            using var db = new EntitiesContext();
+            db.FolhaProcessada.RemoveRange(db.FolhaProcessada.Where(f => f.EmpresaId == 1 && (f.Periodo == mes || f.Periodo == outroMes)));
+            db.SaveChanges();
+            async Task<int> Processadas() => (await Get("/Dashboard")).GetProperty("quantidadeFolhaProcessada").GetInt32();
+            var antes = await Processadas();
+            try
+            {
+                db.FolhaProcessada.Add(new FolhaProcessada { EmpresaId = 1, Periodo = outroMes });
+                db.SaveChanges();
+                Assert.Equal(antes, await Processadas());
+                db.FolhaProcessada.Add(new FolhaProcessada { EmpresaId = 1, Periodo = mes });
+                db.SaveChanges();
+                Assert.Equal(antes + 1, await Processadas());
+            }
+            finally
+            {
+                db.FolhaProcessada.RemoveRange(db.FolhaProcessada.Where(f => f.EmpresaId == 1 && (f.Periodo == mes || f.Periodo == outroMes)));
+                db.SaveChanges();
+            }
         }
 
         [Fact]

@@ -22,11 +22,11 @@ namespace Drararel.VisualContab.Services.Dashboard
         }
 
         /// <summary>
-        /// All period-based counts use the fixed period below, not the current date.
+        /// All period-based counts use the current month (its first day).
         /// </summary>
         public DashboardDTO GetDashboard()
         {
-            var periodo = new DateTime(2024, 08, 01);
+            var periodo = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             // Counts active companies that generate payroll. The eSocial count below adds one more
             // condition, so it never exceeds this one.
             var qtdeEmpresaFolha = empresaRepository.Get(w => w.Ativo == 1 && w.GeraFolha == 1, s => new { s.EmpresaId }).Count();
