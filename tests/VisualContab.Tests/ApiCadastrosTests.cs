@@ -140,5 +140,30 @@ namespace VisualContab.Tests
                 await Client.DeleteAsync($"/FolhaPagamento/Departamento?id={depto}");
             }
         }
+
+        [Fact]
+        public async Task Job13_Trabalhador_Employee_WithLookupValues_ReadBack()
+        {
+            var depto = await Criar("/FolhaPagamento/Departamento", new { descricao = "DEPTO FUNCIONARIO API" }, "departamentoId");
+            var sindicato = await Criar("/FolhaPagamento/Sindicato", new { nome = "SIND FUNCIONARIO API", cnpj = "11222333000181", patronal = 0, cep = "01001000" }, "sindicatoId");
+            int? id = null;
+            try
+            {
+                var salvo = await Funcionario("FUNCIONARIO TESTE API", "11144477735", depto, sindicato);
+                id = salvo.GetProperty("trabalhadorIdBanco").GetInt32();
+                var lido = await Get($"/FolhaPagamento/Trabalhador/Details?id={id}");
+                Assert.Equal("FUNCIONARIO TESTE API", lido.GetProperty("nome").GetString());
+                Assert.Equal("F", lido.GetProperty("tipo").GetString());
+                foreach (var campo in new[] { "sexoId", "racaId", "estadoCivilId", "instrucaoId", "admissaoId", "departamentoId", "sindicatoId" })
+                    Assert.Equal(salvo.GetProperty(campo).GetInt32(), lido.GetProperty(campo).GetInt32());
+                Assert.Equal(1, (await Get("/FolhaPagamento/Trabalhador?nome=FUNCIONARIO TESTE API")).GetProperty("totalCount").GetInt32());
+            }
+            finally
+            {
+                if (id != null) await Client.DeleteAsync($"/FolhaPagamento/Trabalhador?id={id}");
+                await Client.DeleteAsync($"/FolhaPagamento/Sindicato?id={sindicato}");
+                await Client.DeleteAsync($"/FolhaPagamento/Departamento?id={depto}");
+            }
+        }
     }
 }

@@ -27,6 +27,25 @@ namespace VisualContab.Tests
         protected async Task<int> Criar(string rota, object corpo, string id) =>
             (await Json(await Client.PostAsJsonAsync(rota, corpo))).GetProperty("item2").GetProperty(id).GetInt32();
 
+        /// <summary>
+        /// An employee ("F") of company 1 through POST /FolhaPagamento/Trabalhador: sex, race, marital status, education and
+        /// admission type are the first entries of their lookup lists; department and union are the caller's. The saved row (item2).
+        /// </summary>
+        protected async Task<JsonElement> Funcionario(string nome, string cpf, int departamento, int sindicato)
+        {
+            async Task<int> Primeiro(string lista) => int.Parse((await Get($"/Lookup/{lista}"))[0].GetProperty("value").GetString());
+            var corpo = new Dictionary<string, object>
+            {
+                ["nome"] = nome, ["tipo"] = "F", ["empresaId"] = 1, ["cpf"] = cpf, ["dataNascimento"] = "1990-03-10", ["dataAdmissao"] = "2024-01-02",
+                ["dataOpcao"] = "2024-01-02", ["municipioId"] = 1, ["nacionalidadeId"] = 1058, ["paisNascimentoId"] = 1058, ["localNascimentoId"] = 1,
+                ["vinculoId"] = 1, ["categoriaId"] = 1, ["categoriaESocialId"] = 101, ["departamentoId"] = departamento, ["sindicatoId"] = sindicato,
+                ["matriculaESocial"] = "MAT-" + cpf
+            };
+            foreach (var lista in new[] { "Sexo", "Raca", "EstadoCivil", "Instrucao", "Admissao" })
+                corpo[char.ToLower(lista[0]) + lista[1..] + "Id"] = await Primeiro(lista);
+            return (await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Trabalhador", corpo))).GetProperty("item2");
+        }
+
         /// <summary>GET of a report: a PDF; its text.</summary>
         protected async Task<string> Pdf(string url)
         {
