@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using Drararel.VisualContab.DataAccess.Context;
+using Drararel.VisualContab.DomainModel.FolhaPagamento;
 using Drararel.VisualContab.DomainModel.FolhaPagamento.SST;
 using Drararel.VisualContab.DomainModel.Geral;
 using Xunit;
@@ -193,6 +194,69 @@ namespace VisualContab.Tests
                 using var db = new EntitiesContext();
                 db.DemonstrativoFolha.RemoveRange(db.DemonstrativoFolha.Where(f => f.DemonstrativoFolhaId == folha && !db.DemonstrativoEvento.Any(e => e.DemonstrativoFolhaId == folha)));
                 db.SaveChanges();
+            }
+        }
+
+        /// <summary>
+        /// A salary payroll (type 1) for an employee registered through the route, with his FUNCIONARIOS and SALARIOS rows
+        /// (no route writes them; the FUNCIONARIOS row names a disability type, added here): 10000 in 2024 gives the salary
+        /// line and INSS of 11% of that year's ceiling, 7786.02.
+        /// </summary>
+        [Fact]
+        public async Task Job32_SalaryPayrollRun_WritesTheSalaryAndInssLines()
+        {
+            var depto = await Criar("/FolhaPagamento/Departamento", new { descricao = "DEPTO FOLHA API" }, "departamentoId");
+            var sindicato = await Criar("/FolhaPagamento/Sindicato", new { nome = "SIND FOLHA API", cnpj = "11222333000181", patronal = 0, cep = "01001000" }, "sindicatoId");
+            var cbo = await Criar("/FolhaPagamento/CBO", new { descricao = "CBO FOLHA API", codigoCBO = "999905" }, "cboId");
+            var funcao = await Criar("/FolhaPagamento/Funcao", new { descricao = "FUNCAO FOLHA API", cboId = cbo }, "funcaoId");
+            var t = await Funcionario("FUNCIONARIO FOLHA API", "12345678909", depto, sindicato);
+            var id = t.GetProperty("trabalhadorIdBanco").GetInt32();
+            var deficiencia = new TipoDeficiencia { TipoDeficienciaId = 990002, Descricao = "TIPO TESTE API" };
+            int? folha = null;
+            try
+            {
+                using (var db = new EntitiesContext())
+                {
+                    db.TipoDeficiencia.Add(deficiencia);
+                    var f = new Funcionario
+                    {
+                        EmpresaId = 1, FuncionarioId = t.GetProperty("funcionarioId").GetInt32(), TrabalhadorIdBanco = id, Nome = "FUNCIONARIO FOLHA API", MunicipioId = 1,
+                        SexoId = t.GetProperty("sexoId").GetInt32(), RacaId = t.GetProperty("racaId").GetInt32(), EstadoCivilId = t.GetProperty("estadoCivilId").GetInt32(),
+                        AdmissaoId = t.GetProperty("admissaoId").GetInt32(), DataAdmissao = new DateTime(2024, 1, 2), DepartamentoId = depto, SindicatoId = sindicato,
+                        TipoDeficienciaId = deficiencia.TipoDeficienciaId
+                    };
+                    db.Funcionarios.Add(f);
+                    db.Salario.Add(new Salario { EmpresaId = 1, FuncionarioId = f.FuncionarioId, TrabalhadorId = id, Periodo = new DateTime(2024, 1, 1), Valor = 10000, TipoSalarioId = 5, FormaPagamentoId = 3, FuncaoId = funcao });
+                    db.SaveChanges();
+                }
+                await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Processamento", new { periodo = "2024-03-15", tipo = 1, listTrabalhadores = new[] { id } }));
+
+                using (var db = new EntitiesContext())
+                {
+                    var linhas = db.DemonstrativoEvento.Where(e => e.FuncionarioId == id).OrderBy(e => e.EventoId).ToList();
+                    Assert.Equal(new[] { 1, 501 }, linhas.Select(l => l.EventoId));
+                    Assert.Equal(10000, linhas[0].Provento);
+                    Assert.Equal(856.46, linhas[1].Desconto, 2);
+                    folha = linhas[0].DemonstrativoFolhaId;
+                    Assert.Equal(1, db.DemonstrativoFolha.Find(folha).DemonstrativoTipoId);
+                }
+            }
+            finally
+            {
+                using (var db = new EntitiesContext())
+                {
+                    db.DemonstrativoEvento.RemoveRange(db.DemonstrativoEvento.Where(e => e.FuncionarioId == id));
+                    db.SaveChanges();
+                    db.DemonstrativoFolha.RemoveRange(db.DemonstrativoFolha.Where(f => f.DemonstrativoFolhaId == folha && !db.DemonstrativoEvento.Any(e => e.DemonstrativoFolhaId == folha)));
+                    // Removing the disability type takes the FUNCIONARIOS row and its salary with it (cascade).
+                    db.TipoDeficiencia.RemoveRange(db.TipoDeficiencia.Where(d => d.TipoDeficienciaId == deficiencia.TipoDeficienciaId));
+                    db.SaveChanges();
+                }
+                await Client.DeleteAsync($"/FolhaPagamento/Trabalhador?id={id}");
+                await Client.DeleteAsync($"/FolhaPagamento/Funcao?id={funcao}");
+                await Client.DeleteAsync($"/FolhaPagamento/CBO?id={cbo}");
+                await Client.DeleteAsync($"/FolhaPagamento/Sindicato?id={sindicato}");
+                await Client.DeleteAsync($"/FolhaPagamento/Departamento?id={depto}");
             }
         }
     }
