@@ -85,22 +85,22 @@ namespace VisualContab.Seed
                 Add(db, new Evento { EventoId = id, Descricao = desc, ProventoDesconto = pd, RubricaId = rubrica, TipoRubricaESocial = tipo, InssESocial = inss, IrrfESocial = irrf, FgtsESocial = fgts, ChaveESocial = id * 10000 + id }, id);
             foreach (var (ano, teto) in new[] { (2023, 7507.49), (2024, 7786.02), (2025, 8157.41) })
                 Add(db, new TabelaINSS { Periodo = new DateTime(ano, 1, 1), Base = teto, Aliquota = 11 }, new DateTime(ano, 1, 1));
-            // The employee register's lookups, id = the eSocial code: sex (its code is the description's first letter),
-            // race/colour (racaCor), marital status (estCiv), education (grauInstr, also in ESOCIAL), admission type
-            // (tpAdmissao); the salary register's: salary unit (undSalFixo, also in ESOCIAL) and payment form (no eSocial table).
+            // The employee register's lookups: sex (its code is the description's first letter), education (grauInstr in
+            // ESOCIAL); race/colour, marital status and admission type with the ids that the eSocial builders translate to
+            // racaCor, estCiv and tpAdmissao (TransmissaoHelper.3 and .6); the salary register's: salary unit (undSalFixo in
+            // ESOCIAL) and payment form (no eSocial table).
             foreach (var (id, desc) in new[] { (1, "MASCULINO"), (2, "FEMININO") })
                 Add(db, new Sexo { SexoId = id, Descricao = desc }, id);
-            foreach (var (id, desc) in new[] { (1, "Branca"), (2, "Preta"), (3, "Parda"), (4, "Amarela"), (5, "Indígena"), (6, "Não informado") })
+            foreach (var (id, desc) in new[] { (1, "Indígena"), (2, "Branca"), (4, "Preta"), (6, "Amarela"), (8, "Parda"), (9, "Não informado") })
                 Add(db, new Raca { RacaId = id, Descricao = desc }, id);
-            foreach (var (id, desc) in new[] { (1, "Solteiro"), (2, "Casado"), (3, "Divorciado"), (4, "Separado"), (5, "Viúvo") })
+            foreach (var (id, desc) in new[] { (1, "Solteiro"), (2, "Casado"), (3, "Viúvo"), (4, "Separado"), (5, "Divorciado") })
                 Add(db, new EstadoCivil { EstadoCivilId = id, Descricao = desc }, id);
             foreach (var (id, desc) in new[] { (1, "Analfabeto"), (2, "Até o 5º ano incompleto do ensino fundamental"), (3, "5º ano completo do ensino fundamental"),
                 (4, "Do 6º ao 9º ano do ensino fundamental incompleto"), (5, "Ensino fundamental completo"), (6, "Ensino médio incompleto"), (7, "Ensino médio completo"),
                 (8, "Educação superior incompleta"), (9, "Educação superior completa"), (10, "Pós-graduação completa"), (11, "Mestrado completo"), (12, "Doutorado completo") })
                 Add(db, new Instrucao { InstrucaoId = id, Descricao = desc, CodigoESocial = id }, id);
-            foreach (var (id, desc) in new[] { (1, "Admissão"), (2, "Transferência de empresa do mesmo grupo econômico"), (3, "Transferência de empresa consorciada ou de consórcio"),
-                (4, "Transferência por motivo de sucessão, incorporação, cisão ou fusão"), (5, "Transferência do empregado doméstico para outro representante da mesma unidade familiar"),
-                (6, "Mudança de CPF"), (7, "Transferência quando a empresa sucedida é considerada inapta por inexistência de fato") })
+            foreach (var (id, desc) in new[] { (1, "Admissão"), (5, "Transferência de empresa do mesmo grupo econômico"),
+                (6, "Transferência por motivo de sucessão, incorporação, cisão ou fusão"), (8, "Mudança de CPF") })
                 Add(db, new Admissao { AdmissaoId = id, Descricao = desc }, id);
             foreach (var (id, desc) in new[] { (1, "Por hora"), (2, "Por dia"), (3, "Por semana"), (4, "Por quinzena"), (5, "Por mês"), (6, "Por tarefa"),
                 (7, "Não aplicável - salário exclusivamente variável") })
