@@ -76,9 +76,7 @@ namespace Drararel.VisualContab.Services
 
         public Preliminar GetPreliminarById(int id)
         {
-            // No navigation properties are included, so related entities are not loaded by this
-            // query.
-            return unitOfWork.PreliminarRepository.GetAll(w => w.PreliminarId == id).FirstOrDefault();
+            return unitOfWork.PreliminarRepository.GetAll(w => w.PreliminarId == id, null, i => i.Include(s => s.CBO)).FirstOrDefault();
         }
 
         public void UpdatePreliminar(Preliminar preliminar)
