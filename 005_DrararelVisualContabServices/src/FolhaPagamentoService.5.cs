@@ -43,7 +43,7 @@ namespace Drararel.VisualContab.Services
 
         public List<DemonstrativoEvento> GetDemonstrativoEventoBySocio(int demonstrativoFolhaId, int socioId) =>
             unitOfWork.DemonstrativoEventoRepository.GetAll(w => w.DemonstrativoFolhaId == demonstrativoFolhaId && w.SocioId == socioId, null,
-                i => i.Include(s => s.Socio)).ToList();
+                i => i.Include(s => s.Socio).Include(s => s.Evento).Include(s => s.DemonstrativosTomadores)).ToList();
 
         /// <summary>
         /// This overload matches on the statement's company and start date rather than its id, so
@@ -90,7 +90,7 @@ namespace Drararel.VisualContab.Services
             // appears once.
             var eventosDemonstrativos = unitOfWork.DemonstrativoEventoRepository
                 .GetAll(w => w.DemonstrativoFolhaId == demonstrativoFolhaId && w.FuncionarioId == trabalhador.TrabalhadorIdBanco && w.EventoId != 591, null,
-                    i => i.Include(s => s.Funcionario)).Union(eventosDissidios);
+                    i => i.Include(s => s.Funcionario).Include(s => s.Evento).Include(s => s.DemonstrativosTomadores)).Union(eventosDissidios);
 
             return eventosDemonstrativos.ToList();
         }
