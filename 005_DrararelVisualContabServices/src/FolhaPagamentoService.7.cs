@@ -66,10 +66,10 @@ namespace Drararel.VisualContab.Services
                     if (item.Demitidos != null)
                     {
                         // Overwrites the worker's own dismissal date and ID with the first related
-                        // Demitidos entry; when the collection is empty they become null or
-                        // default. These changes apply to tracked entities only in memory unless
+                        // Demitidos entry; when the collection is empty the date becomes null and
+                        // the ID 0. These changes apply to tracked entities only in memory unless
                         // the context is saved.
-                        item.DataDemissao = item.Demitidos.Select(s => s.DataDemissao).FirstOrDefault();
+                        item.DataDemissao = item.Demitidos.Select(s => (DateTime?)s.DataDemissao).FirstOrDefault();
                         item.DemitidoId = item.Demitidos.Select(s => s.DemitidoId).FirstOrDefault();
                     }
 
