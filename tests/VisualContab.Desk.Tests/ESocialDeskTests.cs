@@ -7,6 +7,8 @@ using Drararel.VisualContab.DataAccess.Context;
 using Drararel.VisualContab.DomainModel.ControleAcesso;
 using Drararel.VisualContab.DomainModel.eSocial.Consulta;
 using Drararel.VisualContab.DomainModel.eSocial.Controle;
+using Drararel.VisualContab.DomainModel.FolhaPagamento;
+using Drararel.VisualContab.Domain.FolhaPagamento;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.eSocial.ControleAcesso;
 using Drararel.VisualContab.eSocial.ESocial;
@@ -237,5 +239,95 @@ namespace VisualContab.Desk.Tests
         [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr d, IntPtr w, out IntPtr nome);
         [DllImport("libX11.so.6")] static extern int XFree(IntPtr p);
         [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr d);
+
+        [Fact]
+        public void Job42_S2190_S1200_S1210_S2299_EnviadosComOsValoresDasLinhas()
+        {
+            // The registers these events read, which no route of the desk writes, are inserted here and removed at the end:
+            // a preliminary admission with its CBO (S-2190); a worker with a March 2024 payslip paid in March, its salary
+            // line partly allocated to a tomador, and an INSS line (S-1200, S-1210); a worker dismissed in April 2024 with
+            // his termination payslip (S-2299).
+            var db = new EntitiesContext();
+            int Proximo<T>(Func<T, int> id) where T : class => db.Set<T>().Select(id).DefaultIfEmpty().Max() + 1;
+            bool tipoRescisao = db.Set<DemonstrativoTipo>().Find(3) == null;
+            if (tipoRescisao)
+                db.Add(new DemonstrativoTipo { DemonstrativoTipoId = 3, Descricao = "RESCISÃO", Sigla = "RES", TipoPagamento = 1 });
+            var cbo = new CBO { CBOId = Proximo<CBO>(c => c.CBOId), CodigoCBO = "2124-05", Descricao = "ANALISTA DE DESENVOLVIMENTO DE SISTEMAS" };
+            var preliminar = new Preliminar { PreliminarId = Proximo<Preliminar>(p => p.PreliminarId), EmpresaId = 1, Cpf = "529.982.247-25", DataNascimento = new DateTime(1990, 5, 10),
+                DataAdmissao = new DateTime(2024, 3, 4), CodigoCategoria = 101, Matricula = "PRE-0001", CBO = cbo, Salario = 3500.5, FormaPagamento = "5", TipoContrato = "1" };
+            var tomador = new Tomador { TomadorId = Proximo<Tomador>(t => t.TomadorId), Nome = "TOMADOR MODELO", TipoInscricaoId = 1, Cnpj = "11444777000161", LotacaoId = 3 };
+            int funcionario = Proximo<Trabalhador>(t => t.FuncionarioId ?? 0);
+            var ativo = new Trabalhador { EmpresaId = 1, FuncionarioId = funcionario, Nome = "TRABALHADOR ATIVO", CPF = "39053344705", DataAdmissao = new DateTime(2024, 1, 2),
+                CategoriaESocialId = 101, CategoriaId = 1, MatriculaESocial = "MAT-ATIVO" };
+            var demitido = new Trabalhador { EmpresaId = 1, FuncionarioId = funcionario + 1, Nome = "TRABALHADOR DEMITIDO", CPF = "11144477735", DataAdmissao = new DateTime(2023, 1, 2),
+                CategoriaESocialId = 101, CategoriaId = 1, MatriculaESocial = "MAT-DEMITIDO" };
+            var folha = new DemonstrativoFolha { EmpresaId = 1, Apuracao = 1, PeriodoInicial = new DateTime(2024, 3, 1), PeriodoFinal = new DateTime(2024, 3, 31), DemonstrativoTipoId = 1,
+                DataPagamento = new DateTime(2024, 3, 28), Descricao = "FOLHA MARÇO 2024" };
+            var rescisao = new DemonstrativoFolha { EmpresaId = 1, Apuracao = 1, PeriodoInicial = new DateTime(2024, 4, 1), PeriodoFinal = new DateTime(2024, 4, 30), DemonstrativoTipoId = 3,
+                DataPagamento = new DateTime(2024, 4, 20), Descricao = "RESCISÃO ABRIL 2024" };
+            var salario = new DemonstrativoEvento { DemonstrativoFolha = folha, Funcionario = ativo, EventoId = 1, Dia = folha.PeriodoFinal, Valor = 3000, Referencia = 30, Provento = 3000 };
+            db.AddRange(cbo, preliminar, tomador, ativo, demitido, folha, rescisao, salario,
+                new DemonstrativoEvento { DemonstrativoFolha = folha, Funcionario = ativo, EventoId = 501, Dia = folha.PeriodoFinal, Valor = 330, Referencia = 11, Desconto = 330 },
+                new DemonstrativoTomador { DemonstrativoEvento = salario, Tomador = tomador, Referencia = 18, Provento = 1800.25 },
+                new DemonstrativoEvento { DemonstrativoFolha = rescisao, Funcionario = demitido, EventoId = 1, Dia = rescisao.PeriodoFinal, Valor = 1500, Referencia = 15, Provento = 1500.75 });
+            var demissao = new Demissao { Motivo = "DISPENSA SEM JUSTA CAUSA", ESocial = 2 };
+            db.Add(demissao);
+            db.SaveChanges();
+            var baixa = new Demitido { EmpresaId = 1, FuncionarioId = demitido.FuncionarioId.Value, TrabalhadorId = demitido.TrabalhadorIdBanco, DataDemissao = new DateTime(2024, 4, 15),
+                DemissaoId = demissao.DemissaoId, PensaoAlimenticia = 0 };
+            db.Add(baixa);
+            db.SaveChanges();
+            // The event Id the code makes carries the second it is made in: rows sent within one second would share it, so each has its own.
+            string id = "ID111222333000000" + DateTime.Now.ToString("yyyyMMddHHmmss") + "00";
+            int Pendente(int tipoEvento, int chave, int? tipo, DateTime periodo)
+            {
+                int i = NovaLinha(id + tipoEvento.ToString("000"));
+                var linha = db.Set<ESocialControle>().Find(i);
+                (linha.TipoEventoId, linha.ChaveSecundaria, linha.Tipo, linha.Periodo) = (tipoEvento, chave, tipo, periodo);
+                db.SaveChanges();
+                return i;
+            }
+            try
+            {
+                int[] ids = { Pendente(24, preliminar.PreliminarId, null, new DateTime(2024, 3, 1)), Pendente(12, funcionario, 1, folha.PeriodoInicial),
+                    Pendente(15, funcionario, 1, folha.PeriodoInicial), Pendente(36, funcionario + 1, null, rescisao.PeriodoInicial) };
+                using (var painel = AbrirPainel())
+                {
+                    Filtrar(painel, "rbPendente");
+                    foreach (int i in ids)
+                        Linha(painel, i).Cells["ColSelecionar"].Value = true;
+                    var vistos = Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick());
+                    Assert.True(vistos.SequenceEqual(new[] { "Processar" }), string.Join(" | ", ids.Select(i => Ler(i).Mensagem + Ler(i).XmlRetorno)));
+                }
+                var linhas = ids.Select(Ler).ToArray();
+                foreach (var linha in linhas)
+                {
+                    Assert.Contains("<Signature xmlns=\"http://www.w3.org/2000/09/xmldsig#\"", linha.XmlEnvio);
+                    Assert.Matches(@"^1\.2\.\d{19}$", linha.NumeroRecibo);
+                    Assert.Contains("<nrRecibo>" + linha.NumeroRecibo + "</nrRecibo>", linha.XmlConsultaRetorno);
+                }
+                void Contem(ESocialControle linha, params string[] trechos) => Assert.All(trechos, t => Assert.Contains(t, linha.XmlEnvio));
+                Contem(linhas[0], "<cpfTrab>52998224725</cpfTrab>", "<dtAdm>2024-03-04</dtAdm>", "<matricula>PRE-0001</matricula>", "<CBOCargo>212405</CBOCargo>", "<vrSalFx>3500.50</vrSalFx>");
+                Contem(linhas[1], "<cpfTrab>39053344705</cpfTrab>", "<perApur>2024-03</perApur>", "<codLotacao>" + tomador.TomadorId + "</codLotacao>", "<matricula>MAT-ATIVO</matricula>",
+                    "<ideTabRubr>1</ideTabRubr><qtdRubr>18.00</qtdRubr>", "<vrRubr>1800.25</vrRubr>");
+                Contem(linhas[2], "<cpfBenef>39053344705</cpfBenef><infoPgto><dtPgto>2024-03-28</dtPgto>", "<vrLiq>1800.25</vrLiq>");
+                Contem(linhas[3], "<cpfTrab>11144477735</cpfTrab><matricula>MAT-DEMITIDO</matricula>", "<mtvDeslig>02</mtvDeslig><dtDeslig>2024-04-15</dtDeslig>",
+                    "<ideDmDev>0001" + (funcionario + 1).ToString("00000") + db.Set<DemonstrativoTipo>().Find(3).Sigla + "</ideDmDev>", "<qtdRubr>15.00</qtdRubr>", "<vrRubr>1500.75</vrRubr>");
+                // The consult keeps the S-2190 receipt on the preliminary admission; sending left the working worker without a dismissal date.
+                using (var lido = new EntitiesContext())
+                {
+                    Assert.Equal(linhas[0].NumeroRecibo, lido.Set<Preliminar>().Find(preliminar.PreliminarId).NumeroRecibo);
+                    Assert.Null(lido.Set<Trabalhador>().Find(ativo.TrabalhadorIdBanco).DataDemissao);
+                }
+            }
+            finally
+            {
+                db.RemoveRange(baixa, demissao, folha, rescisao, ativo, demitido, tomador, preliminar, cbo);
+                if (tipoRescisao)
+                    db.Remove(db.Set<DemonstrativoTipo>().Find(3));
+                db.SaveChanges();
+                db.Dispose();
+            }
+        }
     }
 }
