@@ -80,7 +80,7 @@ namespace Drararel.VisualContab.Services
                 var eventosDemonstrativosDissidio = unitOfWork.DemonstrativoEventoRepository.GetAll(
                     w => w.DemonstrativoFolhaId == item.DemonstrativoFolhaId && w.FuncionarioId == trabalhador.TrabalhadorIdBanco &&
                         (periodoFeriasModoAntigo ? w.EventoId != 592 : w.EventoId > 0),
-                        null, i => i.Include(s => s.Funcionario)).ToList();
+                        null, i => i.Include(s => s.Funcionario).Include(s => s.Evento).Include(s => s.DemonstrativosTomadores)).ToList();
 
                 eventosDissidios.AddRange(eventosDemonstrativosDissidio);
             }
