@@ -330,11 +330,9 @@ namespace VisualContab.Desk.Tests
                 DemissaoId = demissao.DemissaoId, PensaoAlimenticia = 0 };
             db.Add(baixa);
             db.SaveChanges();
-            // The event Id the code makes carries the second it is made in: rows sent within one second would share it, so each has its own.
-            string id = "ID111222333000000" + DateTime.Now.ToString("yyyyMMddHHmmss") + "00";
             int Pendente(int tipoEvento, int chave, int? tipo, DateTime periodo)
             {
-                int i = NovaLinha(id + tipoEvento.ToString("000"));
+                int i = NovaLinha();
                 var linha = db.Set<ESocialControle>().Find(i);
                 (linha.TipoEventoId, linha.ChaveSecundaria, linha.Tipo, linha.Periodo) = (tipoEvento, chave, tipo, periodo);
                 db.SaveChanges();
