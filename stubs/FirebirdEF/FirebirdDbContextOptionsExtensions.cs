@@ -12,8 +12,10 @@ namespace FirebirdSql.EntityFrameworkCore.Firebird
     {
         public static DbContextOptionsBuilder UseFirebird(this DbContextOptionsBuilder optionsBuilder, string connectionString)
         {
-            // DateTime columns as "timestamp without time zone" on Npgsql 6+, as Npgsql 4 (net48) does.
+            // DateTime columns as "timestamp without time zone" on Npgsql 6+, and DateTime.MinValue/MaxValue as
+            // dates rather than -infinity/infinity, as Npgsql 4 (net48) does, so both runtimes read what either writes.
             AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
+            AppContext.SetSwitch("Npgsql.DisableDateTimeInfinityConversions", true);
             return optionsBuilder.UseNpgsql(ToNpgsql(connectionString));
         }
 
