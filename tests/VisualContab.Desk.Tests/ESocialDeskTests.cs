@@ -85,11 +85,7 @@ namespace VisualContab.Desk.Tests
         {
             int id = NovaLinha();
             using (var painel = AbrirPainel())
-            {
-                Filtrar(painel, "rbPendente");
-                Linha(painel, id).Cells["ColSelecionar"].Value = true;
-                Assert.Equal(new[] { "Processar" }, Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick()));
-            }
+                Assert.Equal(new[] { "Processar" }, Enviar(painel, id));
             var linha = Ler(id);
             Assert.Contains("<evtInfoEmpregador Id=\"" + linha.IdEvento + "\"", linha.XmlEnvio);
             Assert.Contains("<Signature xmlns=\"http://www.w3.org/2000/09/xmldsig#\"", linha.XmlEnvio);
@@ -132,10 +128,7 @@ namespace VisualContab.Desk.Tests
             int[] ids = { NovaLinha(idEvento), NovaLinha(idEvento) };
             using (var painel = AbrirPainel())
             {
-                Filtrar(painel, "rbPendente");
-                foreach (int i in ids)
-                    Linha(painel, i).Cells["ColSelecionar"].Value = true;
-                Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick());
+                Enviar(painel, ids);
                 int rejeitado = ids.Single(i => Ler(i).NumeroRecibo == null);
                 var linha = Ler(rejeitado);
 
@@ -160,14 +153,9 @@ namespace VisualContab.Desk.Tests
         {
             var itens = Vendas();
             int[] ids = { NovaLinha(), NovaLinha(tipo: 17), NovaLinha() };
+            // Enviar consults the lots it has just sent.
             using (var painel = AbrirPainel())
-            {
-                Filtrar(painel, "rbPendente");
-                foreach (int i in ids)
-                    Linha(painel, i).Cells["ColSelecionar"].Value = true;
-                // Enviar consults the lots it has just sent.
-                Assert.Equal(new[] { "Processar" }, Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick()));
-            }
+                Assert.Equal(new[] { "Processar" }, Enviar(painel, ids));
             var lidos = ids.Select(Ler).ToList();
             Assert.Equal(3, lidos.Select(l => l.NumeroRecibo).Where(r => r != null).Distinct().Count());
             // Events built in one second differ by the Id's last five digits, its sequence.
@@ -248,6 +236,15 @@ namespace VisualContab.Desk.Tests
         {
             Controle<RadioButton>(painel, situacao).Checked = true;
             Controle<Button>(painel, "btnFiltrar").PerformClick();
+        }
+
+        /// <summary>Ticks the pending rows and clicks Enviar, answering its dialogs; returns what they showed.</summary>
+        static List<string> Enviar(Form painel, params int[] ids)
+        {
+            Filtrar(painel, "rbPendente");
+            foreach (int i in ids)
+                Linha(painel, i).Cells["ColSelecionar"].Value = true;
+            return Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick());
         }
 
         static DataGridView Grid(Form painel) => Controle<DataGridView>(painel, "GridESocial");
@@ -344,10 +341,7 @@ namespace VisualContab.Desk.Tests
                     Pendente(15, funcionario, 1, folha.PeriodoInicial), Pendente(36, funcionario + 1, null, rescisao.PeriodoInicial) };
                 using (var painel = AbrirPainel())
                 {
-                    Filtrar(painel, "rbPendente");
-                    foreach (int i in ids)
-                        Linha(painel, i).Cells["ColSelecionar"].Value = true;
-                    var vistos = Janelas.Responder(() => Controle<Button>(painel, "btnEnviar").PerformClick());
+                    var vistos = Enviar(painel, ids);
                     Assert.True(vistos.SequenceEqual(new[] { "Processar" }), string.Join(" | ", ids.Select(i => Ler(i).Mensagem + Ler(i).XmlRetorno)));
                 }
                 var linhas = ids.Select(Ler).ToArray();

@@ -147,10 +147,8 @@ namespace VisualContab.Desk.Tests
             int[] enviados = { ids[0], NovaLinha(R2060, null), NovaLinha(R2055, Produtor) };
             Filtrar("rbPendente");
             foreach (var id in enviados) Grid.Rows[Linha(id)].Cells[0].Value = true;
+            // Enviar consults the lots it has just sent.
             Responder(() => Clicar("btnEnviar"));
-            Filtrar("rbAguardandoRetorno");
-            C<CheckBox>("CkbSelecionarTodos").Checked = true;
-            Clicar("btnConsultar");
 
             Assert.Equal(itens, Notas(false));
             var lidos = enviados.Select(Ler).ToList();
