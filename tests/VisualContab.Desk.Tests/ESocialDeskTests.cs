@@ -42,11 +42,13 @@ namespace VisualContab.Desk.Tests
             string exe = Path.Combine(AppContext.BaseDirectory, "Drararel.VisualContab.eSocial.exe");
             // The panel opened for the user: its label names him (a panel for an unknown user has none).
             int antes = JanelasX().Count(n => n == "Usuário: admin");
-            using (var desk = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" /Usuario=1") { UseShellExecute = false, WorkingDirectory = AppContext.BaseDirectory }))
+            using (var desk = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" /Usuario=1") { UseShellExecute = false, RedirectStandardError = true, WorkingDirectory = AppContext.BaseDirectory }))
             {
-                bool aberto = Esperar(() => JanelasX().Count(n => n == "Usuário: admin") > antes, 60);
-                desk.Kill();
-                Assert.True(aberto, "/Usuario=1 não abriu o painel");
+                var erros = desk.StandardError.ReadToEndAsync();
+                bool aberto = Esperar(() => desk.HasExited || JanelasX().Count(n => n == "Usuário: admin") > antes, 60) && !desk.HasExited;
+                string saiu = desk.HasExited && erros.Wait(5000) ? $" (saiu com {desk.ExitCode}: {erros.Result})" : "";
+                if (!desk.HasExited) desk.Kill();
+                Assert.True(aberto, "/Usuario=1 não abriu o painel" + saiu);
             }
 
             var login = fabrica.CreateFormLogin();
@@ -261,25 +263,28 @@ namespace VisualContab.Desk.Tests
             return false;
         }
 
-        /// <summary>Names (WM_NAME) of the display's windows and their children, those of other processes too.</summary>
+        /// <summary>
+        /// Names (WM_NAME) of the display's windows and their children, those of other processes too. One connection stays
+        /// open, so that polling never leaves the display without clients (Xvfb resets when its last client leaves).
+        /// </summary>
+        static readonly IntPtr conexaoX = XOpenDisplay(IntPtr.Zero);
+
         static List<string> JanelasX()
         {
             var nomes = new List<string>();
-            IntPtr d = XOpenDisplay(IntPtr.Zero);
             void Ler(IntPtr w)
             {
-                if (XFetchName(d, w, out IntPtr nome) != 0)
+                if (XFetchName(conexaoX, w, out IntPtr nome) != 0)
                 {
                     nomes.Add(Marshal.PtrToStringAnsi(nome));
                     XFree(nome);
                 }
-                XQueryTree(d, w, out _, out _, out IntPtr filhos, out int n);
+                XQueryTree(conexaoX, w, out _, out _, out IntPtr filhos, out int n);
                 for (int i = 0; i < n; i++)
                     Ler(Marshal.ReadIntPtr(filhos, i * IntPtr.Size));
                 if (filhos != IntPtr.Zero) XFree(filhos);
             }
-            Ler(XDefaultRootWindow(d));
-            XCloseDisplay(d);
+            Ler(XDefaultRootWindow(conexaoX));
             return nomes;
         }
 
@@ -288,7 +293,6 @@ namespace VisualContab.Desk.Tests
         [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr d, IntPtr w, out IntPtr raiz, out IntPtr pai, out IntPtr filhos, out int n);
         [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr d, IntPtr w, out IntPtr nome);
         [DllImport("libX11.so.6")] static extern int XFree(IntPtr p);
-        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr d);
 
         [Fact]
         public void Job42_S2190_S1200_S1210_S2299_EnviadosComOsValoresDasLinhas()
