@@ -324,11 +324,9 @@ namespace VisualContab.Desk.Tests
                 new DemonstrativoEvento { DemonstrativoFolha = folha, Funcionario = ativo, EventoId = 501, Dia = folha.PeriodoFinal, Valor = 330, Referencia = 11, Desconto = 330 },
                 new DemonstrativoTomador { DemonstrativoEvento = salario, Tomador = tomador, Referencia = 18, Provento = 1800.25 },
                 new DemonstrativoEvento { DemonstrativoFolha = rescisao, Funcionario = demitido, EventoId = 1, Dia = rescisao.PeriodoFinal, Valor = 1500, Referencia = 15, Provento = 1500.75 });
-            var demissao = new Demissao { Motivo = "DISPENSA SEM JUSTA CAUSA", ESocial = 2 };
-            db.Add(demissao);
             db.SaveChanges();
             var baixa = new Demitido { EmpresaId = 1, FuncionarioId = demitido.FuncionarioId.Value, TrabalhadorId = demitido.TrabalhadorIdBanco, DataDemissao = new DateTime(2024, 4, 15),
-                DemissaoId = demissao.DemissaoId, PensaoAlimenticia = 0 };
+                DemissaoId = 2, PensaoAlimenticia = 0 }; // seeded: dismissal without just cause, eSocial code 02
             db.Add(baixa);
             db.SaveChanges();
             int Pendente(int tipoEvento, int chave, int? tipo, DateTime periodo)
@@ -371,7 +369,7 @@ namespace VisualContab.Desk.Tests
             }
             finally
             {
-                db.RemoveRange(baixa, demissao, folha, rescisao, ativo, demitido, tomador, preliminar, cbo);
+                db.RemoveRange(baixa, folha, rescisao, ativo, demitido, tomador, preliminar, cbo);
                 if (tipoRescisao)
                     db.Remove(db.Set<DemonstrativoTipo>().Find(3));
                 db.SaveChanges();

@@ -199,7 +199,7 @@ namespace VisualContab.Tests
 
         /// <summary>
         /// A salary payroll (type 1) for an employee registered through the route, with his FUNCIONARIOS and SALARIOS rows
-        /// (no route writes them; the FUNCIONARIOS row names a disability type, added here): 10000 in 2024 gives the salary
+        /// (no route writes them; the FUNCIONARIOS row names the seeded disability type 0, none): 10000 in 2024 gives the salary
         /// line and INSS of 11% of that year's ceiling, 7786.02.
         /// </summary>
         [Fact]
@@ -211,19 +211,17 @@ namespace VisualContab.Tests
             var funcao = await Criar("/FolhaPagamento/Funcao", new { descricao = "FUNCAO FOLHA API", cboId = cbo }, "funcaoId");
             var t = await Funcionario("FUNCIONARIO FOLHA API", "12345678909", depto, sindicato);
             var id = t.GetProperty("trabalhadorIdBanco").GetInt32();
-            var deficiencia = new TipoDeficiencia { TipoDeficienciaId = 990002, Descricao = "TIPO TESTE API" };
             int? folha = null;
             try
             {
                 using (var db = new EntitiesContext())
                 {
-                    db.TipoDeficiencia.Add(deficiencia);
                     var f = new Funcionario
                     {
                         EmpresaId = 1, FuncionarioId = t.GetProperty("funcionarioId").GetInt32(), TrabalhadorIdBanco = id, Nome = "FUNCIONARIO FOLHA API", MunicipioId = 1,
                         SexoId = t.GetProperty("sexoId").GetInt32(), RacaId = t.GetProperty("racaId").GetInt32(), EstadoCivilId = t.GetProperty("estadoCivilId").GetInt32(),
                         AdmissaoId = t.GetProperty("admissaoId").GetInt32(), DataAdmissao = new DateTime(2024, 1, 2), DepartamentoId = depto, SindicatoId = sindicato,
-                        TipoDeficienciaId = deficiencia.TipoDeficienciaId
+                        TipoDeficienciaId = 0
                     };
                     db.Funcionarios.Add(f);
                     db.Salario.Add(new Salario { EmpresaId = 1, FuncionarioId = f.FuncionarioId, TrabalhadorId = id, Periodo = new DateTime(2024, 1, 1), Valor = 10000, TipoSalarioId = 5, FormaPagamentoId = 3, FuncaoId = funcao });
@@ -248,8 +246,8 @@ namespace VisualContab.Tests
                     db.DemonstrativoEvento.RemoveRange(db.DemonstrativoEvento.Where(e => e.FuncionarioId == id));
                     db.SaveChanges();
                     db.DemonstrativoFolha.RemoveRange(db.DemonstrativoFolha.Where(f => f.DemonstrativoFolhaId == folha && !db.DemonstrativoEvento.Any(e => e.DemonstrativoFolhaId == folha)));
-                    // Removing the disability type takes the FUNCIONARIOS row and its salary with it (cascade).
-                    db.TipoDeficiencia.RemoveRange(db.TipoDeficiencia.Where(d => d.TipoDeficienciaId == deficiencia.TipoDeficienciaId));
+                    db.Salario.RemoveRange(db.Salario.Where(s => s.TrabalhadorId == id));
+                    db.Funcionarios.RemoveRange(db.Funcionarios.Where(f => f.TrabalhadorIdBanco == id));
                     db.SaveChanges();
                 }
                 await Client.DeleteAsync($"/FolhaPagamento/Trabalhador?id={id}");

@@ -107,6 +107,16 @@ namespace VisualContab.Seed
                 Add(db, new TipoSalario { TipoSalarioId = id, Descricao = desc, CodigoESocial = id }, id);
             foreach (var (id, desc) in new[] { (1, "DINHEIRO"), (2, "CHEQUE"), (3, "CRÉDITO EM CONTA") })
                 Add(db, new FormaPagamento { FormaPagamentoId = id, Descricao = desc }, id);
+            // Disability types with the ids that TransmissaoHelper.6 ObterInformacaoDeficiencia maps; 0 (none) sends no block
+            // and, being the key's default, goes in by SQL, as EF would let the identity number it. Dismissal reasons with their
+            // code in eSocial table 19 (mtvDeslig, S-2299); the director's end of term with its S-2399 code (mtvDesligTSV).
+            if (db.Set<TipoDeficiencia>().Find(0) == null)
+                db.Database.ExecuteSqlInterpolated($"INSERT INTO \"TIPODEFICIENCIA\" (\"TIPODEFICIENCIAID\", \"DESCRICAO\") VALUES ({0}, {"Nenhuma"})");
+            foreach (var (id, desc) in new[] { (1, "Física"), (2, "Auditiva"), (3, "Visual"), (4, "Intelectual/Mental"), (5, "Múltipla"), (6, "Reabilitado") })
+                Add(db, new TipoDeficiencia { TipoDeficienciaId = id, Descricao = desc }, id);
+            foreach (var (id, motivo, codigo) in new[] { (1, "DISPENSA COM JUSTA CAUSA", 1), (2, "DISPENSA SEM JUSTA CAUSA", 2), (3, "TÉRMINO DO CONTRATO A TERMO", 6),
+                (4, "PEDIDO DE DEMISSÃO", 7), (5, "ACORDO ENTRE AS PARTES", 33), (6, "TÉRMINO DE MANDATO DE DIRETOR NÃO EMPREGADO", 2) })
+                Add(db, new Demissao { DemissaoId = id, Motivo = motivo, ESocial = codigo }, id);
             db.SaveChanges();
             // Nothing here creates the desks' event rows: a new database starts with the company's events pending,
             // EFD-Reinf R-1000 and R-2099, eSocial S-1000.
