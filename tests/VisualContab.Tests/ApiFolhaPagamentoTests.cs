@@ -246,7 +246,7 @@ namespace VisualContab.Tests
                     db.DemonstrativoEvento.RemoveRange(db.DemonstrativoEvento.Where(e => e.FuncionarioId == id));
                     db.SaveChanges();
                     db.DemonstrativoFolha.RemoveRange(db.DemonstrativoFolha.Where(f => f.DemonstrativoFolhaId == folha && !db.DemonstrativoEvento.Any(e => e.DemonstrativoFolhaId == folha)));
-                    db.Salario.RemoveRange(db.Salario.Where(s => s.TrabalhadorId == id));
+                    // Removing the FUNCIONARIOS row takes its salary with it (cascade).
                     db.Funcionarios.RemoveRange(db.Funcionarios.Where(f => f.TrabalhadorIdBanco == id));
                     db.SaveChanges();
                 }
