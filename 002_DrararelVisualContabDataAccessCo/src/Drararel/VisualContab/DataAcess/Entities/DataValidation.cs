@@ -9,13 +9,13 @@ namespace Drararel.VisualContab.DataAcess.Entities
     {
         /// <summary>
         /// Builds a throwaway context with the parameterless constructor and disposes it before
-        /// returning; the result only reflects whether Database is non-null.
+        /// returning; the result reflects whether a connection to the database can be made.
         /// </summary>
         public static bool DatabaseExists()
         {
             using (EntitiesContext context = new EntitiesContext())
             {
-                if (context.Database is not null)
+                if (context.Database is not null && context.Database.CanConnect())
                     return true;
                 else
                     return false;
