@@ -105,6 +105,10 @@ namespace Drararel.Framework.Certificado
             {
                 signedXml.SigningKey = rsaCng;
             }
+            else
+            {
+                signedXml.SigningKey = rsaKey;
+            }
 
             signedXml.SignedInfo.SignatureMethod = "http://www.w3.org/2001/04/xmldsig-more#rsa-sha256";
 
@@ -158,6 +162,10 @@ namespace Drararel.Framework.Certificado
             if (rsaKey is RSACng rsaCng) //if the certificate has been installed
             {
                 signedXml.SigningKey = rsaCng;
+            }
+            else
+            {
+                signedXml.SigningKey = rsaKey;
             }
 
             signedXml.SignedInfo.SignatureMethod = "http://www.w3.org/2001/04/xmldsig-more#rsa-sha256";
