@@ -95,7 +95,7 @@ namespace Drararel.Framework.Core.Boletos
         /// </summary>
         private static BoletoNetCore.Boleto Map(DadosBoleto dadosBoleto)
         {
-            var banco = Banco.Instancia(dadosBoleto.CodigoBanco);
+            var banco = Banco.Instancia(dadosBoleto.Beneficiario.ContaBancaria.CodigoBancoCorrespondente);
             banco.Beneficiario = dadosBoleto.Beneficiario;
 
             var boleto = new BoletoNetCore.Boleto(banco);
