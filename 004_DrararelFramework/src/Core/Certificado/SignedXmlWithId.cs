@@ -16,7 +16,7 @@ namespace Drararel.Framework.Core.Certificado
 
         /// <summary>
         /// When the base lookup returns null, every element is scanned in document order for an
-        /// "Id" or "id" attribute equal to id. The first match is returned, otherwise null.
+        /// "Id" or "id" attribute equal to id. A single match is returned; if none or more than one match, null.
         /// </summary>
         public override XmlElement GetIdElement(XmlDocument doc, string id)
         {
@@ -25,11 +25,15 @@ namespace Drararel.Framework.Core.Certificado
             {
                 var nl = doc.GetElementsByTagName("*");
                 var enu = nl.GetEnumerator();
-                while (elem == null && enu.MoveNext())
+                while (enu.MoveNext())
                 {
                     var node = enu.Current as XmlElement;
                     if (node != null && (node.HasAttribute("Id") && node.Attributes["Id"].Value == id || node.HasAttribute("id") && node.Attributes["id"].Value == id))
+                    {
+                        if (elem != null)
+                            return null;
                         elem = node;
+                    }
                 }
             }
             return elem;
