@@ -85,7 +85,7 @@ namespace VisualContab.Tests
             Assert.False(cnpj.IsValid("11.111.111/1111-11"));
             Assert.True(ambos.IsValid("529.982.247-25"));
             Assert.True(ambos.IsValid("11.222.333/0001-81"));
-            Assert.False(ambos.IsValid("11222333000181")); // up to 14 characters is read as a CPF
+            Assert.True(ambos.IsValid("11222333000181")); // 14 digits without a mask are a CNPJ
             Assert.True(ambos.IsValid(""));
         }
     }

@@ -1,6 +1,7 @@
 using Drararel.Framework.Core.Utils;
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Linq;
 
 namespace Drararel.Framework.Core.Extender
 {
@@ -14,7 +15,7 @@ namespace Drararel.Framework.Core.Extender
             bool _isValid = true;
 
             // In case of optional fields, only validate if data is entered.
-            if (!String.IsNullOrEmpty(_value) && _value.Length <= 14)
+            if (!String.IsNullOrEmpty(_value) && _value.Count(char.IsDigit) <= 11)
             {
                 _isValid = Validacao.ValidarCpf(value.ToString());
             }
