@@ -49,7 +49,7 @@ namespace Drararel.Framework.Core.Extensions
         public static Expression<Func<T, bool>> AppendExpression(Expression<Func<T, bool>> left, Expression<Func<T, bool>> right, string searchOperator = "AND")
         {
             if (left == null)
-                left = model => true;
+                return right;
 
             return searchOperator.Equals("AND") ? AndAlso(left, right) : OrElse(left, right);
 
