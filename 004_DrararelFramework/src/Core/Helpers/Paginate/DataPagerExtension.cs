@@ -11,7 +11,7 @@ namespace Drararel.Framework.Core.Helpers.Paginate
         where TModel : class
         {
             var pagedModel = new PagedModel<TModel>();
-            page = page < 0 ? 0 : page;
+            page = page < 1 ? 1 : page;
             pagedModel.CurrentPage = page;
             pagedModel.PageSize = limit;
 
