@@ -38,20 +38,20 @@ namespace Drararel.Framework.Utils
 
         //Matriz de dezenas especiais
         static string[,] aDezenas = new string[,] {
-            {"dez ",    "onze ",        "doze ",    "treze ",       "quatorce ",   "quinze ",      "dezesseis ",   "dezessete ",    "dezoito ",     "dezenove",     "vinte ",   "trinta ",      "quarenta ",    "cincoenta ",   "sessenta ",    "setenta ",     "oitenta ",     "noventa "},
-            {"diez ",   "once ",        "doce ",    "trece ",       "catorce ",   "quince ",      "dieciseis ",   "diecisiete ",    "dieciocho ",   "diecinueve",   "veinte ",  "treinta ",     "cuarenta ",    "cincuenta ",   "sesenta ",     "setenta ",     "ochenta ",     "noventa "    }
+            {"dez ",    "onze ",        "doze ",    "treze ",       "quatorze ",   "quinze ",      "dezesseis ",   "dezessete ",    "dezoito ",     "dezenove ",     "vinte ",   "trinta ",      "quarenta ",    "cincoenta ",   "sessenta ",    "setenta ",     "oitenta ",     "noventa "},
+            {"diez ",   "once ",        "doce ",    "trece ",       "catorce ",   "quince ",      "dieciseis ",   "diecisiete ",    "dieciocho ",   "diecinueve ",   "veinte ",  "treinta ",     "cuarenta ",    "cincuenta ",   "sesenta ",     "setenta ",     "ochenta ",     "noventa "    }
         };
 
         //Matriz de 21 a 29
         static string[,] aDezenasEspeciais = new string[,] {
             {"vinte e um ", "vinte e dois ", "vinte e três ", "vinte e quatro ", "vinte e cinco ", "vinte e seis ", "vinte e sete ", "vinte e oito ", "vinte e nove " },
-            {"veintiuno",   "veintidós",     "veintitrés",    "veinticuatro",    "veinticinco",    "veintiséis",    "veintisete",    "veintiocho",    "veintinueve"  }
+            {"veintiuno ",   "veintidós ",     "veintitrés ",    "veinticuatro ",    "veinticinco ",    "veintiséis ",    "veintisiete ",    "veintiocho ",    "veintinueve "  }
         };
 
         //Matriz de centenas
         static string[,] aCentenas = new string[,] {
-            {"",      "cento ",     "duzentos ",    "trezentos ",   "quatrocentos ",   "quinhentos ",      "seiscientos ",    "setecentos ",    "oitocentos ",    "novecentos "},
-            {"",      "ciento ",    "doscientos ",  "trecientos ",  "cuatrocientos ",  "quinientos ",      "seiscientos ",    "setecientos ",   "ochocientos ",   "novecientos "  }
+            {"",      "cento ",     "duzentos ",    "trezentos ",   "quatrocentos ",   "quinhentos ",      "seiscentos ",    "setecentos ",    "oitocentos ",    "novecentos "},
+            {"",      "ciento ",    "doscientos ",  "trescientos ",  "cuatrocientos ",  "quinientos ",      "seiscientos ",    "setecientos ",   "ochocientos ",   "novecientos "  }
         };
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Drararel.Framework.Utils
         /// 101 to 199 take "cento"/"ciento".
         /// </summary>
         static string[] aZero = new string[] { "zero ", " cero " };
-        static string[] aCem = new string[] { "cem ", "cein " };
+        static string[] aCem = new string[] { "cem ", "cien " };
         static string[] aMilhao = new string[] { "milhão ", " millon " };
         static string[] aMilhoes = new string[] { "milhões ", " millones " };
 
@@ -93,12 +93,14 @@ namespace Drararel.Framework.Utils
             try
             {
                 // The match may sit anywhere in the text. It needs one to nine digits, a comma and
-                // one or two digits, otherwise the result is empty.
-                r = new Regex(@"\d{1,9},\d{1,2}");
+                // one or two digits, with no further digit on either side, otherwise the result is
+                // empty.
+                r = new Regex(@"(?<!\d)\d{1,9},\d{1,2}(?!\d)");
                 if (r.Matches(numero).Count > 0)
                 {
                     string centavos;
                     String[] valor = numero.Split(',');
+                    valor[1] = valor[1].PadRight(2, '0');
                     centavos = ConverterParaExtenso((valor[1]), indexIdioma);
                     // A cents result of " " means zero cents, and then no joining word is written.
                     // Portuguese spells the cents, while Spanish prints the digits, e.g. "12,30"
@@ -328,9 +330,9 @@ namespace Drararel.Framework.Utils
 
             string resultado = "";
 
-            // The plural is used when the count has two or more digits or, in Portuguese, exceeds
+            // The plural is used when the count has two or more digits or exceeds
             // 1. For example, "2500000" gives "dois milhões " followed by the thousands.
-            if ((result1.Length) > 1 || (indexIdioma == (int)Idioma.Portugues && int.Parse(result1.ToString()) > 1))
+            if ((result1.Length) > 1 || int.Parse(result1.ToString()) > 1)
             {
                 resultado = GetCentenas(result1) + aMilhoes[indexIdioma];
             }
