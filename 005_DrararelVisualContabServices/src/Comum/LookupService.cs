@@ -460,12 +460,10 @@ namespace Drararel.VisualContab.Services.Comum
                 else
                 {
                     // Counts a worker as active only when both dismissal sources are empty: no
-                    // linked Demitidos row, so FirstOrDefault yields default(DateTime) and prints
-                    // as "01/01/0001", and no DataDemissao on the worker itself. The string
-                    // comparison depends on the short date pattern of the current culture; under a
-                    // pattern such as month/day/year with other padding the default date prints
-                    // differently and every worker is filtered out.
-                    trabalhadorList = trabalhadorList.Where(s => s.Demitidos.Select(e => e.DataDemissao).FirstOrDefault().ToShortDateString() == "01/01/0001" && !s.DataDemissao.HasValue).ToList();
+                    // linked Demitidos row, so FirstOrDefault yields default(DateTime), and no
+                    // DataDemissao on the worker itself. The date is compared directly, so the
+                    // result does not depend on the culture.
+                    trabalhadorList = trabalhadorList.Where(s => s.Demitidos.Select(e => e.DataDemissao).FirstOrDefault().Date == default(DateTime) && !s.DataDemissao.HasValue).ToList();
                 }
             }
 
@@ -547,10 +545,9 @@ namespace Drararel.VisualContab.Services.Comum
                 else
                 {
                     // Same active-worker test as the grouped list: the first Demitidos date must
-                    // be default(DateTime), compared through its short date text "01/01/0001", and
-                    // DataDemissao must be null. Both the culture-dependent text and the Include
-                    // of Demitidos are required for this to work.
-                    trabalhadorList = trabalhadorList.Where(s => s.Demitidos.Select(e => e.DataDemissao).FirstOrDefault().ToShortDateString() == "01/01/0001" && !s.DataDemissao.HasValue).ToList();
+                    // be default(DateTime), compared directly as a date, and DataDemissao must be
+                    // null. The Include of Demitidos is required for this to work.
+                    trabalhadorList = trabalhadorList.Where(s => s.Demitidos.Select(e => e.DataDemissao).FirstOrDefault().Date == default(DateTime) && !s.DataDemissao.HasValue).ToList();
                 }
             }
 
