@@ -66,7 +66,7 @@ namespace Drararel.VisualContab.Services.EscritaFiscal
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = totalRecords,
-                TotalPages = totalRecords / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (totalRecords + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = models.ToList()
             };
         }
