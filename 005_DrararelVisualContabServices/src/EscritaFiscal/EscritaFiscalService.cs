@@ -33,11 +33,12 @@ public class EscritaFiscalService : IEscritaFiscalService
 		// Each header's items are rebuilt from the items of every loaded header with the same
 		// EmpresaId, Periodo and Lancamento, so two headers sharing a Lancamento end up holding
 		// the same combined item list.
+		var itensSaida = lstSaida.SelectMany(w => w.ItensSaida).ToList();
 		lstSaida.AsParallel().ForAll(item =>
 		{
 			// Only items whose ContabilId is 161 or 162 are kept; every other item is dropped from
 			// the returned headers.
-			item.ItensSaida = lstSaida.SelectMany(w => w.ItensSaida.Where(a => a.ContabilId.In(161, 162) && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento)).ToList();
+			item.ItensSaida = itensSaida.Where(a => a.ContabilId.In(161, 162) && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento).ToList();
 		});
 
 		// Headers left with no matching items after the rebuild are excluded, so an empty result
@@ -68,11 +69,12 @@ public class EscritaFiscalService : IEscritaFiscalService
 
 		// The rebuild matches on EmpresaId as well as Lancamento, so when matriz and filiais are
 		// loaded together, items from different companies are never merged into one header.
+		var itensSaida = lstSaida.SelectMany(w => w.ItensSaida).ToList();
 		lstSaida.AsParallel().ForAll(item =>
 		{
 			// An item counts only when its Contabil has both Faturamento and Cprb equal to 1; this
 			// needs Contabil loaded, which the Include above provides.
-			item.ItensSaida = lstSaida.SelectMany(w => w.ItensSaida.Where(a => a.Contabil.Faturamento == 1 && a.Contabil.Cprb == 1 && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento)).ToList();
+			item.ItensSaida = itensSaida.Where(a => a.Contabil.Faturamento == 1 && a.Contabil.Cprb == 1 && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento).ToList();
 		});
 
 		return lstSaida.Where(w => w.ItensSaida.Count() > 0).ToList();
@@ -89,11 +91,12 @@ public class EscritaFiscalService : IEscritaFiscalService
 		// Matching by document picks up entries from every ClienteFornecedor row that shares the
 		// same rural-producer number.
 		var lstFiltrada = lstEntrada.Where(w => w.ClienteFornecedor.CNPJCPFPRODUTORRURAL.Equals(participante.CNPJCPFPRODUTORRURAL)).ToList();
+		var itensEntrada = lstFiltrada.SelectMany(w => w.ItensEntrada).ToList();
 		lstFiltrada.AsParallel().ForAll(item =>
 		{
 			// Only items with ContabilId 11 or 12 are kept, and they are regrouped by EmpresaId,
 			// Periodo and Lancamento like the sales lists.
-			item.ItensEntrada = lstFiltrada.SelectMany(w => w.ItensEntrada.Where(a => a.ContabilId.In(11, 12) && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento)).ToList();
+			item.ItensEntrada = itensEntrada.Where(a => a.ContabilId.In(11, 12) && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento).ToList();
 		});
 
 		return lstFiltrada.Where(w => w.ItensEntrada.Count() > 0).ToList();
@@ -117,9 +120,10 @@ public class EscritaFiscalService : IEscritaFiscalService
 
 		// Same regrouping as for sales: items are collected across all loaded entries and then
 		// assigned per header by EmpresaId, Periodo and Lancamento.
+		var itensEntrada = lstEntrada.SelectMany(w => w.ItensEntrada).ToList();
 		lstEntrada.AsParallel().ForAll(item =>
 		{
-			item.ItensEntrada = lstEntrada.SelectMany(w => w.ItensEntrada.Where(a => a.Contabil.Faturamento == 1 && a.Contabil.Cprb == 1 && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento)).ToList();
+			item.ItensEntrada = itensEntrada.Where(a => a.Contabil.Faturamento == 1 && a.Contabil.Cprb == 1 && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento).ToList();
 		});
 
 		return lstEntrada.Where(w => w.ItensEntrada.Count() > 0).ToList();
@@ -171,9 +175,10 @@ public class EscritaFiscalService : IEscritaFiscalService
 																																												i.AsNoTracking().Include(e => e.ClienteFornecedor).Include(e => e.ItensServico).ThenInclude(s => s.Produto).Include(e => e.ItensServico).ThenInclude(s => s.Contabil)).ToList();
 		}
 
+		var itensServico = lstServico.SelectMany(w => w.ItensServico).ToList();
 		lstServico.AsParallel().ForAll(item =>
 		{
-			item.ItensServico = lstServico.SelectMany(w => w.ItensServico.Where(a => a.Contabil.Faturamento == 1 && a.Contabil.Cprb == 1 && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento)).ToList();
+			item.ItensServico = itensServico.Where(a => a.Contabil.Faturamento == 1 && a.Contabil.Cprb == 1 && a.EmpresaId == item.EmpresaId && a.Periodo == item.Periodo && a.Lancamento == item.Lancamento).ToList();
 		});
 
 		return lstServico.Where(w => w.ItensServico.Count() > 0).ToList();
