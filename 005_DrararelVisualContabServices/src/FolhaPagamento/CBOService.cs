@@ -181,7 +181,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = total,
-                TotalPages = total / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (total + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = retorno.ToList()
             };
         }
