@@ -147,7 +147,7 @@ public class DemonstrativoFolhaService : IBaseService<Drararel.VisualContab.Doma
             PageIndex = page.Value,
             PageSize = pageSize.Value,
             TotalCount = totalCount,
-            TotalPages = totalCount / pageSize.Value,
+            TotalPages = pageSize.Value > 0 ? (totalCount + pageSize.Value - 1) / pageSize.Value : 0,
             Items = data.ToList()
         };
 
