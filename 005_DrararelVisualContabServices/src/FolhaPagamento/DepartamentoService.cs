@@ -177,7 +177,7 @@ public class DepartamentoService : IBaseService<Domain.FolhaPagamento.Departamen
             PageIndex = page.Value,
             PageSize = pageSize.Value,
             TotalCount = totalCount,
-            TotalPages = totalCount / pageSize.Value,
+            TotalPages = pageSize.Value > 0 ? (totalCount + pageSize.Value - 1) / pageSize.Value : 0,
             Items = data.ToList()
         };
 
