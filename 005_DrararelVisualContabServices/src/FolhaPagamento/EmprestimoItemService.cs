@@ -187,13 +187,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
             // The count uses the same filter without paging, so TotalCount covers every match, not
             // just this page.
             var count = repository.Count(whereAll);
-            // TotalPages uses integer division, so 25 matches with pageSize 10 gives 2.
+            // TotalPages rounds up, so 25 matches with pageSize 10 gives 3.
             return new GetEmprestimoItemDTO
             {
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = count,
-                TotalPages = count / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (count + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = retorno.ToList(),
             };
         }
