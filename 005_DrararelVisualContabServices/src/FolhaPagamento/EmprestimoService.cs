@@ -172,7 +172,7 @@ public class EmprestimoService : Base.IBaseService<Emprestimo, GetEmprestimoDTO>
             PageIndex = page.Value,
             PageSize = pageSize.Value,
             TotalCount = totalItems,
-            TotalPages = totalItems / pageSize.Value,
+            TotalPages = pageSize.Value > 0 ? (totalItems + pageSize.Value - 1) / pageSize.Value : 0,
             Items = resultado.ToList()
         };
         return getEmprestimoDto;
