@@ -194,7 +194,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = totalRows,
-                TotalPages = totalRows / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (totalRows + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = result.ToList()
             };
 
