@@ -141,7 +141,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 }, string.IsNullOrEmpty(sort) ? "" : sort + " " + typeSort, pageSize.Value, page.Value * pageSize.Value).ToList();
 
             // Counts over the same filter without paging, so TotalCount is the full match count.
-            // TotalPages uses integer division: 25 rows at size 10 gives 2.
+            // TotalPages rounds up: 25 rows at size 10 gives 3.
             int totalCount = repository.Count(filter);
 
             return new GetFAPIDTO
@@ -149,7 +149,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = totalCount,
-                TotalPages = totalCount / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (totalCount + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = queryResult.ToList()
             };            
         }
