@@ -193,8 +193,8 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                     Uf = s.Uf,
                     MunicipioId = s.MunicipioId
                 }, _sort, _pageSize, _page * _pageSize).ToList();
-            // The total comes from the unpaged filter. TotalPages truncates, so 25 rows at size 10
-            // gives 2.
+            // The total comes from the unpaged filter. TotalPages rounds up, so 25 rows at size 10
+            // gives 3.
             int totalCount = repository.Count(filter);
 
             return new GetFeriadoDTO
@@ -202,7 +202,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = totalCount,
-                TotalPages = totalCount / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (totalCount + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = queryResult.ToList()
             };
             
