@@ -164,7 +164,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = totalCount,
-                TotalPages = totalCount / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (totalCount + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = itemsMedico.ToList()
             };
         }
