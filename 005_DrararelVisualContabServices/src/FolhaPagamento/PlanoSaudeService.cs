@@ -189,7 +189,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 PageIndex = (int) page,
                 PageSize = (int) pageSize,
                 TotalCount = (int) totalCount,
-                TotalPages = totalCount / (int) pageSize,
+                TotalPages = (int) pageSize > 0 ? (totalCount + (int) pageSize - 1) / (int) pageSize : 0,
                 Items = listaItens.ToList()
             };
             return itensMovPaginado;
