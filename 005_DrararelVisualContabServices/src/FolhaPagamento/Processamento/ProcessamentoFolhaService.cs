@@ -95,11 +95,11 @@ public class ProcessamentoFolhaService : IProcessamentoFolhaService
         var processamento = InternalProcessamentoTrabalhador(preProcessamento);
         var posProcessamento = InternalPosProcessamentoTrabalhador(processamento);
 
-        InternalGravarProcessamentoTrabalhador(posProcessamento);
+        var gravado = InternalGravarProcessamentoTrabalhador(posProcessamento);
 
 
-        // Always reports success, even when the save returns false after a rollback.
-        return new(trabalhadorId, true, "sucesso");
+        // Reports failure when the save returns false after a rollback.
+        return new(trabalhadorId, gravado, gravado ? "sucesso" : "erro ao gravar processamento");
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ public class ProcessamentoFolhaService : IProcessamentoFolhaService
         if (tipo == 4)
         {
             // FirstOrDefault returns null when no record exists on or before the period, so
-            // reading Valor then throws.
+            // Valor then falls back to 0.
             var _retirada = retiradaRepository.GetAll(w => w.TrabalhadorId == trabalhadorId && w.Periodo <= periodo)
                 .OrderByDescending(w => w.Periodo)
                 .FirstOrDefault();
@@ -125,7 +125,7 @@ public class ProcessamentoFolhaService : IProcessamentoFolhaService
             dto.Salario = new SalarioDTO
             {
                 Tipo = 0,
-                Valor = _retirada.Valor,
+                Valor = _retirada?.Valor ?? 0,
             };
 
         }
@@ -137,8 +137,8 @@ public class ProcessamentoFolhaService : IProcessamentoFolhaService
 
             dto.Salario = new SalarioDTO
             {
-                Tipo = _salario.TipoSalarioId,
-                Valor = _salario.Valor,
+                Tipo = _salario?.TipoSalarioId ?? 0,
+                Valor = _salario?.Valor ?? 0,
             };
         }
 
