@@ -126,8 +126,8 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 }
 
                 // Only one contractor-type rule of this chain applies per LotacaoId: 2 rejects
-                // types 2 and 4, 6 and 8 require 1, and 7 requires 3.
-                if (objeto.LotacaoId == 2 && (objeto.TipoInscricaoContratanteId == 2 || objeto.TipoInscricaoContratanteId == 4))
+                // types 2 and 3, 6 and 8 require 1, and 7 requires 3.
+                if (objeto.LotacaoId == 2 && (objeto.TipoInscricaoContratanteId == 2 || objeto.TipoInscricaoContratanteId == 3))
                 {
                     validationDictionary.AddError("tipoInscricaoContratanteId", "Tipo de inscrição contratante inválida! Deve ser informado um CNPJ ou CNO");
                 }
@@ -248,7 +248,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = count,
-                TotalPages = ((int)count / pageSize.Value),
+                TotalPages = pageSize.Value > 0 ? (((int)count + pageSize.Value - 1) / pageSize.Value) : 0,
                 Items = items.ToList()
             };
 
