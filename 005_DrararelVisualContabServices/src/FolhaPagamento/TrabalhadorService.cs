@@ -585,13 +585,13 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
             // The count uses the same filter without paging, so TotalCount is the number of all
             // matching rows.
             var total = this.repository.Count(query);
-            // TotalPages uses integer division: 25 rows with size 10 gives 2.
+            // TotalPages rounds up: 25 rows with size 10 gives 3. A page size of 0 gives 0.
             return new GetTrabalhadorResponseDTO()
             {
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = total,
-                TotalPages = total / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (total + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = trabalhador.ToList()
             };
         }
