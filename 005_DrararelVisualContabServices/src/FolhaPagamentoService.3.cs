@@ -53,8 +53,10 @@ namespace Drararel.VisualContab.Services
         {
             var exposicaoRisco = unitOfWork.ExposicaoRiscoRepository.GetAll(w => w.ExposicaoRiscoId == id,
                 i => i.Include(s => s.ExposicaoRiscoAgenteNocivos).ThenInclude(e => e.AgenteNocivo).Include(s => s.Responsaveis)).FirstOrDefault();
-            // Throws NullReferenceException when no ExposicaoRisco matches id, because
-            // FirstOrDefault returns null and the loop reads its collection without a check.
+            // Returns null when no ExposicaoRisco matches id, because
+            // FirstOrDefault returns null and the loop is skipped.
+            if (exposicaoRisco == null)
+                return null;
             foreach (var exposicaoRiscoItem in exposicaoRisco.ExposicaoRiscoAgenteNocivos)
             {
                 // EPI info is loaded in a separate query per harmful agent, so N agents cost N
