@@ -100,9 +100,9 @@ namespace Drararel.VisualContab.Services
             IList<Funcionario> funcionarios = new List<Funcionario>();
 
             // The list is shared across threads, so adding to it needs the lock. The order of the
-            // result is not fixed from one call to the next. The empresaId argument is not used,
-            // and workers from every company with a positive id are returned.
-            Parallel.ForEach(unitOfWork.FuncionarioRepository.Get(w => w.EmpresaId > 0, s => new { s.EmpresaId, s.FuncionarioId, s.Nome }), item =>
+            // result is not fixed from one call to the next. Only workers of the given company
+            // are returned.
+            Parallel.ForEach(unitOfWork.FuncionarioRepository.Get(w => w.EmpresaId == empresaId, s => new { s.EmpresaId, s.FuncionarioId, s.Nome }), item =>
             {
                 lock (funcionarios)
                 {
