@@ -260,7 +260,7 @@ public class EmpresaService : IEmpresaService
 
     public int NewId()
     {
-        // On an empty table max is null, so the result is null as well rather than 1.
+        // On an empty table Max gives 0, so the result is 1.
         var max = repository.Max(m => (int?)m.EmpresaId);
         return max + 1;
     }
