@@ -41,9 +41,9 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
             }
             catch (Exception)
             {
-                // Any failure rolls back the whole batch and is not rethrown, so the caller gets
-                // no exception.
+                // Any failure rolls back the whole batch and is rethrown to the caller.
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -160,6 +160,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
 
         }
@@ -206,7 +207,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
         }
 
         /// <summary>
-        /// Adds the whole batch in one save; a failure rolls it all back without rethrowing.
+        /// Adds the whole batch in one save; a failure rolls it all back and is rethrown.
         /// </summary>
         public void AddOcorrencias(params ReinfOcorrencia[] ocorrencias)
         {
@@ -220,11 +221,12 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
         /// <summary>
-        /// Removes the whole batch in one save; a failure rolls it all back without rethrowing.
+        /// Removes the whole batch in one save; a failure rolls it all back and is rethrown.
         /// </summary>
         public void RemoveOcorrencias(params ReinfOcorrencia[] ocorrencias)
         {
@@ -238,11 +240,12 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
         /// <summary>
-        /// Removes the whole batch in one save; a failure rolls it all back without rethrowing.
+        /// Removes the whole batch in one save; a failure rolls it all back and is rethrown.
         /// </summary>
         public void RemoveReinfControle(params ReinfControle[] controle)
         {
@@ -256,6 +259,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -278,6 +282,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
     }
