@@ -274,9 +274,6 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Consulta
               ocorrencia.Codigo = "99";
               ocorrencia.Descricao = "Erro no retorno do lote (CdResposta=" + codigo + ")";
               reinfControle.Ocorrencias.Add(ocorrencia);
-
-              //Inserir Ocorrencias
-              reinfService.AddOcorrencias(reinfControle.Ocorrencias.ToArray());
             }
 
             //Inserir Ocorrencias
