@@ -107,7 +107,7 @@ public class DemonstrativoPagamentoBuilder
                             // 16-bit value, e.g. 22 + 8 gives 30.
                             int qtdNormal = eventosTomador.Where(w => w.EventoId.In(1, 2)).Sum(s => s.Referencia).ToInt16();
 
-                            var calc = folhaCorrente.ObterEventosFolha(eventosTomador, eventosFolhaComplementar, folhaCorrente, eventosFolhaComplementar);
+                            var calc = folhaCorrente.ObterEventosFolha(eventosTomador, eventosFolhaComplementar, folhaCorrente, eventosDecimoTerceiro);
 
                             DemonstrativoValorTrabalhador itemValor = new DemonstrativoValorTrabalhador();
                             // Prefixes the taker id only when it is positive, so taker 0 produces
@@ -132,7 +132,7 @@ public class DemonstrativoPagamentoBuilder
                         // Reloads the events with false, so the totals below come from a different
                         // event set than the one checked above.
                         eventos = folhaPagamentoService.GetEventosDemonstrativo(demonstrativoFolha, trabalhador, false);
-                        var calc = folhaCorrente.ObterEventosFolha(eventos, eventosFolhaComplementar, folhaCorrente, eventosFolhaComplementar);
+                        var calc = folhaCorrente.ObterEventosFolha(eventos, eventosFolhaComplementar, folhaCorrente, eventosDecimoTerceiro);
                         DemonstrativoValorTrabalhador demonstrativoValorTrabalhador = new DemonstrativoValorTrabalhador();
                         // For control type 9 the identifier appends the statement id only when
                         // PeriodoFolhaId is set, ignoring the type 13 rule used elsewhere.
