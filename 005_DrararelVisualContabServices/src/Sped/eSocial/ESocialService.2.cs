@@ -285,18 +285,19 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             // This must stay in step with the switch cases that fall through to the employee
             // lookup, including exclusions (41) of the listed event types.
             if (contToRet.Where(w => w.TipoEventoId == 25 ||
+                             w.TipoEventoId == 9 ||
                              w.TipoEventoId == 26 ||
                              w.TipoEventoId == 27 ||
                              w.TipoEventoId == 12 ||
                              w.TipoEventoId == 15 ||
 
-                             (w.TipoEventoId == 30 && (w.Tipo == 4 || w.Tipo == 5)) ||
+                             (w.TipoEventoId == 30 && !w.Tipo.GetValueOrDefault().In(2, 3, 6, 7)) ||
                              (w.TipoEventoId == 41 && (w.TipoEventoExcluirId == 25 ||
                                                        w.TipoEventoExcluirId == 12 ||
                                                        w.TipoEventoExcluirId == 15 ||
                                                        w.TipoEventoExcluirId == 36 ||
                                                        w.TipoEventoExcluirId == 33 ||
-                                                      (w.TipoEventoExcluirId == 30 && (w.Tipo == 4 || w.Tipo == 5)))) ||
+                                                      (w.TipoEventoExcluirId == 30 && !w.Tipo.GetValueOrDefault().In(2, 3, 6, 7)))) ||
                              (w.TipoEventoId == 36) ||
                              (w.TipoEventoId.In(15) && w.Tipo == 10)
                              ).Count() > 0)
@@ -328,7 +329,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
                                      w.TipoEventoId == 37 ||
                                      w.TipoEventoId == 38 ||
                                      w.TipoEventoId == 12 ||
-                                     (w.TipoEventoId.In(15, 41, 26) && w.Tipo == 2) ||
+                                     (w.TipoEventoId.In(9, 25, 26, 27, 12, 15, 36, 30, 41) && w.Tipo.GetValueOrDefault().In(2, 6, 7)) ||
                                      (w.TipoEventoExcluirId == 30 && (w.Tipo == 6 || w.Tipo == 7))).Count() > 0)
             {
                 if (empresaId != null)
