@@ -117,7 +117,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
         public void RemoveEsocialControle(params ESocialControle[] controle)
         {
             // Children are removed before their parent controls, and everything is saved in one
-            // transaction. A failure rolls back all of it, and the exception is not rethrown.
+            // transaction. A failure rolls back all of it, and the exception is rethrown.
             unitOfWork.CreateTransaction();
 
             try
@@ -138,6 +138,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -158,7 +159,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
-                // Unlike the other write methods here, update failures reach the caller after the
+                // Like RemoveEsocialControle, update failures reach the caller after the
                 // rollback.
                 throw;
             }
@@ -177,6 +178,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -193,6 +195,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -212,6 +215,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -246,6 +250,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -262,6 +267,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -281,6 +287,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
 
@@ -300,6 +307,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             catch (Exception)
             {
                 unitOfWork.Rollback();
+                throw;
             }
         }
     }
