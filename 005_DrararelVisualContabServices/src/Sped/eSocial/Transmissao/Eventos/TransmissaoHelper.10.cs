@@ -72,8 +72,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 }
             }
             // One entry is produced per event and dependant, so grouping by income type and CPF
-            // adds them up; two events of code 31 with one dependant give a single type-11 entry
-            // worth twice the table amount.
+            // keeps a single entry per dependant and income type, worth the table amount once.
             informacaoIRComplementarDeducaoDependenteList = informacaoIRComplementarDeducaoDependenteList.GroupBy(x => new
             {
                 TipoRendimento = x.TipoRendimento,
@@ -82,7 +81,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             {
                 TipoRendimento = g.Key.TipoRendimento,
                 CpfDependente = g.Key.CpfDependente,
-                ValorDeducao = g.Sum<InformacaoIRComplementarDeducaoDependente>((Func<InformacaoIRComplementarDeducaoDependente, double>)(x => x.ValorDeducao))
+                ValorDeducao = g.First<InformacaoIRComplementarDeducaoDependente>().ValorDeducao
             }).ToList<InformacaoIRComplementarDeducaoDependente>();
             return informacaoIRComplementarDeducaoDependenteList;
         }
@@ -119,16 +118,14 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                             // throws here.
                             FAPI fapi = folhaService.GetFapiById(detalhamento.FapiId.Value);
                             double valorDeducao = 0.0;
-                            // For codes 46 and 48 the deduction is the sum of all the event's
-                            // detail discounts, not just those of the current entity, so an event
-                            // spread over two entities reports the full total under both.
+                            // For codes 46 and 48 the deduction is the sum of the event's detail
+                            // discounts that belong to the current entity.
                             if (demonstrativoEvento.Evento.IrrfESocial.In<int>(new int[2] { 46, 48 }))
-                                valorDeducao = demonstrativoEvento.DemonstrativosDetalhamentos.Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
+                                valorDeducao = demonstrativoEvento.DemonstrativosDetalhamentos.Where<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, bool>)(w => w.FapiId == detalhamento.FapiId)).Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
                             double valorDeducaoDecimoTerceiro = 0.0;
-                            // For code 47 only the first detail's discount is taken, so a second
-                            // detail line on the same event is not reported.
+                            // For code 47 the discounts of the current entity's details are summed.
                             if (demonstrativoEvento.Evento.IrrfESocial == 47)
-                                valorDeducaoDecimoTerceiro = demonstrativoEvento.DemonstrativosDetalhamentos.Select<DemonstrativoDetalhamento, double>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto)).FirstOrDefault<double>();
+                                valorDeducaoDecimoTerceiro = demonstrativoEvento.DemonstrativosDetalhamentos.Where<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, bool>)(w => w.FapiId == detalhamento.FapiId)).Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
                             InformacaoIRComplementarPrevidenciaComplementar by = TransmissaoHelper.CriaInformacaoIRComplementarPrevidenciaComplementar(1, StringUtils.SomenteNumeros(fapi.CNPJ), valorDeducao, valorDeducaoDecimoTerceiro);
                             complementarCodigoReceita.InformacaoIRComplementarPrevidenciaComplementar.Add(by);
                         }
@@ -143,13 +140,13 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         {
                             FAPI fapi = folhaService.GetFapiById(detalhamento.FapiId.Value);
                             double valorDeducao = 0.0;
-                            // Events in this list carry only codes 61, 62 or 66, so this 46/48
-                            // test and the 47 test below never match and both amounts stay 0.
-                            if (demonstrativoEvento.Evento.IrrfESocial.In<int>(new int[2] { 46, 48 }))
-                                valorDeducao = demonstrativoEvento.DemonstrativosDetalhamentos.Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
+                            // Codes 61 and 66 give the deduction and code 62 the 13th-salary
+                            // deduction, each summed over the current entity's details.
+                            if (demonstrativoEvento.Evento.IrrfESocial.In<int>(new int[2] { 61, 66 }))
+                                valorDeducao = demonstrativoEvento.DemonstrativosDetalhamentos.Where<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, bool>)(w => w.FapiId == detalhamento.FapiId)).Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
                             double valorDeducaoDecimoTerceiro = 0.0;
-                            if (demonstrativoEvento.Evento.IrrfESocial == 47)
-                                valorDeducaoDecimoTerceiro = demonstrativoEvento.DemonstrativosDetalhamentos.Select<DemonstrativoDetalhamento, double>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto)).FirstOrDefault<double>();
+                            if (demonstrativoEvento.Evento.IrrfESocial == 62)
+                                valorDeducaoDecimoTerceiro = demonstrativoEvento.DemonstrativosDetalhamentos.Where<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, bool>)(w => w.FapiId == detalhamento.FapiId)).Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
                             // Type 2 marks the 61/62/66 group, as opposed to type 1 for 46/47/48.
                             InformacaoIRComplementarPrevidenciaComplementar by = TransmissaoHelper.CriaInformacaoIRComplementarPrevidenciaComplementar(2, StringUtils.SomenteNumeros(fapi.CNPJ), valorDeducao, valorDeducaoDecimoTerceiro);
                             complementarCodigoReceita.InformacaoIRComplementarPrevidenciaComplementar.Add(by);
@@ -169,7 +166,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                     {
                         InformacaoIRComplementarPensaoAlimenticia pensaoAlimenticia = new InformacaoIRComplementarPensaoAlimenticia();
                         int num = 0;
-                        // Code 54 matches no case and leaves the income type at 0.
+                        // Codes 51, 52, 53 and 54 map to income types 11, 12, 13 and 14.
                         switch (evento.Evento.IrrfESocial)
                         {
                             case 51:
@@ -180,6 +177,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                 break;
                             case 53:
                                 num = 13;
+                                break;
+                            case 54:
+                                num = 14;
                                 break;
                         }
                         pensaoAlimenticia.TipoRendimento = new int?(num);
