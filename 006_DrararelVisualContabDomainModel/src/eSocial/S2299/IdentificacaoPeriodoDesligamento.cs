@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using Drararel.Framework.Core.Enumerador;
 using Drararel.Framework.Core.Extensoes;
@@ -21,6 +22,6 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2299
         public string PeriodoStr { get => PeriodoReferencia.ToString("yyyy-MM"); set { } }
 
         [XmlElement(ElementName = "ideEstabLot", Order = 2)]
-        public IdentificacaoEstabelecimentoLotacaoDesligamento IdentificacaoEstabelecimentoLotacao { get; set; }
+        public List<IdentificacaoEstabelecimentoLotacaoDesligamento> IdentificacaoEstabelecimentoLotacao { get; set; } = new List<IdentificacaoEstabelecimentoLotacaoDesligamento>();
     }
 }

@@ -139,11 +139,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                     }
                                 };
 
-                                // The same itemPeriodo object is reassigned and re-added for each
-                                // tomador, so it ends up in IdentificacaoPeriodo once per tomador,
-                                // with every reference showing the last tomador's location.
-                                itemPeriodo.IdentificacaoEstabelecimentoLotacao = itemIdentificacao;
-                                itemPernodoAnteriorDissidio.IdentificacaoPeriodo.Add(itemPeriodo);
+                                // Every tomador's location goes under this payslip's one period entry.
+                                itemPeriodo.IdentificacaoEstabelecimentoLotacao.Add(itemIdentificacao);
                             }
                         }
                     }
@@ -161,9 +158,10 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                             }
                         };
 
-                        itemPeriodo.IdentificacaoEstabelecimentoLotacao = itemIdentificacao;
-                        itemPernodoAnteriorDissidio.IdentificacaoPeriodo.Add(itemPeriodo);
+                        itemPeriodo.IdentificacaoEstabelecimentoLotacao.Add(itemIdentificacao);
                     }
+                    if (itemPeriodo.IdentificacaoEstabelecimentoLotacao.Count > 0)
+                        itemPernodoAnteriorDissidio.IdentificacaoPeriodo.Add(itemPeriodo);
                 }
 
                 iitem.IdeADC.Add(itemPernodoAnteriorDissidio);
