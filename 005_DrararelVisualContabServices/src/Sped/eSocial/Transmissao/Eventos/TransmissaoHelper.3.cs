@@ -61,8 +61,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 
                     // For this rubric, each detail row that carries a loan yields its own entry
                     // with that loan's deduction and its contract data. A detail row without a
-                    // loan adds the shared base entry again, so the same object can appear several
-                    // times in the result.
+                    // loan yields its own entry with its deduction and no loan data.
                     if (demonstrativoEvento.Evento.RubricaId == 9253 && demonstrativoEvento.DemonstrativosDetalhamentos.Count() > 0)
                     {
                         foreach (var demonstrativoDetalhamento in demonstrativoEvento.DemonstrativosDetalhamentos)
@@ -90,7 +89,16 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                             }
                             else
                             {
-                                detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerba);
+                                var detalhamentoVerbaDetalhe = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
+                                detalhamentoVerbaDetalhe.IdentificadorTabelaRubrica = detalhamentoVerba.IdentificadorTabelaRubrica;
+                                detalhamentoVerbaDetalhe.CodigoRubrica = detalhamentoVerba.CodigoRubrica;
+                                detalhamentoVerbaDetalhe.FatorRubrica = detalhamentoVerba.FatorRubrica;
+                                detalhamentoVerbaDetalhe.QuantidadeRubrica = detalhamentoVerba.QuantidadeRubrica;
+                                valor = demonstrativoDetalhamento.Desconto;
+                                detalhamentoVerbaDetalhe.ValorUnitario = ((valor) / demonstrativoEvento.Referencia).ToString().ToDecimal_2Casas();
+                                detalhamentoVerbaDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
+                                detalhamentoVerbaDetalhe.IndicativoApuracaoIR = detalhamentoVerba.IndicativoApuracaoIR;
+                                detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerbaDetalhe);
                             }
                         }
                     }
@@ -119,8 +127,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 
         /// <summary>
         /// Same rules as the payroll version, but it reads the rubric data through the allocation's
-        /// payroll event. Unlike that version, it does not skip zero amounts, and it reads
-        /// ValorInformativo without a default.
+        /// payroll event. Unlike that version, it does not skip zero amounts.
         /// </summary>
         public static List<Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias> ObterDetalhamentoVerbasRescisoriasTomador(IList<DemonstrativoTomador> alocacao, DateTime periodo)
         {
@@ -129,7 +136,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             {
                 var valor = demonstrativoAlocacao.Provento > 0 ? demonstrativoAlocacao.Provento :
                     demonstrativoAlocacao.Desconto > 0 ? demonstrativoAlocacao.Desconto :
-                    demonstrativoAlocacao.ValorInformativo.Value;
+                    demonstrativoAlocacao.ValorInformativo.GetValueOrDefault();
                 var detalhamentoVerba = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
 
                 detalhamentoVerba.CodigoRubrica = demonstrativoAlocacao.DemonstrativoEvento.Evento.CodigoRubrica;
@@ -168,7 +175,16 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         }
                         else
                         {
-                            detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerba);
+                            var detalhamentoVerbaDetalhe = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
+                            detalhamentoVerbaDetalhe.IdentificadorTabelaRubrica = detalhamentoVerba.IdentificadorTabelaRubrica;
+                            detalhamentoVerbaDetalhe.CodigoRubrica = detalhamentoVerba.CodigoRubrica;
+                            detalhamentoVerbaDetalhe.FatorRubrica = detalhamentoVerba.FatorRubrica;
+                            detalhamentoVerbaDetalhe.QuantidadeRubrica = detalhamentoVerba.QuantidadeRubrica;
+                            valor = demonstrativoDetalhamento.Desconto;
+                            detalhamentoVerbaDetalhe.ValorUnitario = ((valor) / demonstrativoAlocacao.Referencia).ToString().ToDecimal_2Casas();
+                            detalhamentoVerbaDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
+                            detalhamentoVerbaDetalhe.IndicativoApuracaoIR = detalhamentoVerba.IndicativoApuracaoIR;
+                            detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerbaDetalhe);
                         }
                     }
                 }
