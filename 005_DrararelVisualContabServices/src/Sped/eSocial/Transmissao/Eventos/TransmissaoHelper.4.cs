@@ -165,8 +165,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 }
             }
 
-            // InformacaoComplementarSemVinculo reads retirada.Valor, so the worker needs at least
-            // one matching pay record or this throws.
+            // InformacaoComplementarSemVinculo reads retirada.Valor; without a matching pay record
+            // the remuneration is left out.
             retorno.InformacaoComplementarSemVinculo = InformacaoComplementarSemVinculo(socio, retirada, false, retorno.DataInicio);
 
             // An open leave is reported only on initial registration, and only when leave is
@@ -204,11 +204,14 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             };
 
             // Unit 5 marks the value as a monthly base.
-            retorno.Remuneracao = new Remuneracao
+            if (retirada != null)
             {
-                UnidadeSalarioFixo = 5,  //Bases Mensal
-                ValorSalarioFixo = retirada.Valor
-            };
+                retorno.Remuneracao = new Remuneracao
+                {
+                    UnidadeSalarioFixo = 5,  //Bases Mensal
+                    ValorSalarioFixo = retirada.Valor
+                };
+            }
 
             // The FGTS option date is sent only for category 721, never on a change of details,
             // and only for admissions after 4 October 1988.
