@@ -49,6 +49,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 
             foreach (var evento in alocacao)
             {
+                // An allocated item with no calculation left in eventos (13th-salary, complementary...) is skipped.
+                var calculo = eventos.Where(w => w.DemonstrativoEventoId == evento.DemonstrativoEventoId).FirstOrDefault();
+                if (calculo == null) continue;
                 var itemRemuneracao = new ItensRemuneracao();
                 itemRemuneracao.IdentificacaoTabelaRubrica = evento.DemonstrativoEvento.EventoId.ToString();
                 itemRemuneracao.CodigoRubrica = evento.DemonstrativoEvento.Evento.CodigoRubrica;
@@ -81,10 +84,6 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 {
                     itemRemuneracao.IndicativoApuracaoIR = 0;
                 }
-                // FirstOrDefault returns null when no calculation matches the allocated item's id,
-                // and the next line dereferences it, so every allocated item needs a matching
-                // entry in eventos.
-                var calculo = eventos.Where(w => w.DemonstrativoEventoId == evento.DemonstrativoEventoId).FirstOrDefault();
                 // Only an allocated item whose rubric id is 9253 and whose calculation has detail
                 // rows is split into one row per detail. A row with a loan id gets that detail's
                 // discount as its value. Any other item is emitted once as built above.
@@ -115,10 +114,18 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         }
                         else
                         {
-                            // This adds the same ItensRemuneracao instance once per detail row
-                            // that has no loan id. Two such detail rows under one item give two
-                            // list entries pointing to one object.
-                            itensRemuneracoes.Add(itemRemuneracao);
+                            // A detail row with no loan id gets its own row carrying that
+                            // detail's discount, without loan information.
+                            var itemRemuneracaoDetalhe = new ItensRemuneracao();
+                            itemRemuneracaoDetalhe.IdentificacaoTabelaRubrica = itemRemuneracao.IdentificacaoTabelaRubrica;
+                            itemRemuneracaoDetalhe.CodigoRubrica = itemRemuneracao.CodigoRubrica;
+                            itemRemuneracaoDetalhe.FatorRubrica = itemRemuneracao.FatorRubrica;
+                            itemRemuneracaoDetalhe.QuantidadeRubrica = itemRemuneracao.QuantidadeRubrica;
+                            valorRubrica = detalhamento.Desconto;
+                            itemRemuneracaoDetalhe.ValorUnitario = ConvertUtils.ToDecimal_2Casas((valorRubrica / evento.Referencia).ToString());
+                            itemRemuneracaoDetalhe.ValorRubrica = ConvertUtils.ToDecimal_2Casas(valorRubrica);
+                            itemRemuneracaoDetalhe.IndicativoApuracaoIR = itemRemuneracao.IndicativoApuracaoIR;
+                            itensRemuneracoes.Add(itemRemuneracaoDetalhe);
                         }
                     }
                 }
