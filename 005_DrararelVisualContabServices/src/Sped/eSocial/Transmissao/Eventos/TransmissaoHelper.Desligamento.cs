@@ -82,10 +82,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                 });
                             }
 
-                            // Each qualifying intermittent period replaces the previous list
-                            // instead of adding to it, so only the last period with DataFim not
-                            // before DataInicio supplies the worked days.
-                            desligamento.InformacaoIntermitente = informacaoIntermitente;
+                            // Each qualifying intermittent period adds its days to the list, so
+                            // every period with DataFim not before DataInicio supplies worked days.
+                            desligamento.InformacaoIntermitente = (desligamento.InformacaoIntermitente ?? new List<InformacaoIntermitente>()).Concat(informacaoIntermitente).ToList();
                         }
                     }
                 }
@@ -160,7 +159,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                     });
                                 }
 
-                                desligamento.InformacaoIntermitente = informacaoIntermitente;
+                                desligamento.InformacaoIntermitente = (desligamento.InformacaoIntermitente ?? new List<InformacaoIntermitente>()).Concat(informacaoIntermitente).ToList();
                             }
                         }
                     }
@@ -341,12 +340,12 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 }
             }
 
-            // Uses the latest tax classification at or before the control period; First throws if
-            // none exists at or before it.
-            var enquadramento = eSocialControle.Empresa.Enquadramentos.Where(w => w.Periodo <= eSocialControle.Periodo).OrderByDescending(o => o.Periodo).First();
+            // Uses the latest tax classification at or before the control period; with none, no
+            // Simples information is added.
+            var enquadramento = eSocialControle.Empresa.Enquadramentos.Where(w => w.Periodo <= eSocialControle.Periodo).OrderByDescending(o => o.Periodo).FirstOrDefault();
 
             // Classification 3 requires indicativoSimples; a null value throws at .Value.
-            if (enquadramento.ClassificacaoTributariaId == 3)
+            if (enquadramento?.ClassificacaoTributariaId == 3)
             {
                 estabelecimentoLotacao.InformacaoSimples = new InformacaoSimples()
                 {
