@@ -279,7 +279,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                     // totalIntervalo starts as the entry time. It is then replaced
                                     // by the span from entry to break start, and after that by the
                                     // break end minus that span. The day's length is the exit time
-                                    // minus this result.
+                                    // minus this result, plus 24 hours when that is negative.
                                     TimeSpan totalIntervalo = horario.HoraEntrada.Value;
 
                                     TimeSpan totalJornada;
@@ -302,6 +302,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                     }
                                     else
                                         totalJornada = horario.HoraSaidaTratada - totalIntervalo;
+                                    if (totalJornada < TimeSpan.Zero)
+                                        totalJornada += new TimeSpan(24, 0, 0);
                    
                                     listaInformacaoIntermitente.Add(new InformacaoIntermitente
                                     {
