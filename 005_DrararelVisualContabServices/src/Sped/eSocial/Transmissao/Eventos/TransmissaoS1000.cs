@@ -66,10 +66,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 {
                     informacaoCadastro.IndicativoCooperativa = empresa.Cooperativa.HasValue ? empresa.Cooperativa.Value : 0;
                     informacaoCadastro.IndicativoConstrutora = empresa.Construtora.HasValue ? empresa.Construtora.Value : 0;
-                    // Last() takes the last enquadramento in collection order, while the
-                    // classification below uses the one with the latest Periodo, so the two may
-                    // come from different records.
-                    informacaoCadastro.IndicativoDesoneracaoFolha = empresa.Enquadramentos.Last().DesoneracaoFolha;
+                    // Takes the enquadramento with the latest Periodo, the same record the
+                    // classification below uses.
+                    informacaoCadastro.IndicativoDesoneracaoFolha = empresa.Enquadramentos.OrderByDescending(p => p.Periodo).First().DesoneracaoFolha;
                 }
 
                 // Value throws when RegEletronicoEmpregados is null, so the company must have it
