@@ -48,11 +48,11 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 
             var empresa = geralService.GetEmpresaById(eSocialControle.EmpresaId);
             // Only the most recent Enquadramento by Periodo is used. If the company has none,
-            // FirstOrDefault returns null and the property access throws.
-            var flagOptanteSimplesNacional = empresa.Enquadramentos.OrderByDescending(w => w.Periodo).FirstOrDefault().ClassificacaoTributariaId.GetValueOrDefault() == 22;
+            // the flag is false.
+            var flagOptanteSimplesNacional = empresa.Enquadramentos.OrderByDescending(w => w.Periodo).FirstOrDefault()?.ClassificacaoTributariaId.GetValueOrDefault() == 22;
             // This reads the same latest Enquadramento, this time checking RegimeFederalId against
             // 31.
-            var flagOptanteSimplesNacionalExterno = empresa.Enquadramentos.OrderByDescending(w => w.Periodo).FirstOrDefault().RegimeFederalId == 31;
+            var flagOptanteSimplesNacionalExterno = empresa.Enquadramentos.OrderByDescending(w => w.Periodo).FirstOrDefault()?.RegimeFederalId == 31;
             var trabalhador = folhaService.GetTrabalhadorByFuncionarioId(funcionarioId, eSocialControle.EmpresaId);
 
             Xml_S2299 retorno = new Xml_S2299();
