@@ -240,7 +240,7 @@ namespace Drararel.VisualContab.Domain.FolhaPagamento
         /// <summary>
         /// Série da carteira de trabalho
         /// </summary>
-        public string CTPSSerie => CTPS?.Length > 7 ? CTPS.Substring(0, 8) : "";
+        public string CTPSSerie => CTPS?.Length > 10 ? CTPS.Substring(8, CTPS.Length - 10) : "";
 
         /// <summary>
         /// UF da carteira de trabalho
