@@ -104,11 +104,11 @@ namespace Drararel.VisualContab.DomainModel.FolhaPagamento
         public int? EventoFeriasId { get; set; }
 
         /// <summary>
-        /// Last four digits of ChaveESocial; e.g. 12345678 gives "5678". Throws when the number has
-        /// fewer than four characters. The setter discards assignments.
+        /// Last four digits of ChaveESocial; e.g. 12345678 gives "5678". Numbers with fewer than
+        /// four characters are left-padded with zeros. The setter discards assignments.
         /// </summary>
         [NotMapped]
-        public string CodigoRubrica { get { return ChaveESocial.ToString().Substring(ChaveESocial.ToString().Length - 4, 4); } set { } }
+        public string CodigoRubrica { get { var chave = ChaveESocial.ToString().PadLeft(4, '0'); return chave.Substring(chave.Length - 4, 4); } set { } }
 
         [ForeignKey("RubricaId")]
         public virtual Rubrica Rubrica { get; set; }
