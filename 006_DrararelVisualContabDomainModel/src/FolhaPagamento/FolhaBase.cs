@@ -179,6 +179,15 @@ namespace Drararel.VisualContab.DomainModel.FolhaPagamento
                     lstEventos.Remove(exclui);
                 }
             }
+            //Eventos de folha complementar remove
+            if (lstEventosFolhaComplementar != null)
+            {
+                foreach (var exclui in ObterEventoFolhaComplementar(folha, lstEventosFolhaComplementar))
+                {
+                    lstEventos.Remove(exclui);
+                }
+            }
+
             //Evento de 13º remove
             foreach (var exclui in ObterEventoDecimoTerceiro(folha, lstEventosDecimoTerceiro))
             {
@@ -248,18 +257,16 @@ namespace Drararel.VisualContab.DomainModel.FolhaPagamento
 
             if (lstEventosFiltrados != null && lstEventosFiltrados.Count > 0)
             {
-                // The cast of tipo is overwritten on the next line, yet it still throws if tipo is
-                // not IFolha.
+                // tipo receives the totalised values and must be an IFolha.
                 IFolha eventoDanfe = (IFolha)tipo;
 
-                // This mutates the first filtered event in place, which is the same instance held
-                // in the caller's list. Example: discounts of 100 and 50 become one event 121 with
-                // Provento 150.
-                eventoDanfe = (IFolha)lstEventosFiltrados[0];
+                // The filtered events are left untouched. Example: discounts of 100 and 50 become
+                // one event 121 with Provento 150.
                 eventoDanfe.Evento = eventoAdiantamento;
                 eventoDanfe.Desconto = 0;
                 eventoDanfe.Provento = valorTotalEventos;
                 eventoDanfe.EventoId = 121;
+                eventoDanfe.FeriasId = lstEventosFiltrados[0].FeriasId;
                 lstEventosTotalizados.Add((T)eventoDanfe);
             }
 
@@ -335,23 +342,22 @@ namespace Drararel.VisualContab.DomainModel.FolhaPagamento
                     somatorioFeriasINSSNegativo += Math.Abs(evento.Desconto);
                 }
 
-                if (somatorioFeriasINSSNegativo > 0)
+                if (somatorioFeriasINSSNegativo > 0 && feriasLiquido != null)
                 {
-                    // If 505 was not found, feriasLiquido is default and the dereferences below
-                    // throw.
+                    // This applies only when 505 was found.
                     lstFerias.Remove(feriasLiquido);
                     IFolha eventoDanfe = (IFolha)objeto;
 
-                    // The cast of objeto is discarded. The 505 event itself is edited in place.
+                    // objeto receives the 505 values; the 505 event itself is left untouched.
                     // Example: Desconto 300 with negative INSS of -40 becomes 260.
-                    eventoDanfe = (IFolha)feriasLiquido;
                     eventoDanfe.Evento = feriasLiquido.Evento;
                     eventoDanfe.Desconto = feriasLiquido.Desconto - somatorioFeriasINSSNegativo;
                     eventoDanfe.Provento = feriasLiquido.Provento;
                     eventoDanfe.EventoId = feriasLiquido.EventoId;
+                    eventoDanfe.FeriasId = feriasLiquido.FeriasId;
 
-                    // The same instance is removed and re-added, so it ends up last in the list.
-                    lstFerias.Add(feriasLiquido);
+                    // The adjusted event replaces the 505 event and ends up last in the list.
+                    lstFerias.Add((T)eventoDanfe);
                 }
             }
 
