@@ -50,7 +50,7 @@ namespace Drararel.VisualContab.DomainModel.FolhaPagamento
         {
             get
             {
-                return CTPS.Substring(0, 8);
+                return CTPS.Length > 10 ? CTPS.Substring(8, CTPS.Length - 10) : "";
             }
         }
 
