@@ -16,7 +16,7 @@ namespace Drararel.VisualContab.DomainModel.Reinf.ConsultaRetorno
         [XmlElement("status")]
         public StatusEvento Status { get; set; }
 
-        [XmlElement("retornoEventos")]
+        [XmlElement("dadosRecepcaoLote")]
         public DadosRecepcaoLote DadosRecepcaoLote { get; set; }
     }
 }
