@@ -21,10 +21,10 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R1070
         }
 
         /// <summary>
-        /// Capital "Id" attribute. XML names are case-sensitive, so this differs from the lowercase
+        /// Lowercase "id" attribute. XML names are case-sensitive, so this matches the lowercase
         /// "id" used elsewhere.
         /// </summary>
-        [XmlAttribute(AttributeName = "Id")]
+        [XmlAttribute(AttributeName = "id")]
         public string Id { get; set; }
         [XmlElement(ElementName = "ideEvento", Order = 1)]
         public IdentificacaoEvento IdentificacaoEvento { get; set; }
@@ -64,14 +64,14 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R1070
         [XmlIgnore]
         public DateTime InicioValidade { get; set; }
         [XmlElement(ElementName = "iniValid", Order = 3)]
-        public string InicioValidadeStr { get { return InicioValidade.ToString("dd-MM-yyyy"); } set { } }
+        public string InicioValidadeStr { get { return InicioValidade.ToString("yyyy-MM"); } set { } }
         [XmlIgnore]
         public DateTime FimValidade { get; set; }
         /// <summary>
-        /// Same day-month-year format as iniValid, and likewise always written.
+        /// Same year-month format as iniValid, and left out when unset.
         /// </summary>
         [XmlElement(ElementName = "fimValid", Order = 4)]
-        public string FimValidadeStr { get { return FimValidade.ToString("dd-MM-yyyy"); } set { } }
+        public string FimValidadeStr { get { return FimValidade == DateTime.MinValue ? null : FimValidade.ToString("yyyy-MM"); } set { } }
         [XmlIgnore]
         public int? IndicativoAutoria { get; set; }
         [XmlElement(ElementName = "indAutoria", Order = 5)]
@@ -188,11 +188,11 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R1070
         [XmlIgnore]
         public DateTime DataDecisao { get; set; }
         /// <summary>
-        /// Writes DataDecisao in day-month-year form. The property name does not change the element
+        /// Writes DataDecisao in year-month-day form. The property name does not change the element
         /// name.
         /// </summary>
         [XmlElement(ElementName = "dtDecisao", Order = 3)]
-        public string DataExpedicaoStr { get { return DataDecisao.ToString("dd-MM-yyyy"); } set { } }
+        public string DataExpedicaoStr { get { return DataDecisao.ToString("yyyy-MM-dd"); } set { } }
         /// <summary>
         /// int, so indDeposito defaults to 0 and is always written.
         /// </summary>
