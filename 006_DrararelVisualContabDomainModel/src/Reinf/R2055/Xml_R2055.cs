@@ -216,9 +216,9 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R2055
         public double VrRatNRet { get; set; }
 
         /// <summary>
-        /// Carries VrRatNRet under the element name vlrRatSusp as shown.
+        /// Carries VrRatNRet under the element name vlrRatNRet as shown.
         /// </summary>
-        [XmlElement("vlrRatSusp", Order = 4)]
+        [XmlElement("vlrRatNRet", Order = 4)]
         public string NRetStr
         {
             get { return $"{VrRatNRet:0.00}"; }
