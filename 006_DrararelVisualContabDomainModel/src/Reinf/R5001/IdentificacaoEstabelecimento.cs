@@ -17,11 +17,11 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R5001
     public Enumeradores.TipoInscricaoESocial TipoInscricao { get; set; }
 
     /// <summary>
-    /// The setter throws the value away, so on deserialization TipoInscricao stays at its default
-    /// and the read tpInsc value is lost.
+    /// The setter maps the value back, so on deserialization the read tpInsc value reaches
+    /// TipoInscricao.
     /// </summary>
     [XmlElement(ElementName = "tpInsc", Order = 1)]
-    public int TipoInscricaoInteiro { get => (int)TipoInscricao; set => _ = value; }
+    public int TipoInscricaoInteiro { get => (int)TipoInscricao; set => TipoInscricao = (Enumeradores.TipoInscricaoESocial)value; }
 
     [XmlElement(ElementName = "nrInsc", Order = 2)]
     public string NumeroInscricao { get; set; }
