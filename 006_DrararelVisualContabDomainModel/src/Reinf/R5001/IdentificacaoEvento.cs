@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.Reinf.R5001
@@ -6,16 +7,16 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R5001
   public class IdentificacaoEvento
   {
     /// <summary>
-    /// Only the string form below is mapped, so this property is not filled when reading XML.
+    /// Only the string form below is mapped; this property is filled through it when reading XML.
     /// </summary>
     [XmlIgnore]
     public DateTime PeriodoApuracao { get; set; }
 
     /// <summary>
-    /// The setter discards input, so a read perApur value never reaches PeriodoApuracao. Example:
-    /// 2023-05-01 is written as "01-05-2023".
+    /// The setter parses input, so a read perApur value reaches PeriodoApuracao. Example:
+    /// 2023-05-01 is written as "2023-05".
     /// </summary>
     [XmlElement(ElementName = "perApur", Order = 1)]
-    public string PeriodoApuracaoStr { get => PeriodoApuracao.ToString("dd-MM-yyyy"); set => _ = value; }
+    public string PeriodoApuracaoStr { get => PeriodoApuracao.ToString("yyyy-MM", CultureInfo.InvariantCulture); set => PeriodoApuracao = DateTime.TryParseExact(value, "yyyy-MM", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : default; }
   }
 }
