@@ -66,25 +66,25 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         [XmlIgnore]
         public DateTime DataAlteracaoCondicao { get; set; }
         /// <summary>
-        /// This getter produces dd-MM-yyyy, e.g. 05-03-2023, which differs from the yyyy-MM-dd used
-        /// in the other classes of this file.
+        /// This getter produces yyyy-MM-dd, e.g. 2023-03-05, the same as the other classes of
+        /// this file.
         /// </summary>
         [XmlElement(ElementName = "dtAltCondicao", Order = 1)]
         public string DtAltCondicaoStr
         {
             get
             {
-                return DataAlteracaoCondicao.ToString("dd-MM-yyyy");
+                return DataAlteracaoCondicao.ToString("yyyy-MM-dd");
             }
-
+            set { }
         }
 
         /// <summary>
-        /// XmlSerializer only serializes public members, so this private property does not appear
+        /// XmlSerializer only serializes public members, so this property is public to appear
         /// in the output.
         /// </summary>
         [XmlElement(ElementName = "infoAmb", Order = 2)]
-        private InformacaoAmbienteTrabalhoFatorRisco InformacaoAmbiente { get; set; }
+        public InformacaoAmbienteTrabalhoFatorRisco InformacaoAmbiente { get; set; }
 
     }
 
@@ -216,20 +216,20 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         [XmlIgnore]
         public DateTime DataInicioCondicao { get; set; }
         /// <summary>
-        /// This uses the same dd-MM-yyyy pattern as AlteracaoExposicaoRisco, and its infoAmb
-        /// property is private, so it is not serialized.
+        /// This uses the same yyyy-MM-dd pattern as AlteracaoExposicaoRisco, and its infoAmb
+        /// property is public, so it is serialized.
         /// </summary>
         [XmlElement(ElementName = "dtIniCondicao", Order = 1)]
         public string DtIniCondicaoStr
         {
             get
             {
-                return DataInicioCondicao.ToString("dd-MM-yyyy");
+                return DataInicioCondicao.ToString("yyyy-MM-dd");
             }
-
+            set { }
         }
         [XmlElement(ElementName = "infoAmb", Order = 2)]
-        private InformacaoAmbienteTrabalho InformacaoAmbiente { get; set; }
+        public InformacaoAmbienteTrabalho InformacaoAmbiente { get; set; }
 
     }
 
@@ -259,13 +259,14 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         [XmlIgnore]
         public DateTime? DataNascimento { get; set; }
         /// <summary>
-        /// Reading this when DataNascimento is null throws InvalidOperationException, so a birth
-        /// date must be set before serializing.
+        /// Null when DataNascimento is null, so dtNascto is then left out.
         /// </summary>
         [XmlElement(ElementName = "dtNascto", Order =3)]
         public string DataNascimentoStr {
             get
             {
+                if (DataNascimento == null)
+                    return null;
                 return DataNascimento.Value.ToString("yyyy-MM-dd");
             } 
             set{ } }
