@@ -18,13 +18,14 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         public DateTime DtFimCondicao { get; set; }
 
         /// <summary>
-        /// This uses day-month-year order, e.g. "31-12-2024", unlike the yyyy-MM-dd format used
+        /// This uses year-month-day order, e.g. "2024-12-31", the yyyy-MM-dd format used
         /// elsewhere in this model.
         /// </summary>
         [XmlElement(ElementName = "dtFimCondicao", Order = 1)]
         public string DtFimCondicaoStr
         {
-            get { return DtFimCondicao.ToString("dd-MM-yyyy"); }
+            get { return DtFimCondicao.ToString("yyyy-MM-dd"); }
+            set { DtFimCondicao = DateTime.Parse(value); }
         }
     }
 }
