@@ -44,13 +44,13 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         /// <summary>
         /// Informações sobre trabalhadores temporários ( 0 ou ∞ ocorrências )
         /// </summary>
-        [XmlElement(Order = 9)]
+        [XmlElement(ElementName = "trabTemporario", Order = 9)]
         public TrabTemp TrabalhoTemporario { get; set; }
 
         /// <summary>
         /// Informações de Aprendiz ( 0 ou 1 ocorrência do grupo )
         /// </summary>
-        [XmlElement(Order = 10)]
+        [XmlElement(ElementName = "aprend", Order = 10)]
         public Aprendiz Aprendiz { get; set; }
     }
 }
