@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial
@@ -23,14 +24,18 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         public DateTime DtNascto { get; set; }
 
         /// <summary>
-        /// This uses day-month-year order, e.g. "05-11-1990".
+        /// This uses year-month-day order, e.g. "1990-11-05".
         /// </summary>
         [XmlElement(ElementName = "dtNascto", Order = 2)]
         public string DtNasctoStr
         {
             get
             {
-                return DtNascto.ToString("dd-MM-yyyy");
+                return DtNascto.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            }
+            set
+            {
+                DtNascto = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
         }
 
@@ -62,7 +67,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         /// <summary>
         /// Succession data. It is left out when null.
         /// </summary>
-        [XmlElement(Order = 6)]
+        [XmlElement(ElementName = "sucessaoVinc", Order = 6)]
         public SucessaoVinc SucessaoVinc { get; set; }
     }
 }
