@@ -36,9 +36,9 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         [DefaultValue(null)]
         public string TipoInscricaoProprietarioInteiro
         {
-            // ToString on the nullable enum gives the member name, not its number as
+            // The enum is cast to its number before ToString, as
             // TipoInscricaoInteiro does.
-            get { return TipoInscricaoProprietario == null ? null : TipoInscricaoProprietario.ToString(); }
+            get { return TipoInscricaoProprietario == null ? null : ((int)TipoInscricaoProprietario.Value).ToString(); }
             set { }
         }
 
