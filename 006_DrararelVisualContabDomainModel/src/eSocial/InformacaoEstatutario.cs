@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial;
@@ -16,29 +17,41 @@ public class InformacaoEstatutario
     public int TpProv { get; set; }
 
     /// <summary>
-    /// The three dates below are rendered day-month-year with hyphens, for example 05-03-2021. They
-    /// are read-only string twins of these DateTime values.
+    /// The three dates below are rendered year-month-day with hyphens, for example 2021-03-05. They
+    /// are string twins of these DateTime values.
     /// </summary>
     [XmlIgnore]
     public DateTime DtNomeacao { get; set; }
 
     /// <summary>
-    /// Day first, which differs from the year-first format used in most other classes here.
+    /// Year first, like the format used in most other classes here.
     /// </summary>
     [XmlElement(ElementName = "dtNomeacao", Order = 3)]
-    public string DtNomeacaoStr => this.DtNomeacao.ToString("dd-MM-yyyy");
+    public string DtNomeacaoStr
+    {
+        get => this.DtNomeacao.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        set => this.DtNomeacao = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+    }
 
     [XmlIgnore]
     public DateTime DtPosse { get; set; }
 
     [XmlElement(ElementName = "dtPosse", Order = 4)]
-    public string DtPosseStr  => this.DtPosse.ToString("dd-MM-yyyy");
+    public string DtPosseStr
+    {
+        get => this.DtPosse.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        set => this.DtPosse = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+    }
 
     [XmlIgnore]
     public DateTime DtExercicio { get; set; }
 
     [XmlElement(ElementName = "dtExercicio", Order = 5)]
-    public string DtExercicioStr =>this.DtExercicio.ToString("dd-MM-yyyy");
+    public string DtExercicioStr
+    {
+        get => this.DtExercicio.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        set => this.DtExercicio = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+    }
 
     [XmlElement(ElementName = "tpPlanRP", Order = 6)]
     public int TpPlanRP { get; set; }
