@@ -24,18 +24,18 @@ public class Oc
     public DateTime DataExpedicao { get; set; }
 
     /// <summary>
-    /// Written as day-month-year, for example 05-03-2021, and time is ignored.
+    /// Written as year-month-day, for example 2021-03-05, and time is ignored.
     /// </summary>
     [XmlElement(ElementName = "dtExped", Order = 3)]
-    public string DtExpedStr { get => this.DataExpedicao.ToString("dd-MM-yyyy");
+    public string DtExpedStr { get => this.DataExpedicao.ToString("yyyy-MM-dd");
         set { } }
 
     [XmlIgnore]
     public DateTime DataValidade { get; set; }
 
     /// <summary>
-    /// The same day-first format. An unset value yields 01-01-0001.
+    /// The same year-first format. An unset value yields 0001-01-01.
     /// </summary>
     [XmlElement(ElementName = "dtValid", Order = 4)]
-    public string DataValidadeStr { get => this.DataValidade.ToString("dd-MM-yyyy"); set { } }
+    public string DataValidadeStr { get => this.DataValidade.ToString("yyyy-MM-dd"); set { } }
 }
