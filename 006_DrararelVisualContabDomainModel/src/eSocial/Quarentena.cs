@@ -16,5 +16,9 @@ public class Quarentena
     /// The only element in the class, yet its Order is 4. It is written year-month-day.
     /// </summary>
     [XmlElement(ElementName = "dtFimQuar", Order = 4)]
-    public string DataFimQuarentenaStr => this.DataFimQuarentena.ToString("yyyy-MM-dd");
+    public string DataFimQuarentenaStr
+    {
+        get => this.DataFimQuarentena.ToString("yyyy-MM-dd");
+        set => this.DataFimQuarentena = DateTime.Parse(value);
+    }
 }
