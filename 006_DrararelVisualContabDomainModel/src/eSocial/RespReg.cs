@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial;
@@ -13,16 +14,16 @@ public class RespReg
     public DateTime DtIni { get; set; }
 
     /// <summary>
-    /// Both dates are read-only and written day-month-year, for example 05-03-2021.
+    /// Both dates are written year-month-day, for example 2021-03-05.
     /// </summary>
     [XmlElement(ElementName = "dtIni", Order = 1)]
-    public string DtIniStr  => this.DtIni.ToString("dd-MM-yyyy"); 
+    public string DtIniStr { get => this.DtIni.ToString("yyyy-MM-dd"); set => this.DtIni = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture); }
 
     [XmlIgnore]
     public DateTime DtFim { get; set; }
 
     [XmlElement(ElementName = "dtFim", Order = 2)]
-    public string DtFimStr => this.DtFim.ToString("dd-MM-yyyy");
+    public string DtFimStr { get => this.DtFim.ToString("yyyy-MM-dd"); set => this.DtFim = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture); }
 
     /// <summary>
     /// This is text, so leading zeros are kept.
