@@ -21,9 +21,9 @@ public class Rne
     public DateTime DataExpedicao { get; set; }
 
     /// <summary>
-    /// Day-month-year. An unset date gives 01-01-0001.
+    /// Year-month-day. An unset date gives 0001-01-01.
     /// </summary>
     [XmlElement(ElementName = "dtExped", Order = 3)]
-    public string DataExpedicaoStr { get => DataExpedicao.ToString("dd-MM-yyyy");
+    public string DataExpedicaoStr { get => DataExpedicao.ToString("yyyy-MM-dd");
         set { } }
 }
