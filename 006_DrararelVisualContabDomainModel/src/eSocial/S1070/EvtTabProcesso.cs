@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S1070;
 /// <summary>
-/// Id is a child element here, not an attribute as in the other events.
+/// Id is an attribute, as in the other events.
 /// </summary>
 [Serializable]
 public class EvtTabProcesso
@@ -15,15 +15,15 @@ public class EvtTabProcesso
         this.InfoProcesso = new InfoProcesso(1);
     }
 
-    [XmlElement(Order = 1)]
+    [XmlAttribute(AttributeName = "Id")]
     public string Id { get; set; }
 
-    [XmlElement(Order = 2)]
+    [XmlElement(ElementName = "ideEvento", Order = 2)]
     public IdentificacaoEvento IdeEvento { get; set; }
 
-    [XmlElement(Order = 3)]
+    [XmlElement(ElementName = "ideEmpregador", Order = 3)]
     public IdentificacaoEmpregador IdeEmpregador { get; set; }
 
-    [XmlElement(Order = 4)]
+    [XmlElement(ElementName = "infoProcesso", Order = 4)]
     public InfoProcesso InfoProcesso { get; set; }
 }
