@@ -22,6 +22,15 @@ public class InfoOperPortuario
     [XmlElement(ElementName = "exclusao")]
     private InfoOperPortuarioExc Exclusao;
 
+    [XmlElement(ElementName = "inclusao")]
+    public InfoOperPortuarioInc InclusaoXml { get => Inclusao; set => Inclusao = value; }
+
+    [XmlElement(ElementName = "alteracao")]
+    public InfoOperPortuarioAlt AlteracaoXml { get => Alteracao; set => Alteracao = value; }
+
+    [XmlElement(ElementName = "exclusao")]
+    public InfoOperPortuarioExc ExclusaoXml { get => Exclusao; set => Exclusao = value; }
+
     public InfoOperPortuario() { }
 
     /// <summary>
