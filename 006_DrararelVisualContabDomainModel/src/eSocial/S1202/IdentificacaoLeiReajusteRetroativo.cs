@@ -1,10 +1,11 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S1202;
 
 /// <summary>
-/// Dates here use day-month-year, unlike the year-first dates elsewhere.
+/// Dates here use year-month-day, like the year-first dates elsewhere.
 /// </summary>
 [Serializable]
 public class IdentificacaoLeiReajusteRetroativo
@@ -13,15 +14,19 @@ public class IdentificacaoLeiReajusteRetroativo
     public DateTime DtLei { get; set; }
 
     /// <summary>
-    /// Getter-only, so XmlSerializer leaves it out when serializing. A date of 5 March 2024 would
-    /// give "05-03-2024".
+    /// Has a setter, so XmlSerializer includes it when serializing. A date of 5 March 2024 would
+    /// give "2024-03-05".
     /// </summary>
     [XmlElement(ElementName = "dtLei", Order = 1)]
     public string DataLeiStr
     {
         get
         {
-            return DtLei.ToString("dd-MM-yyyy");
+            return DtLei.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+        set
+        {
+            DtLei = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
     }
 
@@ -32,14 +37,18 @@ public class IdentificacaoLeiReajusteRetroativo
     public DateTime DtEf { get; set; }
 
     /// <summary>
-    /// Same getter-only case and day-first format as DataLeiStr.
+    /// Same setter and year-first format as DataLeiStr.
     /// </summary>
     [XmlElement(ElementName = "dtEf", Order = 3)]
     public string DataProducaoEfeitoStr
     {
         get
         {
-            return DtEf.ToString("dd-MM-yyyy");
+            return DtEf.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+        set
+        {
+            DtEf = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
     }
 
