@@ -16,8 +16,9 @@ public class Xml_S1207
     }
 
     /// <summary>
-    /// Has no XmlElement attribute, so the element name is the property name EvtBenPrRP.
+    /// The XmlElement attribute sets the element name to evtBenPrRP.
     /// </summary>
+    [XmlElement(ElementName = "evtBenPrRP")]
     public EventoRemuneracaoBeneficiarioRegimeProprioPrevidencia EvtBenPrRP { get; set; }
 
 }
