@@ -176,6 +176,8 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
+                if (DataNascimento == null)
+                    return null;
                 return DataNascimento.Value.ToString("yyyy-MM-dd");
             }
             set
@@ -464,15 +466,15 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         public double ValorNaoRetido { get; set; }
         /// <summary>
         /// Unlike the N2 amounts, "0.00" has no group separator. The decimal separator comes from
-        /// the current thread culture, so the output depends on where the code runs. For example,
-        /// 1234.5 gives "1234.50" under en-US.
+        /// the invariant culture, so the output does not depend on where the code runs. For example,
+        /// 1234.5 gives "1234.50".
         /// </summary>
         [XmlElement(ElementName = "vlrNRetido", Order = 2)]
         public string ValorNaoRetidoStr 
         {
             get
             {
-                return string.Format("{0:0.00}", ValorNaoRetido);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorNaoRetido);
             }
             set
             {
@@ -486,7 +488,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                return string.Format("{0:0.00}", ValorDepositoJudicial);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorDepositoJudicial);
             }
             set
             {
@@ -499,7 +501,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                return string.Format("{0:0.00}", ValorCompensacaoAnoAtual);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorCompensacaoAnoAtual);
             }
             set
             {
@@ -512,7 +514,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                return string.Format("{0:0.00}", ValorCompensacaoAnoAnterior);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorCompensacaoAnoAnterior);
             }
             set
             {
@@ -521,7 +523,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         [XmlIgnore]
         public double ValorRendimentoSuspenso { get; set; }
         /// <summary>
-        /// Same current-culture "0.00" format as vlrNRetido. 0 is written as "0.00" rather than
+        /// Same invariant-culture "0.00" format as vlrNRetido. 0 is written as "0.00" rather than
         /// omitted.
         /// </summary>
         [XmlElement(ElementName = "vlrRendSusp", Order = 6)]
@@ -529,7 +531,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                return string.Format("{0:0.00}", ValorRendimentoSuspenso);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorRendimentoSuspenso);
             }
             set
             {
@@ -563,7 +565,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                return string.Format("{0:0.00}", ValorDeducaoSuspenso);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorDeducaoSuspenso);
             }
             set
             {
@@ -579,7 +581,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                return string.Format("{0:0.00}", ValorFunpresp);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorFunpresp);
             }
             set
             {
@@ -604,7 +606,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                return string.Format("{0:0.00}", ValorDependenteSuspenso);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorDependenteSuspenso);
             }
             set
             {
@@ -682,9 +684,9 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                // This uses the current-culture "0.00" format, like the other reimbursement and
+                // This uses the invariant-culture "0.00" format, like the other reimbursement and
                 // suspension amounts.
-                return string.Format("{0:0.00}", ValorReembolsoTitular);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorReembolsoTitular);
             }
             set
             {
@@ -697,7 +699,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1210
         {
             get
             {
-                return string.Format("{0:0.00}", ValorReembolsoTitularAnterior);
+                return string.Format(CultureInfo.InvariantCulture, "{0:0.00}", ValorReembolsoTitularAnterior);
             }
             set
             {
