@@ -9,13 +9,13 @@ using System.Xml.Serialization;
 namespace Drararel.VisualContab.DomainModel.eSocial.S1270
 {
     /// <summary>
-    /// Root element; the child element name is evtContratAv.
+    /// Root element; the child element name is evtContratAvNP.
     /// </summary>
     [Serializable]
-    [XmlRoot(ElementName = "eSocial", Namespace = "http://www.esocial.gov.br/schema/evt/evtContratAv/v_S_01_03_00")]
+    [XmlRoot(ElementName = "eSocial", Namespace = "http://www.esocial.gov.br/schema/evt/evtContratAvNP/v_S_01_03_00")]
     public class Xml_S1270
     {
-        [XmlElement(ElementName = "evtContratAv")]
+        [XmlElement(ElementName = "evtContratAvNP")]
         public EventoContratacaoAvulsoNaoPortuario EventoContratacaoAvulsoNaoPortuario { get; set; }
 
         /// <summary>
