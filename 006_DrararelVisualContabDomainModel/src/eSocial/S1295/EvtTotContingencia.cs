@@ -9,16 +9,15 @@ using System.Xml.Serialization;
 namespace Drararel.VisualContab.DomainModel.eSocial.S1295
 {
     /// <summary>
-    /// Unlike the other events, Id here is written as an element rather than an attribute, and
-    /// ideEmpregador and ideRespInf use their property names as element names.
+    /// Unlike the other events, ideEmpregador and ideRespInf use their property names as element names.
     /// </summary>
     [Serializable]
     public class EvtTotContingencia
     {
         /// <summary>
-        /// Order 1 places Id as the first child element.
+        /// Id is written as an attribute of the event element.
         /// </summary>
-        [XmlElement(Order = 1)]
+        [XmlAttribute]
         public string Id { get; set; }
 
         /// <summary>
