@@ -9,9 +9,13 @@ public class Desligamento
     public DateTime DataDesligamento { get; set; }
 
     /// <summary>
-    /// Unlike the other dates, this one uses day-month-year, for example 05-03-2024. It is
-    /// getter-only, so XmlSerializer does not write it.
+    /// Like the other dates, this one uses year-month-day, for example 2024-03-05. It has
+    /// a setter, so XmlSerializer writes it.
     /// </summary>
     [XmlElement(ElementName = "dtDeslig", Order = 1)]
-    public string DtDesligStr => DataDesligamento.ToString("dd-MM-yyyy");
+    public string DtDesligStr
+    {
+        get => DataDesligamento.ToString("yyyy-MM-dd");
+        set => DataDesligamento = DateTime.Parse(value);
+    }
 }
