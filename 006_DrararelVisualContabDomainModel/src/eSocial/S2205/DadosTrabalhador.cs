@@ -32,11 +32,11 @@ public class DadosTrabalhador
     public string NomeSocial { get; set; }
 
     /// <summary>
-    /// The default is the literal "brasileiro". Assign a value explicitly when another one is
+    /// The default is the numeric country code for Brazil ("105"). Assign a value explicitly when another one is
     /// expected.
     /// </summary>
     [XmlElement(ElementName = "paisNac", Order = 8)]
-    public string PaisNacionalidade { get; set; } = "brasileiro";
+    public string PaisNacionalidade { get; set; } = "105";
 
     [XmlElement(ElementName = "endereco", Order = 10)]
     public EnderecoTrabalhador Endereco { get; set; }
