@@ -4,8 +4,8 @@ using System.Xml.Serialization;
 namespace Drararel.VisualContab.DomainModel.eSocial.S2230
 {
     /// <summary>
-    /// Leave information. The retification member is also written as an element named
-    /// infoAfastamento, nested inside the infoAfastamento element.
+    /// Leave information. The retification member is written as an element named
+    /// infoRetif, nested inside the infoAfastamento element.
     /// </summary>
     [Serializable]
     public class InformacaoAfastamento
@@ -17,7 +17,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2230
         public InicioAfastamento InicioAfastamento { get; set; }
 
         /// <Informações de retificação de evento anterior>
-        [XmlElement(ElementName = "infoAfastamento", Order = 2)]
+        [XmlElement(ElementName = "infoRetif", Order = 2)]
         public InformacaoRetificacao InformacaoRetificacao { get; set; }
 
         /// <Informações do fim do afastamento do trabalhador>
