@@ -1,10 +1,11 @@
 using System.Xml.Serialization;
 using System;
+using System.Globalization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S2240
 {
     /// <summary>
-    /// End-of-exposure group; note the date uses day-first format.
+    /// End-of-exposure group; note the date uses year-month-day format.
     /// </summary>
     [Serializable]
     public class FimExpRisco
@@ -15,20 +16,24 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2240
         [XmlIgnore]
         public DateTime DtFimCondicao { get; set; }
         /// <summary>
-        /// Has only a getter, and XmlSerializer does not serialize get-only properties, so
-        /// dtFimCondicao is not written by this class. A date of 5 March 2024 would format as
-        /// "05-03-2024".
+        /// Has a getter and a setter, so XmlSerializer writes dtFimCondicao for this class.
+        /// A date of 5 March 2024 would format as
+        /// "2024-03-05".
         /// </summary>
         [XmlElement(ElementName = "dtFimCondicao", Order = 1)]
         public string DtFimCondicaoStr
         {
             get
             {
-                return DtFimCondicao.ToString("dd-MM-yyyy");
+                return DtFimCondicao.ToString("yyyy-MM-dd");
+            }
+            set
+            {
+                DtFimCondicao = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
         }
         /// <Informações relativas ao ambiente de trabalho> 
-        [XmlElement(Order = 2)]
+        [XmlElement(ElementName = "infoAmb", Order = 2)]
         public InfoAmbFim InfoAmb { get; set; }
 
         #endregion Atributos
