@@ -1,11 +1,12 @@
 using System;
 using System.Xml.Serialization;
 using System.Xml.Schema;
+using System.Globalization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S2240
 {
     /// <summary>
-    /// Start-of-exposure group that uses a day-first date format.
+    /// Start-of-exposure group that uses a year-first date format.
     /// </summary>
     [Serializable]
     public class InicioExposicaoRisco
@@ -16,20 +17,24 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2240
         [XmlIgnore]
         public DateTime DataInicioCondicao { get; set; }
         /// <summary>
-        /// Getter only, so XmlSerializer does not write dtIniCondicao.
+        /// Text form of DataInicioCondicao written as dtIniCondicao.
         /// </summary>
         [XmlElement(ElementName = "dtIniCondicao", Order = 1)]
         public string DtIniCondicaoStr
         {
             get
             {
-                return DataInicioCondicao.ToString("dd-MM-yyyy");
+                return DataInicioCondicao.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            }
+            set
+            {
+                DataInicioCondicao = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
         }
 
         /// <Informações do ambiente de trabalho>
         [XmlElement(ElementName = "infoAmb", Order = 2)]
-        InformacaoAmbienteTrabalhoFatorRisco InformacaoAmbiente { get; set; }
+        public InformacaoAmbienteTrabalhoFatorRisco InformacaoAmbiente { get; set; }
 
 
 
