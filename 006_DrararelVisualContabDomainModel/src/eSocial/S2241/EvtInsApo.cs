@@ -4,8 +4,8 @@ using System.Xml.Serialization;
 namespace Drararel.VisualContab.DomainModel.eSocial.S2241
 {
     /// <summary>
-    /// Event body for S2241. Its elements carry Order but no ElementName, so each is written under
-    /// its property name, for example "IdeEvento".
+    /// Event body for S2241. Its elements carry Order and an ElementName, so each is written under
+    /// its schema name, for example "ideEvento".
     /// </summary>
     [Serializable]
     public class EvtInsApo
@@ -13,27 +13,27 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2241
         #region Atributos
 
         /// <Opção de indicação do evento a ser enviado>
-        [XmlElement(Order = 1)]
+        [XmlAttribute("Id")]
         public string Id { get; set; }
 
         /// <Identificação do evento não periodico>
-        [XmlElement(Order = 2)]
+        [XmlElement(ElementName = "ideEvento", Order = 2)]
         public IdentificacaoEventoNaoPeriodico IdeEvento { get; set; }
 
         /// <Identificação do Empregador, caso tenha transmitido>
-        [XmlElement(Order = 3)]
+        [XmlElement(ElementName = "ideEmpregador", Order = 3)]
         public IdentificacaoEmpregador IdeEmpregador { get; set; }
 
         /// <Identificação do trabalhador com vinculo ativo>
-        [XmlElement(Order = 4)]
+        [XmlElement(ElementName = "ideVinculo", Order = 4)]
         public IdentificacaoVinculo IdeVinculo { get; set; }
 
         /// <Informações sobre insalubridade e/ou periculosidade>
-        [XmlElement(Order = 5)]
+        [XmlElement(ElementName = "insalPeric", Order = 5)]
         public InsalubridadePericulosidade InsalPeric { get; set; }
 
         /// <Informações sobre aposentadoria especial>
-        [XmlElement(Order = 6)]
+        [XmlElement(ElementName = "aposentEsp", Order = 6)]
         public AposentadoriaEspecial AposentEsp { get; set; }
 
         #endregion Atributos
