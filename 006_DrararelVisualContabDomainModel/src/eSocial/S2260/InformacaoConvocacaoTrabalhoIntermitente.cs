@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S2260
@@ -16,15 +17,15 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2260
         public DateTime DataInicio { get; set; }
 
         /// <summary>
-        /// Getter only, with no setter; year-month-day, e.g. "2024-03-05".
+        /// Year-month-day, e.g. "2024-03-05".
         /// </summary>
         [XmlElement(ElementName = "dtInicio", Order = 2)]
-        public string DataInicioStr { get => DataInicio.ToString("yyyy-MM-dd"); }
+        public string DataInicioStr { get => DataInicio.ToString("yyyy-MM-dd"); set => DataInicio = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture); }
 
         [XmlIgnore]
         public DateTime DataFim { get; set; }
 
         [XmlElement(ElementName = "dtFim", Order = 3)]
-        public string DataFimStr { get => DataFim.ToString("yyyy-MM-dd"); }
+        public string DataFimStr { get => DataFim.ToString("yyyy-MM-dd"); set => DataFim = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture); }
     }
 }
