@@ -13,10 +13,9 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2260
         public int IndicativoLocalTrabalho { get; set; }
 
         /// <summary>
-        /// No ElementName is given, so the element takes the property name
-        /// LocalTrabalhoIntermitente.
+        /// Serialized under the schema element name localTrabInterm.
         /// </summary>
-        [XmlElement(Order = 2)]
+        [XmlElement(ElementName = "localTrabInterm", Order = 2)]
         public LocalTrabalhoIntermitente LocalTrabalhoIntermitente { get; set; }
     }
 }
