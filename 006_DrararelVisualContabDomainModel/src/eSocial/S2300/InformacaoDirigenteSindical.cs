@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 using Drararel.Framework.Core.Enumerador;
 using Drararel.Framework.Core.Extensoes;
@@ -22,11 +23,15 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2300
         public DateTime DtAdmOrig { get; set; }
 
         /// <summary>
-        /// Read-only and written as day-month-year, e.g. 5 March 2024 gives "05-03-2024"; a default
-        /// DateTime gives "01-01-0001".
+        /// Written as year-month-day, e.g. 5 March 2024 gives "2024-03-05"; a default
+        /// DateTime gives "0001-01-01".
         /// </summary>
         [XmlElement(ElementName = "dtAdmOrig", Order = 3)]
-        public string DtAdmOrigStr => DtAdmOrig.ToString("dd-MM-yyyy");
+        public string DtAdmOrigStr
+        {
+            get { return DtAdmOrig.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
+            set { DtAdmOrig = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture); }
+        }
 
         [XmlElement(ElementName = "matricOrig", Order = 4)]
         public string MatricOrig { get; set; }
