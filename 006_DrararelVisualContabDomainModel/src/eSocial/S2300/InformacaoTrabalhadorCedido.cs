@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S2300
@@ -23,10 +24,14 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2300
 
         /// <summary>
         /// Null when DtAdmCed has no value, and XmlSerializer then leaves dtAdmCed out; otherwise
-        /// day-month-year, e.g. "05-03-2024".
+        /// year-month-day, e.g. "2024-03-05".
         /// </summary>
         [XmlElement(ElementName = "dtAdmCed", Order = 4)]
-        public string DtAdmCedStr => DtAdmCed?.ToString("dd-MM-yyyy");
+        public string DtAdmCedStr
+        {
+            get { return DtAdmCed?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
+            set { DtAdmCed = value == null ? (DateTime?)null : DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture); }
+        }
 
         /// <summary>
         /// The int members are always written, so zero appears in the XML rather than being left
