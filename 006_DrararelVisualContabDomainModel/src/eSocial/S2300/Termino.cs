@@ -2,6 +2,7 @@ using System;
 using Drararel.Framework.Core.Enumerador;
 using Drararel.Framework.Core.Extensoes;
 using System.Xml.Serialization;
+using System.Globalization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S2300
 {
@@ -15,9 +16,13 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2300
         public DateTime? DtTerm { get; set; }
 
         /// <summary>
-        /// Null leaves dtTerm out; otherwise day-month-year, e.g. "05-03-2024".
+        /// Null leaves dtTerm out; otherwise an XML date, e.g. "2024-03-05".
         /// </summary>
         [XmlElement(ElementName = "dtTerm", Order = 4)]
-        public string DtTermStr => DtTerm?.ToString("dd-MM-yyyy");
+        public string DtTermStr
+        {
+            get => DtTerm?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            set => DtTerm = string.IsNullOrEmpty(value) ? (DateTime?)null : DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
     }
 }
