@@ -187,9 +187,9 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2399
             get
             {
                 if (!this.PercentualPensaoAlimenticia.HasValue) return null;
-                // Converted with the current culture, so the decimal separator depends on the
-                // running thread's culture, e.g. 12.5 may become "12,5".
-                return this.PercentualPensaoAlimenticia.ToString();
+                // Converted with the invariant culture, so the decimal separator is always a
+                // point, e.g. 12.5 becomes "12.5".
+                return this.PercentualPensaoAlimenticia.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             set { }
         }
@@ -230,17 +230,16 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2399
         public MudancaCPFDesligamento MudancaCPF { get; set; }
 
         /// <summary>
-        /// This property has no access modifier, so it is private and XmlSerializer never writes
-        /// verbasResc.
+        /// Public so that XmlSerializer writes verbasResc when it is set.
         /// </summary>
         [XmlElement(ElementName = "verbasResc", Order = 7)]
-        VerbasRescisoriasTrabalhadorSemVinculo VerbasRescisorias { get; set; }
+        public VerbasRescisoriasTrabalhadorSemVinculo VerbasRescisorias { get; set; }
 
         /// <summary>
-        /// Also private by default, so quarentena is never written.
+        /// Also public, so quarentena is written when it is set.
         /// </summary>
         [XmlElement(ElementName = "quarentena", Order = 8)]
-        Quarentena Quarentena { get; set; }
+        public Quarentena Quarentena { get; set; }
     }
 
     [Serializable]
@@ -294,19 +293,19 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2399
         public string CodLotacao { get; set; }
 
         /// <summary>
-        /// Elements without ElementName take the property name, e.g. DetVerbas.
+        /// Elements are written with their schema names, e.g. detVerbas.
         /// </summary>
-        [XmlElement(Order = 4)]
+        [XmlElement(ElementName = "detVerbas", Order = 4)]
         public DetalhamentoVerbasRescisorias DetVerbas { get; set; }
 
-        [XmlElement(Order = 5)]
+        [XmlElement(ElementName = "infoSaudeColet", Order = 5)]
         public InformacaoSaudeColetiva InfoSaudeColet { get; set; }
 
 
-        [XmlElement(Order = 6)]
+        [XmlElement(ElementName = "infoAgNocivo", Order = 6)]
         public InformacaoAgenteNocivo InfoAgNocivo { get; set; }
 
-        [XmlElement(Order = 7)]
+        [XmlElement(ElementName = "infoSimples", Order = 7)]
         public InformacaoSimples InfoSimples { get; set; }
     }
 
