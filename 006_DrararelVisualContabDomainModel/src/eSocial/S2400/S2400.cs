@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S2400
@@ -10,9 +11,9 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
     public class Xml_S2400
     {
         /// <summary>
-        /// No XmlElement or XmlRoot attributes, so the element is named after the property and no
-        /// eSocial namespace is applied.
+        /// Written as evtCdBenPrRP; no XmlRoot, so no eSocial namespace is applied.
         /// </summary>
+        [XmlElement(ElementName = "evtCdBenPrRP")]
         public EvtCdBenPrRP EvtCdBenPrRP { get; set; }
 
         /// <summary>
@@ -33,7 +34,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         /// <remarks>
         /// Este campo deve ser preenchido com as informações indicadas no item 4.3 – Mecanismo de geração do identificador único do evento do Manual de Orientação do eSocial.
         /// </remarks>
-        [XmlElement(Order = 1)]
+        [XmlAttribute(AttributeName = "Id")]
         public string Id { get; set; }
 
         /// <summary>
@@ -42,7 +43,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         /// <remarks>
         /// Informações de identificação do Evento
         /// </remarks>
-        [XmlElement(Order = 2)]
+        [XmlElement(ElementName = "ideEvento", Order = 2)]
         public IdentificacaoEventoNaoPeriodico IdeEvento { get; set; }
 
         /// <summary>
@@ -51,7 +52,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         /// <remarks>
         /// Informações de identificação do Empregador
         /// </remarks>
-        [XmlElement(Order = 3)]
+        [XmlElement(ElementName = "ideEmpregador", Order = 3)]
         public IdentificacaoEmpregador IdeEmpregador { get; set; }
 
         /// <summary>
@@ -60,13 +61,13 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         /// <remarks>
         /// Informações do Beneficiário do Plano de Benefício Previdenciário.
         /// </remarks>
-        [XmlElement(Order = 4)]
+        [XmlElement(ElementName = "ideBenef", Order = 4)]
         public IdeBenefPrev IdeBenef { get; set; }
 
         /// <summary>
         /// Informações do benefício
         /// </summary>
-        [XmlElement(Order = 5)]
+        [XmlElement(ElementName = "infoBeneficio", Order = 5)]
         public InfoBeneficio InfoBeneficio { get; set; }
     }
 
@@ -99,7 +100,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         /// <remarks>
         /// Informar os dados do beneficiario
         /// </remarks>
-        [XmlElement(Order = 3)]
+        [XmlElement(ElementName = "dadosBenef", Order = 3)]
         public DadosBeneficiario DadosBenef { get; set; }
     }
 
@@ -130,21 +131,20 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         /// IniBeneficio and AltBeneficio share one type, so both carry the same fields and
         /// InfoPenMorte.
         /// </summary>
-        [XmlElement(Order = 2)]
+        [XmlElement(ElementName = "iniBeneficio", Order = 2)]
         public IniAltBeneficio IniBeneficio { get; set; }
 
-        [XmlElement(Order = 3)]
+        [XmlElement(ElementName = "altBeneficio", Order = 3)]
         public IniAltBeneficio AltBeneficio { get; set; }
 
-        [XmlElement(Order = 4)]
+        [XmlElement(ElementName = "fimBeneficio", Order = 4)]
         public FimBeneficio FimBeneficio { get; set; }
     }
 
     [Serializable]
     public class IniAltBeneficio {
         /// <summary>
-        /// tpBenef and dtIniBenef both have Order 1; XmlSerializer rejects duplicate Order values
-        /// in a type, so this type cannot be serialized until they are distinct.
+        /// tpBenef has Order 1; dtIniBenef follows nrBenefic with Order 3.
         /// </summary>
         [XmlElement(ElementName = "tpBenef", Order = 1)]
         public int TpBenef { get; set; }
@@ -159,16 +159,19 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         public DateTime DtIniBenef { get; set; }
 
         /// <summary>
-        /// Get-only property: XmlSerializer does not serialize read-only properties of a class, so
-        /// dtIniBenef is not written by the getter alone.
+        /// Read-write so that XmlSerializer writes dtIniBenef.
         /// </summary>
-        [XmlElement(ElementName = "dtIniBenef", Order = 1)]
+        [XmlElement(ElementName = "dtIniBenef", Order = 3)]
         public string DtIniBenefStr
         {
             get
             {
-                // The day-first layout turns 5 March 2024 into "05-03-2024".
-                return this.DtIniBenef.ToString("dd-MM-yyyy");
+                // The year-first layout turns 5 March 2024 into "2024-03-05".
+                return this.DtIniBenef.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            }
+            set
+            {
+                this.DtIniBenef = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
         }
 
@@ -178,7 +181,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         [XmlElement(ElementName = "vrBenef", Order = 4)]
         public int VrBenef { get; set; }
 
-        [XmlElement(Order = 5)]
+        [XmlElement(ElementName = "infoPenMorte", Order = 5)]
         public InfoPenMorte InfoPenMorte { get; set; }
 
     }
@@ -202,8 +205,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
     }
 
     /// <summary>
-    /// Same layout as IniAltBeneficio without InfoPenMorte; the same duplicate Order 1 applies
-    /// here.
+    /// Same layout as IniAltBeneficio without InfoPenMorte.
     /// </summary>
     [Serializable]
     public class FimBeneficio {
@@ -220,14 +222,18 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
         public DateTime DtIniBenef { get; set; }
 
         /// <summary>
-        /// Get-only, so it is not serialized; the date format is day-first, as in IniAltBeneficio.
+        /// Read-write so it is serialized; the date format is year-first, as in IniAltBeneficio.
         /// </summary>
-        [XmlElement(ElementName = "dtIniBenef", Order = 1)]
+        [XmlElement(ElementName = "dtIniBenef", Order = 3)]
         public string DtIniBenefStr
         {
             get
             {
-                return this.DtIniBenef.ToString("dd-MM-yyyy");
+                return this.DtIniBenef.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            }
+            set
+            {
+                this.DtIniBenef = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
         }
 
