@@ -40,9 +40,8 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S5003
             {
                 return (int) TipoInscricao;
             }
-            // The setter drops the value, so a tpInsc read from XML is lost and TipoInscricao
-            // keeps its default.
-            set { }
+            // The setter casts a tpInsc read from XML back to TipoInscricao.
+            set { TipoInscricao = (Enumeradores.TipoInscricaoESocial) value; }
         }
 
         [XmlElement(ElementName = "nrInsc", Order = 1)]
