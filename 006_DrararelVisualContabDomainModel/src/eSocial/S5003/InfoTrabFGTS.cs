@@ -73,11 +73,10 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S5003
             {
                 return (int)this.TipoInscricao;
             }
-            // The setter is empty so XmlSerializer will include this read-write property; a value
-            // read back from XML is discarded and TipoInscricao keeps its prior value.
+            // The setter maps a value read back from XML onto TipoInscricao.
             set
             {
-
+                this.TipoInscricao = (Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)value;
             }
         }
 
