@@ -56,15 +56,33 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         [XmlElement(ElementName = "indExistInfo", Order = 2)]
         public int IndicativoExistenciaIRRF { get; set; }
 
+        /// <summary>
+        /// Every infoCRMen occurrence is mapped to the list below. This property exposes the first
+        /// occurrence.
+        /// </summary>
+        [XmlIgnore]
+        public InformacaoConsolidadaCodigoReceitaMensal InformacoesConsolidadaCodigoReceitaMensal
+        {
+            get { return (this.InformacoesConsolidadaCodigoReceitaMensalLista == null || this.InformacoesConsolidadaCodigoReceitaMensalLista.Length == 0) ? null : this.InformacoesConsolidadaCodigoReceitaMensalLista[0]; }
+            set { this.InformacoesConsolidadaCodigoReceitaMensalLista = value == null ? null : new[] { value }; }
+        }
+
         [XmlElement(ElementName = "infoCRMen", Order = 3)]
-        public InformacaoConsolidadaCodigoReceitaMensal InformacoesConsolidadaCodigoReceitaMensal { get; set; }
+        public InformacaoConsolidadaCodigoReceitaMensal[] InformacoesConsolidadaCodigoReceitaMensalLista { get; set; }
 
         /// <summary>
-        /// Only one infoCRDia is mapped. If the document repeats the element, deserialization keeps
-        /// a single occurrence.
+        /// Every infoCRDia occurrence is mapped to the list below. This property exposes the first
+        /// occurrence.
         /// </summary>
+        [XmlIgnore]
+        public InformacaoConsolidadaCodigoReceitaDiario InformacoesConsolidadaCodigoReceitaDiario
+        {
+            get { return (this.InformacoesConsolidadaCodigoReceitaDiarioLista == null || this.InformacoesConsolidadaCodigoReceitaDiarioLista.Length == 0) ? null : this.InformacoesConsolidadaCodigoReceitaDiarioLista[0]; }
+            set { this.InformacoesConsolidadaCodigoReceitaDiarioLista = value == null ? null : new[] { value }; }
+        }
+
         [XmlElement(ElementName = "infoCRDia", Order = 4)]
-        public InformacaoConsolidadaCodigoReceitaDiario InformacoesConsolidadaCodigoReceitaDiario { get; set; }
+        public InformacaoConsolidadaCodigoReceitaDiario[] InformacoesConsolidadaCodigoReceitaDiarioLista { get; set; }
     }
 
     [Serializable]
