@@ -1,6 +1,7 @@
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.Service.Validate;
 using Drararel.VisualContab.Services.Geral;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Cors;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
@@ -11,6 +12,7 @@ namespace Drararel.VisualContab.Api.Controllers.Geral
     [ApiController]
     [Route("[controller]")]
     [EnableCors("AllowAllOrigins")]
+    [Authorize]
     public class ContadorController : Controller
     {
         private readonly IContadorService contadorService;
