@@ -1,11 +1,13 @@
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.Services.Geral;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 
 namespace Drararel.VisualContab.Api.Controllers.Geral
 {
     [ApiController]
+    [Authorize]
     [Route("[controller]")]
     public class EmpresaController : Controller
     {
