@@ -75,9 +75,9 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                 validationDictionary.AddError("medicoId", "Médico é obrigatório.");
             }
 
-            // An unset DateTime is DateTime.MinValue, which formats as 01/01/0001. That value is
+            // An unset DateTime is DateTime.MinValue (01/01/0001). That value is
             // what marks the exam date as missing.
-            if(objeto.DataExame.ToString("dd/MM/yyyy") == "01/01/0001")
+            if(objeto.DataExame == default(DateTime))
             {
                 validationDictionary.AddError("dataExame", "Data do exame é obrigatório.");
             }
@@ -172,7 +172,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
                     expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
                 }
                 // A default DataExame (01/01/0001) in the search means no date filter is applied.
-                if(pesquisaExameToxicologico.DataExame.ToString("dd/MM/yyyy") != "01/01/0001")
+                if(pesquisaExameToxicologico.DataExame != default(DateTime))
                 {
                     exp = model => model.DataExame == pesquisaExameToxicologico.DataExame;
                     expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
@@ -210,14 +210,14 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
             // The count uses the same filter without paging, so it reflects every matching record.
             var totalCount = exameToxicologicoRepository.Count(expExamotoxicologico);
 
-            // TotalPages uses integer division. For example, 25 records with a page size of 10
-            // gives 2.
+            // TotalPages rounds up. For example, 25 records with a page size of 10
+            // gives 3.
             return new GetExameToxicologicoDTO
             {
                 PageIndex = page.Value,
                 PageSize = pageSize.Value,
                 TotalCount = totalCount,
-                TotalPages = totalCount / pageSize.Value,
+                TotalPages = pageSize.Value > 0 ? (totalCount + pageSize.Value - 1) / pageSize.Value : 0,
                 Items = data.ToList()
             };
         }
