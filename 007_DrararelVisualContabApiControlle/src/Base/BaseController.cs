@@ -1,9 +1,11 @@
 using Drararel.VisualContab.Services.Base;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 
 namespace Drararel.VisualContab.Api.Controllers.Base
 {
+    [Authorize]
     public abstract class BaseController<T, I, DTO> : Controller
             where T : class
             where I : IBaseService<T, DTO>

@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 using Drararel.VisualContab.Services.Dashboard;
@@ -9,6 +10,7 @@ namespace Drararel.VisualContab.Api.Controllers.Comum;
 /// </summary>
 [ApiController]
 [Route("[controller]")]
+[Authorize]
 public class DashboardController : Controller
 {
     private IDashboardService dashboardService;

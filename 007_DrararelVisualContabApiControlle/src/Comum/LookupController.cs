@@ -1,5 +1,6 @@
 using Drararel.Framework.Core.Enumerador;
 using Drararel.VisualContab.Services.Comum;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 
@@ -7,6 +8,7 @@ namespace Drararel.VisualContab.Api.Controllers.Comum
 {
     [ApiController]
     [Route("[controller]")]
+    [Authorize]
     public class LookupController : Controller
     {
         private readonly ILookupService lookupService;

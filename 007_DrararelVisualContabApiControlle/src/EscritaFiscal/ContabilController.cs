@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 using Drararel.VisualContab.Services.EscritaFiscal;
@@ -10,6 +11,7 @@ namespace Drararel.VisualContab.Api.Controllers.EscritaFiscal;
 /// </summary>
 [ApiController]
 [Route("[controller]")]
+[Authorize]
 public class ContabilController : Controller
 {
     private readonly IContabilService contabilService;

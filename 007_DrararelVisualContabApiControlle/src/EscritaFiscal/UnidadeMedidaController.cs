@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 using Drararel.VisualContab.Services.EscritaFiscal;
@@ -11,6 +12,7 @@ namespace Drararel.VisualContab.Api.Controllers.EscritaFiscal;
 /// </summary>
 [ApiController]
 [Route("[controller]")]
+[Authorize]
 public class UnidadeMedidaController : Controller
 {
     private readonly IUnidadeMedidaService unidadeMedidaService;

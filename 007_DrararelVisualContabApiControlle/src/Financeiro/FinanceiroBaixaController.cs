@@ -1,4 +1,5 @@
 using AutoMapper;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.Extensions.Options;
@@ -18,6 +19,7 @@ namespace Drararel.VisualContab.Api.Controllers.Financeiro;
 /// </summary>
 [ApiController]
 [Route("/Financeiro/[controller]")]
+[Authorize]
 public class FinanceiroBaixaController : Controller
 {
     private readonly IFinanceiroBaixaService financeiroBaixaService;

@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.Extensions.Options;
@@ -21,6 +22,7 @@ namespace Drararel.VisualContab.Api.Controllers.Financeiro;
 /// </summary>
 [ApiController]
 [Route("[controller]")]
+[Authorize]
 public class FinanceiroController : Controller
 {
     private readonly IFinanceiroService financeiroService;

@@ -1,6 +1,7 @@
 using Drararel.VisualContab.Domain.FolhaPagamento;
 using Drararel.VisualContab.Services.FolhaPagamento;
 using Drararel.VisualContab.Services.FolhaPagamento.DTO;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 
@@ -8,6 +9,7 @@ namespace Drararel.VisualContab.Api.Controllers.FolhaPagamento
 {
     [ApiController]
     [Route("FolhaPagamento/[controller]")]
+    [Authorize]
     public class ExameToxicologicoController : Controller
     {
         private readonly IExameToxicologicoService exameToxicologicoService;

@@ -1,5 +1,6 @@
 using Drararel.VisualContab.Services.FolhaPagamento.Processamento;
 using Drararel.VisualContab.Services.FolhaPagamento.Processamento.DTO;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 
@@ -10,6 +11,7 @@ namespace Drararel.VisualContab.Api.Controllers.FolhaPagamento
     /// </summary>
     [ApiController]
     [Route("FolhaPagamento")]
+    [Authorize]
     public class ProcessamentoController : Controller
     {
         private readonly IProcessamentoFolhaService service;

@@ -1,5 +1,6 @@
 using Drararel.VisualContab.Services.FolhaPagamento.Relatorio;
 using Drararel.VisualContab.Services.FolhaPagamento.DTO;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Drararel.VisualContab.Api.Controllers.FolhaPagamento
@@ -7,6 +8,7 @@ namespace Drararel.VisualContab.Api.Controllers.FolhaPagamento
     [ApiController]
     [Route("FolhaPagamento")]
     
+    [Authorize]
     public class RelatorioController :  Controller
     {
         private IRelatorioService service;

@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Cors;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -15,6 +16,7 @@ namespace Drararel.VisualContab.Api.Controllers.FolhaPagamento;
 [EnableCors]
 [ApiController]
 [Route("FolhaPagamento/[controller]")]
+[Authorize]
 public class TrabalhadorController : Controller
 {
     private readonly ITrabalhadorService service;

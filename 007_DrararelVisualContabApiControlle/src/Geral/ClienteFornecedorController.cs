@@ -1,11 +1,13 @@
 using Drararel.VisualContab.DomainModel.EscritaFiscal;
 using Drararel.VisualContab.Services.Geral;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Drararel.VisualContab.Api.Controllers.Geral
 {
     [ApiController]
     [Route("[controller]")]
+    [Authorize]
     public class ClienteFornecedorController : Controller
     {
         private readonly IClienteFornecedorService clienteFornecedorService;

@@ -1,6 +1,7 @@
 using Drararel.Framework.Core.Utils;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.Services.Geral;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Cors;
 using Microsoft.AspNetCore.Mvc;
 
@@ -9,6 +10,7 @@ namespace Drararel.VisualContab.Api.Controllers.Geral
     [ApiController]
     [Route("[controller]")]
     [EnableCors("AllowAllOrigins")]
+    [Authorize]
     public class MunicipioController : Controller
     {
         private IMunicipioService municipioService;
