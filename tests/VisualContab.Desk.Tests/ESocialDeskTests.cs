@@ -79,6 +79,12 @@ namespace VisualContab.Desk.Tests
                 Assert.All(Grid(painel).Rows.Cast<DataGridViewRow>(), l => Assert.Equal(1, ((ESocialControle)l.DataBoundItem).TipoEventoId));
                 Filtrar(painel, "rbAprovado");
                 Assert.Null(Linha(painel, id));
+                // A pending S-2230 leave (type 30, Tipo 1) of worker 1 is listed, without an error window.
+                int afastamento = NovaLinha(tipo: 30);
+                using (var db = new EntitiesContext()) { db.Set<ESocialControle>().Find(afastamento).ChaveSecundaria = 1; db.SaveChanges(); }
+                Controle<ComboBox>(painel, "cbTipoEvento").SelectedValue = 30;
+                Assert.Empty(Janelas.Responder(() => Filtrar(painel, "rbPendente")));
+                Assert.NotNull(Linha(painel, afastamento));
             }
         }
 

@@ -60,12 +60,15 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job07_Escritorio_NeedsToken()
+        public async Task Job04_05_07_Empresa_Contador_Escritorio_NeedToken()
         {
-            using var semToken = new HttpRequestMessage(HttpMethod.Get, "/Escritorio");
-            semToken.Headers.Authorization = new AuthenticationHeaderValue("Bearer", "x");
-            Assert.Equal(HttpStatusCode.Unauthorized, (await Client.SendAsync(semToken)).StatusCode);
-            Assert.Equal(HttpStatusCode.OK, (await Client.GetAsync("/Escritorio")).StatusCode);
+            foreach (var rota in new[] { "/Escritorio", "/Empresa", "/Contador" })
+            {
+                using var semToken = new HttpRequestMessage(HttpMethod.Get, rota);
+                semToken.Headers.Authorization = new AuthenticationHeaderValue("Bearer", "x");
+                Assert.Equal(HttpStatusCode.Unauthorized, (await Client.SendAsync(semToken)).StatusCode);
+                Assert.Equal(HttpStatusCode.OK, (await Client.GetAsync(rota)).StatusCode);
+            }
         }
 
         [Fact]

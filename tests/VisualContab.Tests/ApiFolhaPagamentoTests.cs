@@ -238,14 +238,20 @@ namespace VisualContab.Tests
                     folha = linhas[0].DemonstrativoFolhaId;
                     Assert.Equal(1, db.DemonstrativoFolha.Find(folha).DemonstrativoTipoId);
                 }
+
+                // December 2023 comes before his first salary: the run still answers, with a salary line of 0.
+                await Json(await Client.PostAsJsonAsync("/FolhaPagamento/Processamento", new { periodo = "2023-12-15", tipo = 1, listTrabalhadores = new[] { id } }));
+                using (var db = new EntitiesContext())
+                    Assert.Equal(0, db.DemonstrativoEvento.Single(e => e.FuncionarioId == id && e.EventoId == 1 && e.Dia.Year == 2023).Provento);
             }
             finally
             {
                 using (var db = new EntitiesContext())
                 {
+                    var folhas = db.DemonstrativoEvento.Where(e => e.FuncionarioId == id).Select(e => e.DemonstrativoFolhaId).Distinct().ToList();
                     db.DemonstrativoEvento.RemoveRange(db.DemonstrativoEvento.Where(e => e.FuncionarioId == id));
                     db.SaveChanges();
-                    db.DemonstrativoFolha.RemoveRange(db.DemonstrativoFolha.Where(f => f.DemonstrativoFolhaId == folha && !db.DemonstrativoEvento.Any(e => e.DemonstrativoFolhaId == folha)));
+                    db.DemonstrativoFolha.RemoveRange(db.DemonstrativoFolha.Where(f => folhas.Contains(f.DemonstrativoFolhaId) && !db.DemonstrativoEvento.Any(e => e.DemonstrativoFolhaId == f.DemonstrativoFolhaId)));
                     // Removing the FUNCIONARIOS row takes its salary with it (cascade).
                     db.Funcionarios.RemoveRange(db.Funcionarios.Where(f => f.TrabalhadorIdBanco == id));
                     db.SaveChanges();

@@ -60,10 +60,12 @@ namespace VisualContab.Tests
             var ids = new[] { 9911, 9912, 9913, 9914, 9915 };
             try
             {
+                // The first one has no eSocial key, which is not required.
                 foreach (var id in ids)
-                    await Criar("/FolhaPagamento/Evento", new { eventoId = id, descricao = $"EVENTO PAGINA API {id}", proventoDesconto = 0, tipo = 1, rubricaId = 1000, chaveESocial = 1000 }, "eventoId");
+                    await Criar("/FolhaPagamento/Evento", new { eventoId = id, descricao = $"EVENTO PAGINA API {id}", proventoDesconto = 0, tipo = 1, rubricaId = 1000, chaveESocial = id == ids[0] ? 0 : 1000 }, "eventoId");
                 var pagina = await Get("/FolhaPagamento/Evento?descricao=EVENTO%20PAGINA%20API&page=1&pageSize=2");
                 Assert.Equal(new[] { 9913, 9914 }, pagina.GetProperty("items").EnumerateArray().Select(i => i.GetProperty("eventoId").GetInt32()));
+                Assert.Equal(3, pagina.GetProperty("totalPages").GetInt32()); // the fifth row makes a third page
             }
             finally
             {
