@@ -173,9 +173,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                         ideEstabLotADC.TipoInscricao = identificador.TipoInscricao;
 
                                         // The items are built from all of the statement's events,
-                                        // not only those linked to this tomador. The same
-                                        // identificacaoPeriodo is added to the agreement again for
-                                        // each tomador.
+                                        // not only those linked to this tomador.
                                         var itensRemuneracao = ObterItensRemuneracao(demonstrativoEventos, folha.PeriodoInicial);
 
                                         var remuneracaoPeriodoApuracao = new RemuneracaoPeriodoApuracao();
@@ -196,9 +194,11 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                         ideEstabLotADC.RemuneracaoPeriodoApuracao.Add(remuneracaoPeriodoApuracao);
 
                                         identificacaoPeriodo.IdeEstabLot.Add(ideEstabLotADC);
-                                        adicao.IdentificacaoPeriodo.Add(identificacaoPeriodo);
                                     }
                                 }
+                                // The period goes to the agreement once, holding every tomador's lotação.
+                                if (identificacaoPeriodo.IdeEstabLot.Count > 0)
+                                    adicao.IdentificacaoPeriodo.Add(identificacaoPeriodo);
                             }
                             else
                             {
@@ -350,8 +350,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 
                 // For rubric 9253 every detail line produces its own item. A detail with a loan
                 // becomes a separate line carrying only that loan's Desconto and its loan data. A
-                // detail without a loan re-adds the same parent item, so the parent can appear
-                // more than once.
+                // detail without a loan becomes a separate line with its Desconto and no loan data.
                 if (demonstrativo.Evento.RubricaId == 9253 && demonstrativo.DemonstrativosDetalhamentos.Count() > 0)
                 {
                     foreach (var detelhe in demonstrativo.DemonstrativosDetalhamentos)
@@ -374,7 +373,16 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         }
                         else
                         {
-                            result.Add(item);
+                            var itemDetalhe = new ItensRemuneracao();
+                            itemDetalhe.IdentificacaoTabelaRubrica = item.IdentificacaoTabelaRubrica;
+                            itemDetalhe.CodigoRubrica = item.CodigoRubrica;
+                            itemDetalhe.FatorRubrica = item.FatorRubrica;
+                            itemDetalhe.QuantidadeRubrica = item.QuantidadeRubrica;
+                            valor = detelhe.Desconto;
+                            itemDetalhe.ValorUnitario = (valor / demonstrativo.Referencia).ToString().ToDecimal_2Casas();
+                            itemDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
+                            itemDetalhe.IndicativoApuracaoIR = item.IndicativoApuracaoIR;
+                            result.Add(itemDetalhe);
                         }
                     }
                 }
