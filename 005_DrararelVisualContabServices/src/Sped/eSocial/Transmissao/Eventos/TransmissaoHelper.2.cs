@@ -30,10 +30,10 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
 
             IdentificacaoEstabelecimento identificacaoEstabelecimento = ObterIdentificacaoEstabelecimentoLotacao(eSocialControle, eSocialControle.Tipo.GetValueOrDefault() == (int)ModeloEstabelecimento.FMLocal);
             DadosEstabelecimento dadosEstabelecimento = new DadosEstabelecimento();
-            // Takes the CNAE from the last enquadramento in collection order, not by period, so
-            // the order of Enquadramentos decides which one applies. Throws if the company has no
-            // enquadramento.
-            dadosEstabelecimento.CnaePreponderante = empresa.Enquadramentos.Last().CnaeId.SomenteNumeros().ToInt32();
+            // Every field below takes the enquadramento with the latest Periodo. Throws if the
+            // company has no enquadramento.
+            var enquadramento = empresa.Enquadramentos.OrderByDescending(p => p.Periodo).First();
+            dadosEstabelecimento.CnaePreponderante = enquadramento.CnaeId.SomenteNumeros().ToInt32();
 
             if (eSocialControle.Tipo.GetValueOrDefault() == (int)ModeloEstabelecimento.FMLocal)
             {
@@ -43,20 +43,19 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             // Enviar fator apenas em caso de empresa estar utilizando a CNO, conforme indicativo de utilizar
             if (identificacaoEstabelecimento.TipoInscricao == TipoInscricaoESocial.CNO)
             {
-                if (empresa.Enquadramentos.Last().InformarFAP.HasValue)
+                if (enquadramento.InformarFAP.HasValue)
                 {
-                    if (empresa.Enquadramentos.Last().InformarFAP.Value == 1)
+                    if (enquadramento.InformarFAP.Value == 1)
                     {
                         dadosEstabelecimento.AliquotaGilrat = new AliquotaGilrat();
-                        dadosEstabelecimento.AliquotaGilrat.Fap = Convert.ToDouble(empresa.Enquadramentos.Last().FAP);
+                        dadosEstabelecimento.AliquotaGilrat.Fap = Convert.ToDouble(enquadramento.FAP);
                     }
                 }
             }
             else if (identificacaoEstabelecimento.TipoInscricao == TipoInscricaoESocial.CAEPF)
             {
-                // Unlike the other branches, this reads the first enquadramento. Regimes not
-                // listed below leave tipoCaepf at 0.
-                int RegimeId = empresa.Enquadramentos.First().RegimeFederalId;
+                // Regimes not listed below leave tipoCaepf at 0.
+                int RegimeId = enquadramento.RegimeFederalId;
                 int tipoCaepf = 0;
                 if (RegimeId == (int)eRegimeFederal.Microempreendedor)
                 {
@@ -77,12 +76,12 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             }
             else if (identificacaoEstabelecimento.TipoInscricao == TipoInscricaoESocial.CNPJ && empresa.Cnpj.SomenteNumeros().Length >= 14)
             {
-                if (empresa.Enquadramentos.Last().InformarFAP.HasValue)
+                if (enquadramento.InformarFAP.HasValue)
                 {
-                    if (empresa.Enquadramentos.Last().InformarFAP.Value == 1)
+                    if (enquadramento.InformarFAP.Value == 1)
                     {
                         dadosEstabelecimento.AliquotaGilrat = new AliquotaGilrat();
-                        dadosEstabelecimento.AliquotaGilrat.Fap = Convert.ToDouble(empresa.Enquadramentos.Last().FAP);
+                        dadosEstabelecimento.AliquotaGilrat.Fap = Convert.ToDouble(enquadramento.FAP);
                     }
                 }
                 if (empresa.Construtora == 1)
@@ -101,7 +100,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                     {
                         dadosEstabelecimento.InformacaoObra = new InformacaoObra()
                         {
-                            IndicativoSubstituicaoContribuicaoPatronalObra = (int)empresa.Enquadramentos.Last().IndicativoSubstituicaoPatronalConstrutora.Value
+                            IndicativoSubstituicaoContribuicaoPatronalObra = (int)enquadramento.IndicativoSubstituicaoPatronalConstrutora.Value
                         };
                     }
                 }
