@@ -35,7 +35,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         /// Informações de Sucessão de Vínculo Trabalhista<br/>
         /// Preenchimento Obrigatório: Quando houver sucessão trabalhista, devendo ser informada apenas para o empregador sucedido
         /// </summary>
-        [XmlElement(Order = 3)]
+        [XmlElement(ElementName = "sucessaoVinc", Order = 3)]
         public SucessaoVinc SucessaoVinc { get; set; }
 
     }

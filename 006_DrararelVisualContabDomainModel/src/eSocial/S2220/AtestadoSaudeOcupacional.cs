@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Drararel.VisualContab.DomainModel.eSocial.S2220
 {
     /// <summary>
-    /// Alternative exam record that uses a day-first date and holds a single exame element.
+    /// Alternative exam record that uses a year-first date and holds a single exame element.
     /// </summary>
     [Serializable]
     public class AtestadoSaudeOcupacional
@@ -15,15 +15,16 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2220
         [XmlIgnore]
         public DateTime Data { get; set; }
         /// <summary>
-        /// Getter only, so XmlSerializer does not write dtAso here.
+        /// Has an empty setter, so XmlSerializer writes dtAso here.
         /// </summary>
         [XmlElement(ElementName = "dtAso", Order = 1)]
         public string DataStr
         {
             get
             {
-                return Data.ToString("dd-MM-yyyy");
+                return Data.ToString("yyyy-MM-dd");
             }
+            set { }
         }
 
         /// <Tipo do exame>

@@ -3,24 +3,24 @@ using System.Xml.Serialization;
 namespace Drararel.VisualContab.DomainModel.eSocial.S2220;
 
 /// <summary>
-/// Root payload of the monitoring event. With no ElementName given, each element is written under
-/// its property name, for example "Id" and "IdeEvento".
+/// Root payload of the monitoring event. Id is an attribute and each element is written under its
+/// schema name, for example "ideEvento".
 /// </summary>
 [Serializable]
 public class EvtMonit
 {
-    [XmlElement(Order = 1)]
+    [XmlAttribute("Id")]
     public string Id { get; set; }
 
-    [XmlElement(Order = 2)]
+    [XmlElement(ElementName = "ideEvento", Order = 2)]
     public IdentificacaoEventoNaoPeriodico IdeEvento { get; set; }
 
-    [XmlElement(Order = 3)]
+    [XmlElement(ElementName = "ideEmpregador", Order = 3)]
     public IdentificacaoEmpregador IdeEmpregador { get; set; }
 
-    [XmlElement(Order = 4)]
+    [XmlElement(ElementName = "ideVinculo", Order = 4)]
     public IdentificacaoVinculo IdeVinculo { get; set; }
 
-    [XmlElement(Order = 5)]
+    [XmlElement(ElementName = "aso", Order = 5)]
     public AtestadoSaudeOcupacional Aso { get; set; }
 }

@@ -4,27 +4,27 @@ using System.Xml.Serialization;
 namespace Drararel.VisualContab.DomainModel.eSocial.S2240
 {
     /// <summary>
-    /// Another form of the exposure event, where element names come from the property names and Id
-    /// is written as an element rather than an attribute.
+    /// Another form of the exposure event, with the schema's element names and Id written as an
+    /// attribute.
     /// </summary>
     [Serializable]
     public class EvtExpRisco
     {
         #region Atributos
 
-        [XmlElement(Order = 1)]
+        [XmlAttribute("Id")]
         public string Id { get; set; }
 
-        [XmlElement(Order = 2)]
+        [XmlElement(ElementName = "ideEvento", Order = 2)]
         public IdentificacaoEventoNaoPeriodico IdeEvento { get; set; }
 
-        [XmlElement(Order = 3)]
+        [XmlElement(ElementName = "ideEmpregador", Order = 3)]
         public IdentificacaoEmpregador IdeEmpregador { get; set; }
 
-        [XmlElement(Order = 4)]
+        [XmlElement(ElementName = "ideVinculo", Order = 4)]
         public IdentificacaoVinculo IdeVinculo { get; set; }
 
-        [XmlElement(Order = 5)]
+        [XmlElement(ElementName = "infoExpRisco", Order = 5)]
         public InfoExpRisco InfoExpRisco { get; set; }
 
         #endregion Atributos
