@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-// Declarations that FolhaPagamentoService.9.cs calls and that no other part of the system defines.
+// Declarations that FolhaPagamentoService.QueryContext.cs calls and that no other part of the system defines.
 // They carry only the members that file uses; no registration, controller or desk reaches these
 // methods, so nothing here runs.
 namespace Drararel.VisualContab.Services
