@@ -41,7 +41,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             // Returning null rather than an empty list lets the caller leave the
             // dependant-deduction field unset when the worker has no IR dependants.
             if (dependenteList.Count <= 0)
-                return (List<InformacaoIRComplementarDeducaoDependente>)null;
+                return null;
             foreach (DemonstrativoEvento evento in eventos)
             {
                 // The rate is read per event, but the period does not change inside the loop, so
@@ -50,22 +50,22 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 foreach (Dependente dependente in dependenteList)
                 {
                     InformacaoIRComplementarDeducaoDependente deducaoDependente = new InformacaoIRComplementarDeducaoDependente();
-                    int num = 0;
+                    int tipoRendimento = 0;
                     // Codes 31, 32 and 33 map to income types 11, 12 and 13; callers only pass
                     // events with these codes, so 0 is not expected.
                     switch (evento.Evento.IrrfESocial)
                     {
                         case 31:
-                            num = 11;
+                            tipoRendimento = 11;
                             break;
                         case 32:
-                            num = 12;
+                            tipoRendimento = 12;
                             break;
                         case 33:
-                            num = 13;
+                            tipoRendimento = 13;
                             break;
                     }
-                    deducaoDependente.TipoRendimento = new int?(num);
+                    deducaoDependente.TipoRendimento = tipoRendimento;
                     deducaoDependente.CpfDependente = StringUtils.SomenteNumeros(dependente.CPF);
                     deducaoDependente.ValorDeducao = tabelaIrVigente;
                     informacaoIRComplementarDeducaoDependenteList.Add(deducaoDependente);
@@ -81,8 +81,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             {
                 TipoRendimento = g.Key.TipoRendimento,
                 CpfDependente = g.Key.CpfDependente,
-                ValorDeducao = g.First<InformacaoIRComplementarDeducaoDependente>().ValorDeducao
-            }).ToList<InformacaoIRComplementarDeducaoDependente>();
+                ValorDeducao = g.First().ValorDeducao
+            }).ToList();
             return informacaoIRComplementarDeducaoDependenteList;
         }
 
@@ -91,28 +91,28 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             List<InformacaoIRComplementarCodigoReceita> codigoReceitaList = new List<InformacaoIRComplementarCodigoReceita>();
             InformacaoIRComplementarCodigoReceita complementarCodigoReceita = new InformacaoIRComplementarCodigoReceita();
             // Categories 721, 722 and 723 use a different revenue code from all other workers.
-            if (trabalhador.CategoriaESocialId.In<int?>(new int?[3] { 721, 722, 723 }))
+            if (trabalhador.CategoriaESocialId.In(new int?[3] { 721, 722, 723 }))
                 complementarCodigoReceita.CodigoReceita = "058806";
             else
                 complementarCodigoReceita.CodigoReceita = "056107";
-            List<DemonstrativoEvento> list1 = eventos.Where<DemonstrativoEvento>((Func<DemonstrativoEvento, bool>)(w => w.Evento.IrrfESocial.In<int>(new int[3] { 31, 32, 33 }))).ToList<DemonstrativoEvento>();
+            List<DemonstrativoEvento> eventosDeducaoDependente = eventos.Where(w => w.Evento.IrrfESocial.In(new int[3] { 31, 32, 33 })).ToList();
             // If the worker has no IR dependants, the call returns null and the field stays null.
-            if (list1.Count<DemonstrativoEvento>() > 0)
-                complementarCodigoReceita.InformacaoIRComplementarDeducaoDependente = ObterListaInformacaoIRComplementarDeducaoDependente(eSocialControle, trabalhador, list1);
-            List<DemonstrativoEvento> list2 = eventos.Where<DemonstrativoEvento>((Func<DemonstrativoEvento, bool>)(w => w.Evento.IrrfESocial.In<int>(new int[6] { 46, 47, 48, 61, 62, 66 }))).ToList<DemonstrativoEvento>();
+            if (eventosDeducaoDependente.Count() > 0)
+                complementarCodigoReceita.InformacaoIRComplementarDeducaoDependente = ObterListaInformacaoIRComplementarDeducaoDependente(eSocialControle, trabalhador, eventosDeducaoDependente);
+            List<DemonstrativoEvento> eventosPrevidenciaComplementar = eventos.Where(w => w.Evento.IrrfESocial.In(new int[6] { 46, 47, 48, 61, 62, 66 })).ToList();
             // The pension list is created only when at least one pension code is present, so it
             // stays null otherwise.
-            if (list2.Count > 0)
+            if (eventosPrevidenciaComplementar.Count > 0)
             {
                 complementarCodigoReceita.InformacaoIRComplementarPrevidenciaComplementar = new List<InformacaoIRComplementarPrevidenciaComplementar>();
-                List<DemonstrativoEvento> list3 = eventos.Where<DemonstrativoEvento>((Func<DemonstrativoEvento, bool>)(w => w.Evento.IrrfESocial.In<int>(new int[3] { 46, 47, 48 }))).ToList<DemonstrativoEvento>();
-                if (list3.Count > 0)
+                List<DemonstrativoEvento> eventosPrevidenciaPrivada = eventos.Where(w => w.Evento.IrrfESocial.In(new int[3] { 46, 47, 48 })).ToList();
+                if (eventosPrevidenciaPrivada.Count > 0)
                 {
-                    foreach (DemonstrativoEvento demonstrativoEvento in list3)
+                    foreach (DemonstrativoEvento demonstrativoEvento in eventosPrevidenciaPrivada)
                     {
                         // Only the first detail of each distinct FapiId yields an entry, so one
                         // record is produced per pension entity per event, not per detail line.
-                        foreach (DemonstrativoDetalhamento detalhamento in demonstrativoEvento.DemonstrativosDetalhamentos.GroupBy<DemonstrativoDetalhamento, int?>((Func<DemonstrativoDetalhamento, int?>)(g => g.FapiId)).Select<IGrouping<int?, DemonstrativoDetalhamento>, DemonstrativoDetalhamento>((Func<IGrouping<int?, DemonstrativoDetalhamento>, DemonstrativoDetalhamento>)(s => s.First<DemonstrativoDetalhamento>())).ToList<DemonstrativoDetalhamento>())
+                        foreach (DemonstrativoDetalhamento detalhamento in demonstrativoEvento.DemonstrativosDetalhamentos.GroupBy(g => g.FapiId).Select(s => s.First()).ToList())
                         {
                             // FapiId must be set on every detail of these events; a null value
                             // throws here.
@@ -120,69 +120,69 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                             double valorDeducao = 0.0;
                             // For codes 46 and 48 the deduction is the sum of the event's detail
                             // discounts that belong to the current entity.
-                            if (demonstrativoEvento.Evento.IrrfESocial.In<int>(new int[2] { 46, 48 }))
-                                valorDeducao = demonstrativoEvento.DemonstrativosDetalhamentos.Where<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, bool>)(w => w.FapiId == detalhamento.FapiId)).Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
+                            if (demonstrativoEvento.Evento.IrrfESocial.In(new int[2] { 46, 48 }))
+                                valorDeducao = demonstrativoEvento.DemonstrativosDetalhamentos.Where(w => w.FapiId == detalhamento.FapiId).Sum(s => s.Desconto);
                             double valorDeducaoDecimoTerceiro = 0.0;
                             // For code 47 the discounts of the current entity's details are summed.
                             if (demonstrativoEvento.Evento.IrrfESocial == 47)
-                                valorDeducaoDecimoTerceiro = demonstrativoEvento.DemonstrativosDetalhamentos.Where<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, bool>)(w => w.FapiId == detalhamento.FapiId)).Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
-                            InformacaoIRComplementarPrevidenciaComplementar by = TransmissaoHelper.CriaInformacaoIRComplementarPrevidenciaComplementar(1, StringUtils.SomenteNumeros(fapi.CNPJ), valorDeducao, valorDeducaoDecimoTerceiro);
-                            complementarCodigoReceita.InformacaoIRComplementarPrevidenciaComplementar.Add(by);
+                                valorDeducaoDecimoTerceiro = demonstrativoEvento.DemonstrativosDetalhamentos.Where(w => w.FapiId == detalhamento.FapiId).Sum(s => s.Desconto);
+                            InformacaoIRComplementarPrevidenciaComplementar previdenciaComplementar = TransmissaoHelper.CriaInformacaoIRComplementarPrevidenciaComplementar(1, StringUtils.SomenteNumeros(fapi.CNPJ), valorDeducao, valorDeducaoDecimoTerceiro);
+                            complementarCodigoReceita.InformacaoIRComplementarPrevidenciaComplementar.Add(previdenciaComplementar);
                         }
                     }
                 }
-                List<DemonstrativoEvento> list4 = eventos.Where<DemonstrativoEvento>((Func<DemonstrativoEvento, bool>)(w => w.Evento.IrrfESocial.In<int>(new int[3] { 61, 62, 66 }))).ToList<DemonstrativoEvento>();
-                if (list4.Count > 0)
+                List<DemonstrativoEvento> eventosFapi = eventos.Where(w => w.Evento.IrrfESocial.In(new int[3] { 61, 62, 66 })).ToList();
+                if (eventosFapi.Count > 0)
                 {
-                    foreach (DemonstrativoEvento demonstrativoEvento in list4)
+                    foreach (DemonstrativoEvento demonstrativoEvento in eventosFapi)
                     {
-                        foreach (DemonstrativoDetalhamento detalhamento in demonstrativoEvento.DemonstrativosDetalhamentos.GroupBy<DemonstrativoDetalhamento, int?>((Func<DemonstrativoDetalhamento, int?>)(g => g.FapiId)).Select<IGrouping<int?, DemonstrativoDetalhamento>, DemonstrativoDetalhamento>((Func<IGrouping<int?, DemonstrativoDetalhamento>, DemonstrativoDetalhamento>)(s => s.First<DemonstrativoDetalhamento>())).ToList<DemonstrativoDetalhamento>())
+                        foreach (DemonstrativoDetalhamento detalhamento in demonstrativoEvento.DemonstrativosDetalhamentos.GroupBy(g => g.FapiId).Select(s => s.First()).ToList())
                         {
                             FAPI fapi = folhaService.GetFapiById(detalhamento.FapiId.Value);
                             double valorDeducao = 0.0;
                             // Codes 61 and 66 give the deduction and code 62 the 13th-salary
                             // deduction, each summed over the current entity's details.
-                            if (demonstrativoEvento.Evento.IrrfESocial.In<int>(new int[2] { 61, 66 }))
-                                valorDeducao = demonstrativoEvento.DemonstrativosDetalhamentos.Where<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, bool>)(w => w.FapiId == detalhamento.FapiId)).Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
+                            if (demonstrativoEvento.Evento.IrrfESocial.In(new int[2] { 61, 66 }))
+                                valorDeducao = demonstrativoEvento.DemonstrativosDetalhamentos.Where(w => w.FapiId == detalhamento.FapiId).Sum(s => s.Desconto);
                             double valorDeducaoDecimoTerceiro = 0.0;
                             if (demonstrativoEvento.Evento.IrrfESocial == 62)
-                                valorDeducaoDecimoTerceiro = demonstrativoEvento.DemonstrativosDetalhamentos.Where<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, bool>)(w => w.FapiId == detalhamento.FapiId)).Sum<DemonstrativoDetalhamento>((Func<DemonstrativoDetalhamento, double>)(s => s.Desconto));
+                                valorDeducaoDecimoTerceiro = demonstrativoEvento.DemonstrativosDetalhamentos.Where(w => w.FapiId == detalhamento.FapiId).Sum(s => s.Desconto);
                             // Type 2 marks the 61/62/66 group, as opposed to type 1 for 46/47/48.
-                            InformacaoIRComplementarPrevidenciaComplementar by = TransmissaoHelper.CriaInformacaoIRComplementarPrevidenciaComplementar(2, StringUtils.SomenteNumeros(fapi.CNPJ), valorDeducao, valorDeducaoDecimoTerceiro);
-                            complementarCodigoReceita.InformacaoIRComplementarPrevidenciaComplementar.Add(by);
+                            InformacaoIRComplementarPrevidenciaComplementar previdenciaComplementar = TransmissaoHelper.CriaInformacaoIRComplementarPrevidenciaComplementar(2, StringUtils.SomenteNumeros(fapi.CNPJ), valorDeducao, valorDeducaoDecimoTerceiro);
+                            complementarCodigoReceita.InformacaoIRComplementarPrevidenciaComplementar.Add(previdenciaComplementar);
                         }
                     }
                 }
             }
-            List<DemonstrativoEvento> list5 = eventos.Where<DemonstrativoEvento>((Func<DemonstrativoEvento, bool>)(w => w.Evento.IrrfESocial.In<int>(new int[4] { 51, 52, 53, 54 }))).ToList<DemonstrativoEvento>();
-            if (list5.Count > 0)
+            List<DemonstrativoEvento> eventosPensaoAlimenticia = eventos.Where(w => w.Evento.IrrfESocial.In(new int[4] { 51, 52, 53, 54 })).ToList();
+            if (eventosPensaoAlimenticia.Count > 0)
             {
                 complementarCodigoReceita.InformacaoIRComplementarPensaoAlimenticia = new List<InformacaoIRComplementarPensaoAlimenticia>();
                 // Only the first event of each alimony code is kept, so details of further events
                 // sharing that code are not reported.
-                foreach (DemonstrativoEvento evento in list5.GroupBy<DemonstrativoEvento, int>((Func<DemonstrativoEvento, int>)(g => g.Evento.IrrfESocial)).Select<IGrouping<int, DemonstrativoEvento>, DemonstrativoEvento>((Func<IGrouping<int, DemonstrativoEvento>, DemonstrativoEvento>)(s => s.First<DemonstrativoEvento>())).ToList<DemonstrativoEvento>())
+                foreach (DemonstrativoEvento evento in eventosPensaoAlimenticia.GroupBy(g => g.Evento.IrrfESocial).Select(s => s.First()).ToList())
                 {
                     foreach (DemonstrativoDetalhamento detalhamento in evento.DemonstrativosDetalhamentos)
                     {
                         InformacaoIRComplementarPensaoAlimenticia pensaoAlimenticia = new InformacaoIRComplementarPensaoAlimenticia();
-                        int num = 0;
+                        int tipoRendimento = 0;
                         // Codes 51, 52, 53 and 54 map to income types 11, 12, 13 and 14.
                         switch (evento.Evento.IrrfESocial)
                         {
                             case 51:
-                                num = 11;
+                                tipoRendimento = 11;
                                 break;
                             case 52:
-                                num = 12;
+                                tipoRendimento = 12;
                                 break;
                             case 53:
-                                num = 13;
+                                tipoRendimento = 13;
                                 break;
                             case 54:
-                                num = 14;
+                                tipoRendimento = 14;
                                 break;
                         }
-                        pensaoAlimenticia.TipoRendimento = new int?(num);
+                        pensaoAlimenticia.TipoRendimento = tipoRendimento;
                         // PensaoId must be set on every detail of an alimony event; a null value
                         // throws here.
                         Pensao alimenticia = folhaService.GetPensaoAlimenticia(detalhamento.PensaoId.Value);
@@ -210,9 +210,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             // Zero or negative amounts leave the fields null so they are left out of the output
             // instead of being sent as zero.
             if (valorDeducao > 0.0)
-                previdenciaComplementar.ValorDeducao = new double?(valorDeducao);
+                previdenciaComplementar.ValorDeducao = valorDeducao;
             if (valorDeducaoDecimo > 0.0)
-                previdenciaComplementar.ValorDeducaoDecimo = new double?(valorDeducaoDecimo);
+                previdenciaComplementar.ValorDeducaoDecimo = valorDeducaoDecimo;
             return previdenciaComplementar;
         }
 
@@ -225,17 +225,17 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         {
             InformacaoPagamento informacaoPagamento = new InformacaoPagamento();
             informacaoPagamento.DataPagamento = dataPagamento;
-            bool flag = false;
+            bool demitidoNoPeriodo = false;
             if (demitido)
             {
                 // DataDemissao must be set when demitido is true, or this throws.
-                DateTime dateTime1 = new DateTime(trabalhador.DataDemissao.Value.Year, trabalhador.DataDemissao.Value.Month, 1);
-                flag = new DateTime(periodo.Year, periodo.Month, 1) == dateTime1;
+                DateTime mesDemissao = new DateTime(trabalhador.DataDemissao.Value.Year, trabalhador.DataDemissao.Value.Month, 1);
+                demitidoNoPeriodo = new DateTime(periodo.Year, periodo.Month, 1) == mesDemissao;
             }
             // A dismissal in the period being reported gives payment type 2, except for 13-2 and
             // RET slips and for slips of type 1 with no PeriodoFolhaId; all other cases use the
             // slip type's own payment type.
-            if (demitido & flag && (!demonstrativoFolha.DemonstrativoTipo.Sigla.Contains("13-2") && !demonstrativoFolha.DemonstrativoTipo.Sigla.Contains("RET")) && (!(demonstrativoFolha.DemonstrativoTipoId == 1) || demonstrativoFolha.PeriodoFolhaId.HasValue))
+            if (demitido & demitidoNoPeriodo && (!demonstrativoFolha.DemonstrativoTipo.Sigla.Contains("13-2") && !demonstrativoFolha.DemonstrativoTipo.Sigla.Contains("RET")) && (!(demonstrativoFolha.DemonstrativoTipoId == 1) || demonstrativoFolha.PeriodoFolhaId.HasValue))
                 informacaoPagamento.TipoPagamento = 2;
             else
                 informacaoPagamento.TipoPagamento = demonstrativoFolha.DemonstrativoTipo.TipoPagamento;
@@ -248,27 +248,24 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         public static InformacaoSubstituicaoPatronal ObterInformacaoSubstituicaoPatronal(
           ESocialControle eSocialControle)
         {
-            InssPatronal inssPatronal1;
+            InssPatronal inssPatronal;
             // Control type 12 reads the employer contribution record with the flag set to true;
             // every other type reads it with false.
             switch (eSocialControle.Tipo.Value)
             {
                 case 12:
-                    inssPatronal1 = folhaService.GetInssPatronalById(eSocialControle.EmpresaId, eSocialControle.Periodo, true);
+                    inssPatronal = folhaService.GetInssPatronalById(eSocialControle.EmpresaId, eSocialControle.Periodo, true);
                     break;
                 default:
-                    inssPatronal1 = folhaService.GetInssPatronalById(eSocialControle.EmpresaId, eSocialControle.Periodo, false);
+                    inssPatronal = folhaService.GetInssPatronalById(eSocialControle.EmpresaId, eSocialControle.Periodo, false);
                     break;
             }
             InformacaoSubstituicaoPatronal informacaoSubstituicaoPatronal = new InformacaoSubstituicaoPatronal();
-            double? percReducaoCpp = inssPatronal1.PercReducaoCpp;
-            double num = 100.0;
             // The indicator is 1 only when the reduction percentage is exactly 100; a null
             // percentage or any other value gives 2.
-            int num1 = percReducaoCpp.GetValueOrDefault() == num & percReducaoCpp.HasValue ? 1 : 2;
-            informacaoSubstituicaoPatronal.IndicativoSubstituicaoPatronal = num1;
+            informacaoSubstituicaoPatronal.IndicativoSubstituicaoPatronal = inssPatronal.PercReducaoCpp == 100.0 ? 1 : 2;
             // A null percentage is passed to the conversion as it is.
-            informacaoSubstituicaoPatronal.PercentualReducaoContribuicao = ConvertUtils.ToDecimal_2Casas((object)inssPatronal1.PercReducaoCpp);
+            informacaoSubstituicaoPatronal.PercentualReducaoContribuicao = ConvertUtils.ToDecimal_2Casas(inssPatronal.PercReducaoCpp);
             return informacaoSubstituicaoPatronal;
         }
 
@@ -284,8 +281,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             // Null factors become 0 before being rounded to two decimals.
             return new InformacaoAtividadeConcomitante()
             {
-                FatorMes = ConvertUtils.ToDecimal_2Casas((object)ConvertUtils.ToDouble((object)inssPatronal.FatorMensal, 0.0)),
-                Fator13 = ConvertUtils.ToDecimal_2Casas((object)ConvertUtils.ToDouble((object)inssPatronal.FatorAnual, 0.0))
+                FatorMes = ConvertUtils.ToDecimal_2Casas(ConvertUtils.ToDouble(inssPatronal.FatorMensal, 0.0)),
+                Fator13 = ConvertUtils.ToDecimal_2Casas(ConvertUtils.ToDouble(inssPatronal.FatorAnual, 0.0))
             };
         }
 
