@@ -63,7 +63,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
             ConsultaEnvio consultaEnvio = new ConsultaEnvio();
             // The query carries just this record's send protocol.
             consultaEnvio.ProtocoloEnvio.Add(eSocial.ProtocoloEnvio);
-            bool flag = false;
+            bool falhou = false;
             string text = "";
             XElement element = XElement.Parse(XmlUtils.ToXMLWithoutSpaces(consultaEnvio));
             Certificado certificado = TransmissaoHelper.ObterCertificado(eSocial.Empresa);
@@ -88,12 +88,12 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
             }
             catch (Exception ex)
             {
-                flag = true;
+                falhou = true;
                 text = ex.Message;
             }
             finally
             {
-                if (!flag)
+                if (!falhou)
                 {
                     // TratarRetorno runs only when no exception occurred.
                     TratarRetorno(text, eSocial);
