@@ -47,7 +47,7 @@ namespace Drararel.VisualContab.DomainModel.EscritaFiscal {
         public string? CNO { get; set; }
         
         [NotMapped]  
-        public long? CNONumber =>  ConvertUtils.ToInt64((object)StringUtils.SomenteNumeros(CNO), 0L);
+        public long? CNONumber =>  ConvertUtils.ToInt64(StringUtils.SomenteNumeros(CNO), 0L);
 
         [NotMapped]  
         public string CNONumberStr {
