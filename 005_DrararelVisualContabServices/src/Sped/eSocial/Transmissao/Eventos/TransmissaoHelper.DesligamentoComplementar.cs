@@ -83,11 +83,11 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             if (periodoAnteriorDissidio.Count == 0)
                 return null;
 
-            var iitem = new InformacaoPeriodoAnteriorDesligamento();
+            var informacaoPeriodoAnterior = new InformacaoPeriodoAnteriorDesligamento();
 
             foreach (var dissidio in periodoAnteriorDissidio)
             {
-                var itemPernodoAnteriorDissidio = new IdeADCDesligamento()
+                var itemPeriodoAnteriorDissidio = new IdeADCDesligamento()
                 {
                     DataAcordoConvencao = (DateTime)dissidio.Dissidio.DataDissidio,
                     Descricao = dissidio.Dissidio.Descricao,
@@ -112,12 +112,12 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         PeriodoReferencia = demonstrativo.PeriodoInicial
                     };
                     var tomadores = eventosPeriodoInicial.SelectMany(b => b.DemonstrativosTomadores);
-                    var tomadores2 = tomadores.GroupBy(x => x.TomadorId).Select(x => x.First());
+                    var tomadoresDistintos = tomadores.GroupBy(x => x.TomadorId).Select(x => x.First());
                     // Without any tomador links, all events go under a single location coded "0";
                     // with links, one entry is built per distinct TomadorId.
                     if (tomadores.Count() > 0)
                     {
-                        foreach (var tomador in tomadores2)
+                        foreach (var tomador in tomadoresDistintos)
                         {
                             // Selects only this tomador's links across all events, so the amounts
                             // in its detail come solely from that location.
@@ -161,13 +161,13 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         itemPeriodo.IdentificacaoEstabelecimentoLotacao.Add(itemIdentificacao);
                     }
                     if (itemPeriodo.IdentificacaoEstabelecimentoLotacao.Count > 0)
-                        itemPernodoAnteriorDissidio.IdentificacaoPeriodo.Add(itemPeriodo);
+                        itemPeriodoAnteriorDissidio.IdentificacaoPeriodo.Add(itemPeriodo);
                 }
 
-                iitem.IdeADC.Add(itemPernodoAnteriorDissidio);
+                informacaoPeriodoAnterior.IdeADC.Add(itemPeriodoAnteriorDissidio);
             }
 
-            return iitem;
+            return informacaoPeriodoAnterior;
         }
 
         public static InformacaoComplementarContratual ObterInformacaoComplementarContratual(ITrabalhador trabalhador)
@@ -201,9 +201,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         /// </summary>
         public static DomainModel.eSocial.S2221.ExameToxicologico ObterExameToxicologico(Domain.FolhaPagamento.ExameToxicologico exameToxicologico)
         {
-            var examito = new DomainModel.eSocial.S2221.ExameToxicologico() { CnpjLaboratorio = exameToxicologico.CnpjLaboratorio.SomenteNumeros(), CodigoSequencial = exameToxicologico.CodigoSequencialExame, DataExame = exameToxicologico.DataExame, NomeMedico = exameToxicologico.Medico.Nome, CRM = exameToxicologico.Medico.CRM, UFCRM = exameToxicologico.Medico.UF };
+            var exame = new DomainModel.eSocial.S2221.ExameToxicologico() { CnpjLaboratorio = exameToxicologico.CnpjLaboratorio.SomenteNumeros(), CodigoSequencial = exameToxicologico.CodigoSequencialExame, DataExame = exameToxicologico.DataExame, NomeMedico = exameToxicologico.Medico.Nome, CRM = exameToxicologico.Medico.CRM, UFCRM = exameToxicologico.Medico.UF };
 
-            return examito;
+            return exame;
         }
     }
 }
