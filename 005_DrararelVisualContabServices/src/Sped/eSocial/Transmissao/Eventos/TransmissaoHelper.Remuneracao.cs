@@ -120,7 +120,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             }
             // Statements are grouped by dissídio so that each agreement produces one IdeADC. The
             // first statement of each group supplies the agreement's date, description and type.
-            var adicoesIndeniatorias = from c in referencias
+            var demonstrativosPorDissidio = from c in referencias
                                        group c by new
                                        {
                                            id = c.Dissidio.DissidioId,
@@ -131,9 +131,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                        select g.FirstOrDefault();
 
             var result = new InformacaoPeriodoAnterior();
-            if (adicoesIndeniatorias.Count() > 0)
+            if (demonstrativosPorDissidio.Count() > 0)
             {
-                foreach (var dissidio in adicoesIndeniatorias)
+                foreach (var dissidio in demonstrativosPorDissidio)
                 {
                     var adicao = new IdeADC();
                     adicao.DataAcordoConvencao = dissidio.Dissidio.DataDissidio.Value;
@@ -353,22 +353,22 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 // detail without a loan becomes a separate line with its Desconto and no loan data.
                 if (demonstrativo.Evento.RubricaId == 9253 && demonstrativo.DemonstrativosDetalhamentos.Count() > 0)
                 {
-                    foreach (var detelhe in demonstrativo.DemonstrativosDetalhamentos)
+                    foreach (var detalhe in demonstrativo.DemonstrativosDetalhamentos)
                     {
-                        if (detelhe.EmprestimoId != null)
+                        if (detalhe.EmprestimoId != null)
                         {
                             var descFolha = new ItensRemuneracao();
                             descFolha.IdentificacaoTabelaRubrica = item.IdentificacaoTabelaRubrica;
                             descFolha.CodigoRubrica = item.CodigoRubrica;
                             descFolha.FatorRubrica = item.FatorRubrica;
                             descFolha.QuantidadeRubrica = item.QuantidadeRubrica;
-                            valor = detelhe.Desconto;
+                            valor = detalhe.Desconto;
                             descFolha.ValorUnitario = (valor / demonstrativo.Referencia).ToString().ToDecimal_2Casas();
                             descFolha.ValorRubrica = valor.ToDecimal_2Casas();
                             descFolha.IndicativoApuracaoIR = item.IndicativoApuracaoIR;
                             // The loan id is known to be non-null here, so the cast cannot fail on
                             // a missing value.
-                            descFolha.DescontoFolha = ObterInformacaoEmprestimo(folhaService.GetEmprestimoById((int)detelhe.EmprestimoId));
+                            descFolha.DescontoFolha = ObterInformacaoEmprestimo(folhaService.GetEmprestimoById((int)detalhe.EmprestimoId));
                             result.Add(descFolha);
                         }
                         else
@@ -378,7 +378,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                             itemDetalhe.CodigoRubrica = item.CodigoRubrica;
                             itemDetalhe.FatorRubrica = item.FatorRubrica;
                             itemDetalhe.QuantidadeRubrica = item.QuantidadeRubrica;
-                            valor = detelhe.Desconto;
+                            valor = detalhe.Desconto;
                             itemDetalhe.ValorUnitario = (valor / demonstrativo.Referencia).ToString().ToDecimal_2Casas();
                             itemDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
                             itemDetalhe.IndicativoApuracaoIR = item.IndicativoApuracaoIR;
