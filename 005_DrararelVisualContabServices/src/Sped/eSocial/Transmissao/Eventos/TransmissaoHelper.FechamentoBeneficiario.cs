@@ -96,21 +96,21 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                             // Each loan row copies the rubric identity, factor, quantity and IR
                             // indicator from the base item, and gets the detail's own discount and
                             // loan information.
-                            var itemRemuneracao_ = new ItensRemuneracao();
-                            itemRemuneracao_.IdentificacaoTabelaRubrica = itemRemuneracao.IdentificacaoTabelaRubrica; ;
-                            itemRemuneracao_.CodigoRubrica = itemRemuneracao.CodigoRubrica;
-                            itemRemuneracao_.FatorRubrica = itemRemuneracao.FatorRubrica;
-                            itemRemuneracao_.QuantidadeRubrica = itemRemuneracao.QuantidadeRubrica;
+                            var itemRemuneracaoEmprestimo = new ItensRemuneracao();
+                            itemRemuneracaoEmprestimo.IdentificacaoTabelaRubrica = itemRemuneracao.IdentificacaoTabelaRubrica; ;
+                            itemRemuneracaoEmprestimo.CodigoRubrica = itemRemuneracao.CodigoRubrica;
+                            itemRemuneracaoEmprestimo.FatorRubrica = itemRemuneracao.FatorRubrica;
+                            itemRemuneracaoEmprestimo.QuantidadeRubrica = itemRemuneracao.QuantidadeRubrica;
                             valorRubrica = detalhamento.Desconto;
                             // The unit value is recomputed from the detail's discount over the
                             // parent item's reference. A discount of 150.00 with reference 3 gives
                             // 50.00.
-                            itemRemuneracao_.ValorUnitario = ConvertUtils.ToDecimal_2Casas((valorRubrica / evento.Referencia).ToString());
-                            itemRemuneracao_.ValorRubrica = ConvertUtils.ToDecimal_2Casas(valorRubrica);
-                            itemRemuneracao_.IndicativoApuracaoIR = itemRemuneracao.IndicativoApuracaoIR;
+                            itemRemuneracaoEmprestimo.ValorUnitario = ConvertUtils.ToDecimal_2Casas((valorRubrica / evento.Referencia).ToString());
+                            itemRemuneracaoEmprestimo.ValorRubrica = ConvertUtils.ToDecimal_2Casas(valorRubrica);
+                            itemRemuneracaoEmprestimo.IndicativoApuracaoIR = itemRemuneracao.IndicativoApuracaoIR;
                             var emprestimo = folhaService.GetEmprestimoById(detalhamento.EmprestimoId.Value);
-                            itemRemuneracao_.DescontoFolha = ObterInformacaoEmprestimo(emprestimo);
-                            itensRemuneracoes.Add(itemRemuneracao_);
+                            itemRemuneracaoEmprestimo.DescontoFolha = ObterInformacaoEmprestimo(emprestimo);
+                            itensRemuneracoes.Add(itemRemuneracaoEmprestimo);
                         }
                         else
                         {
