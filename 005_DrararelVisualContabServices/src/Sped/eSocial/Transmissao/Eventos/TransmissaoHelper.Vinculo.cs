@@ -28,7 +28,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 dataInicioValida = new DateTime(2018, 3, 1);
             else
             {
-                var eenquadramento = empresa.Enquadramentos.Where(w => w.Periodo <= DateTime.Now).OrderByDescending(o => o.Periodo);
+                var enquadramentos = empresa.Enquadramentos.Where(w => w.Periodo <= DateTime.Now).OrderByDescending(o => o.Periodo);
 
                 var dataConsideradaEsocial = new DateTime(2018, 10, 1);
 
@@ -36,11 +36,10 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 // the fallback takes the last item of a descending list, which is the earliest
                 // classification up to today. The company must have at least one classification
                 // dated up to now, or the null result throws on the next access.
-                var eenquadramento_10_10 = eenquadramento.Where(w => w.Periodo <= dataConsideradaEsocial).OrderByDescending(o => o.Periodo).FirstOrDefault();
-                if (eenquadramento_10_10 == null)
-                    eenquadramento_10_10 = eenquadramento.Where(w => w.Periodo <= DateTime.Now).OrderByDescending(o => o.Periodo).LastOrDefault();
+                var enquadramento = enquadramentos.Where(w => w.Periodo <= dataConsideradaEsocial).OrderByDescending(o => o.Periodo).FirstOrDefault();
+                if (enquadramento == null)
+                    enquadramento = enquadramentos.Where(w => w.Periodo <= DateTime.Now).OrderByDescending(o => o.Periodo).LastOrDefault();
 
-                var enquadramento = eenquadramento_10_10;
                 // The cutoff date depends on the classification in force. Codes 6, 7, 8, 9, 13 and
                 // 99 use 2018-10-10, unless the federal regime is 21 or 22. Every other
                 // classification uses 2019-04-10.
