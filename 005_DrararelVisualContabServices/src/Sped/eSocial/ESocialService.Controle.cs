@@ -60,12 +60,12 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
                         // one.
                         if (origem.TipoEventoId == 15)
                         {
-                            var regimePagametoEmpresaEnquadramento =
+                            var regimePagamentoEmpresaEnquadramento =
                                 origem.Empresa.Enquadramentos.OrderByDescending(x => x.Periodo).First().RegimePagamento;
 
                             // With regime 0 the window reaches one month back. For a source period
                             // of March, both February and March records count.
-                            if (regimePagametoEmpresaEnquadramento == 0)
+                            if (regimePagamentoEmpresaEnquadramento == 0)
                                 periodoInicial = origem.Periodo.AddMonths(-1);
                         }
 

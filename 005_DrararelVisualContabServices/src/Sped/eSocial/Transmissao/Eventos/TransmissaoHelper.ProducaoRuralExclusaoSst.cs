@@ -377,10 +377,10 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 informacao.AgenteNocivo.Add(agenteNocivo);
             }
 
-            var ResposanvelRegistro = new List<ResponsavelRegistro>();
+            var responsavelRegistro = new List<ResponsavelRegistro>();
             foreach (var item in exposicaoRisco.Responsaveis)
             {
-                ResposanvelRegistro.Add(new ResponsavelRegistro
+                responsavelRegistro.Add(new ResponsavelRegistro
                 {
                     Cpf = StringUtils.SomenteNumeros(item.CPF),
                     DescricaoOC = item.DescricaoOrgaoClasse.Length > 0 ? item.DescricaoOrgaoClasse : null,
@@ -389,7 +389,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                     UfOC = item.UfOrgaoClasse,
                 });
             }
-            informacao.ResponsavelRegistro = ResposanvelRegistro;
+            informacao.ResponsavelRegistro = responsavelRegistro;
 
             if (exposicaoRisco.Observacao.Length > 0)
             {

@@ -58,9 +58,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             envioLote.IdentificacaoEmpregador = evento.EventoTabelaEstabelecimento.IdentificacaoEmpregador;
             // This identification is filled but never used; the batch keeps the one taken from the
             // event.
-            var indentificacaoEmpregador = new DomainModel.eSocial.IdentificacaoEmpregador();
-            indentificacaoEmpregador.NumeroInscricao = StringUtils.SomenteNumeros(eSocialControle.Empresa.Cnpj);
-            indentificacaoEmpregador.TipoInscricao = (TipoInscricaoESocial)ConvertUtils.ToTipoInscricaoESocial(eSocialControle.Empresa.TipoInscricaoId);
+            var identificacaoEmpregador = new DomainModel.eSocial.IdentificacaoEmpregador();
+            identificacaoEmpregador.NumeroInscricao = StringUtils.SomenteNumeros(eSocialControle.Empresa.Cnpj);
+            identificacaoEmpregador.TipoInscricao = (TipoInscricaoESocial)ConvertUtils.ToTipoInscricaoESocial(eSocialControle.Empresa.TipoInscricaoId);
             envioLote.IdentificacaoTransmissor = TransmissaoHelper.ObterIdentificacaoTransmissor(eSocialControle.Empresa);
             var certificado = TransmissaoHelper.ObterCertificado(eSocialControle.Empresa);
             lote.EnvioLoteEventos = envioLote;

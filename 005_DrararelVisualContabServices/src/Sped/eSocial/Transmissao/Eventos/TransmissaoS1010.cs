@@ -133,9 +133,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             envioLote.IdentificacaoEmpregador = evento.EventoTabelaRubrica.IdentificacaoEmpregador;
             // This identification is filled but never used; the batch keeps the one taken from the
             // event.
-            var indentificacaoEmpregador = new DomainModel.eSocial.IdentificacaoEmpregador();
-            indentificacaoEmpregador.NumeroInscricao = StringUtils.SomenteNumeros(eSocialControle.Empresa.Cnpj);
-            indentificacaoEmpregador.TipoInscricao = (Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)ConvertUtils.ToTipoInscricaoESocial(eSocialControle.Empresa.TipoInscricaoId);
+            var identificacaoEmpregador = new DomainModel.eSocial.IdentificacaoEmpregador();
+            identificacaoEmpregador.NumeroInscricao = StringUtils.SomenteNumeros(eSocialControle.Empresa.Cnpj);
+            identificacaoEmpregador.TipoInscricao = (Drararel.Framework.Core.Enumerador.Enumeradores.TipoInscricaoESocial)ConvertUtils.ToTipoInscricaoESocial(eSocialControle.Empresa.TipoInscricaoId);
             envioLote.IdentificacaoTransmissor = TransmissaoHelper.ObterIdentificacaoTransmissor(eSocialControle.Empresa);
             var certificado = TransmissaoHelper.ObterCertificado(eSocialControle.Empresa);
             lote.EnvioLoteEventos = envioLote;
