@@ -69,7 +69,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
         public IList<ReinfControle> GetAllReinfFiltros(string situacao, int? empresaId, int? tipoEvento, DateTime? periodoInicial, DateTime? periodoFinal, int tipoAmbiente, bool verificarExclusoes = false)
         {
             //SE NÃO FOR INFORMADO PERIODO INICIAL/FINAL, ATRIBUIR VALORES PADRÃO PARA EVITAR QUERY VAZIA
-            DateTime periodoInicialDate, periodoFinallDate;
+            DateTime periodoInicialDate, periodoFinalDate;
             if (periodoInicial != null)
             {
                 periodoInicialDate = (DateTime)periodoInicial;
@@ -80,11 +80,11 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
             }
             if (periodoFinal != null)
             {
-                periodoFinallDate = (DateTime)periodoFinal;
+                periodoFinalDate = (DateTime)periodoFinal;
             }
             else
             {
-                periodoFinallDate = new DateTime(2999, 12, 31);
+                periodoFinalDate = new DateTime(2999, 12, 31);
             }
 
             //REINF INIT
@@ -93,7 +93,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf
                                                                               || w.DataEnvio == null)) || (situacao.Equals("A") && w.NumeroRecibo != null) || (situacao.Equals("R") && w.DataEnvio != null && w.DataRetorno == null && w.ProtocoloEnvio != null))
                                                                               && (empresaId != null && w.EmpresaId == empresaId || empresaId == null && w.EmpresaId > 0 || w.Empresa.MatrizId == empresaId)
                                                                               && (tipoEvento != null && w.ReinfTipoEventoId == tipoEvento || tipoEvento == null && w.ReinfTipoEventoId > 0)
-                                                                              && (periodoInicial != null && w.Periodo >= periodoInicialDate && w.Periodo <= periodoFinallDate || periodoInicial == null && w.ReinfControleId > 0)
+                                                                              && (periodoInicial != null && w.Periodo >= periodoInicialDate && w.Periodo <= periodoFinalDate || periodoInicial == null && w.ReinfControleId > 0)
                                                                               && w.Empresa.Ativo == 1 && w.TipoAmbiente == tipoAmbiente),
                                                                      includeProperties: e => e.Include(i => i.Empresa)
                                                                                               .ThenInclude(i => i.Enquadramentos)

@@ -50,16 +50,16 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
                 periodoInicialDate = new DateTime(1900, 1, 1);
             }
 
-            DateTime periodoFinallDate;
+            DateTime periodoFinalDate;
 
             if (periodoFinal.HasValue)
             {
-                periodoFinallDate = periodoFinal.Value;
+                periodoFinalDate = periodoFinal.Value;
             }
             else
             {
                 // A missing end date becomes 2999-12-31 so the period range stays open at the top.
-                periodoFinallDate = new DateTime(2999, 12, 31);
+                periodoFinalDate = new DateTime(2999, 12, 31);
             }
             IEnumerable<ESocialControle> contToRet;
             var retorno = new List<ESocialControle>();
@@ -75,7 +75,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
                 var query = unitOfWork.ESocialControleRepository.Get(w => w.NumeroRecibo == null
             && (empresaId != null ? w.EmpresaId == empresaId : true)
             && (tipoEvento != null ? w.TipoEventoId == tipoEvento : true)
-            && (periodoInicialDate != null ? (w.Periodo >= periodoInicialDate && w.Periodo <= periodoFinallDate) : true)
+            && (periodoInicialDate != null ? (w.Periodo >= periodoInicialDate && w.Periodo <= periodoFinalDate) : true)
             && (w.Empresa.GeraESocial == 1 && w.Empresa.Ativo == 1)
             && w.TipoAmbiente == tipoAmbiente
             && (chaveSecundaria != null ? w.ChaveSecundaria == chaveSecundaria : true)
@@ -172,7 +172,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             && w.TipoAmbiente == tipoAmbiente
             && (chaveSecundaria != null ? w.ChaveSecundaria == chaveSecundaria : true)
             && (tipoEvento != null ? w.TipoEventoId == tipoEvento : true)
-            && (periodoInicialDate != null ? (w.Periodo >= periodoInicialDate && w.Periodo <= periodoFinallDate) : true),
+            && (periodoInicialDate != null ? (w.Periodo >= periodoInicialDate && w.Periodo <= periodoFinalDate) : true),
                     s => new
                     {
                         s.ESocialControleId,
