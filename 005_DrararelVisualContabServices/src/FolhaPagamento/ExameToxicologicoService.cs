@@ -137,45 +137,45 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
 
         public GetExameToxicologicoDTO Get(ExameToxicologicoDTO pesquisaExameToxicologico, bool? incluiDemitido, int? page, int? pageSize, string typeSort = "asc", string sort = "")
         {
-            Expression<Func<ExameToxicologico, bool>> expExamotoxicologico = null;
+            Expression<Func<ExameToxicologico, bool>> expExameToxicologico = null;
 
             // This condition seeds the filter so it is non-null before the other conditions are
             // ANDed onto it. Because of it, the null check below always passes.
             Expression<Func<ExameToxicologico, bool>> exp = model => model.TrabalhadorId >= -1;
-            expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
+            expExameToxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExameToxicologico, exp, "AND");
 
             exp = model => model.DataExclusão == null;
-            expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
+            expExameToxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExameToxicologico, exp, "AND");
 
             // Dismissed workers are left out only when the flag is explicitly false. Null or true
             // keeps them in the results.
             if(incluiDemitido == false)
             {
                 exp = model => model.Trabalhador.Demitidos.Count == 0;
-                expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
+                expExameToxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExameToxicologico, exp, "AND");
             }
-            if(expExamotoxicologico != null)
+            if(expExameToxicologico != null)
             {
                 if(pesquisaExameToxicologico.EmpresaId > 0)
                 {
                     exp = model => model.Trabalhador.EmpresaId == pesquisaExameToxicologico.EmpresaId;
-                    expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
+                    expExameToxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExameToxicologico, exp, "AND");
                 }
                 if(pesquisaExameToxicologico.TrabalhadorId > 0)
                 {
                     exp = model => model.TrabalhadorId == pesquisaExameToxicologico.TrabalhadorId;
-                    expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
+                    expExameToxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExameToxicologico, exp, "AND");
                 }
                 if (!String.IsNullOrEmpty(pesquisaExameToxicologico.NomeTrabalhador))
                 {
                     exp = model => model.Trabalhador.Nome.ToUpper().Contains(pesquisaExameToxicologico.NomeTrabalhador.ToUpper());
-                    expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
+                    expExameToxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExameToxicologico, exp, "AND");
                 }
                 // A default DataExame (01/01/0001) in the search means no date filter is applied.
                 if(pesquisaExameToxicologico.DataExame != default(DateTime))
                 {
                     exp = model => model.DataExame == pesquisaExameToxicologico.DataExame;
-                    expExamotoxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExamotoxicologico, exp, "AND");
+                    expExameToxicologico = ExpressionExtension<ExameToxicologico>.AppendExpression(expExameToxicologico, exp, "AND");
                 }
             }
 
@@ -190,7 +190,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
             // The sort string is built as the field name plus direction, for example "Nome asc".
             // An empty sort leaves ordering to the repository. The skip value is page × pageSize,
             // so page 2 with size 10 skips 20 rows.
-            var data = exameToxicologicoRepository.Get2(expExamotoxicologico, s => new ExameToxicologicoDTO
+            var data = exameToxicologicoRepository.Get2(expExameToxicologico, s => new ExameToxicologicoDTO
             {
                 ExameToxicologicoId = s.ExameToxicologicoId,
                 EmpresaId = s.Trabalhador.EmpresaId,
@@ -208,7 +208,7 @@ namespace Drararel.VisualContab.Services.FolhaPagamento
             page.Value * pageSize.Value, i => i.Include(t => t.Trabalhador).ThenInclude(m => m.Demitidos).Include(e => e.Trabalhador.Empresa));
 
             // The count uses the same filter without paging, so it reflects every matching record.
-            var totalCount = exameToxicologicoRepository.Count(expExamotoxicologico);
+            var totalCount = exameToxicologicoRepository.Count(expExameToxicologico);
 
             // TotalPages rounds up. For example, 25 records with a page size of 10
             // gives 3.
