@@ -258,16 +258,16 @@ namespace Drararel.VisualContab.DomainModel.FolhaPagamento
             if (lstEventosFiltrados != null && lstEventosFiltrados.Count > 0)
             {
                 // tipo receives the totalised values and must be an IFolha.
-                IFolha eventoDanfe = (IFolha)tipo;
+                IFolha eventoAgrupado = (IFolha)tipo;
 
                 // The filtered events are left untouched. Example: discounts of 100 and 50 become
                 // one event 121 with Provento 150.
-                eventoDanfe.Evento = eventoAdiantamento;
-                eventoDanfe.Desconto = 0;
-                eventoDanfe.Provento = valorTotalEventos;
-                eventoDanfe.EventoId = 121;
-                eventoDanfe.FeriasId = lstEventosFiltrados[0].FeriasId;
-                lstEventosTotalizados.Add((T)eventoDanfe);
+                eventoAgrupado.Evento = eventoAdiantamento;
+                eventoAgrupado.Desconto = 0;
+                eventoAgrupado.Provento = valorTotalEventos;
+                eventoAgrupado.EventoId = 121;
+                eventoAgrupado.FeriasId = lstEventosFiltrados[0].FeriasId;
+                lstEventosTotalizados.Add((T)eventoAgrupado);
             }
 
             IList<T> lstEventoIrrf = ObterEventoIrrfAdiantamento(folha);
@@ -346,18 +346,18 @@ namespace Drararel.VisualContab.DomainModel.FolhaPagamento
                 {
                     // This applies only when 505 was found.
                     lstFerias.Remove(feriasLiquido);
-                    IFolha eventoDanfe = (IFolha)objeto;
+                    IFolha eventoAgrupado = (IFolha)objeto;
 
                     // objeto receives the 505 values; the 505 event itself is left untouched.
                     // Example: Desconto 300 with negative INSS of -40 becomes 260.
-                    eventoDanfe.Evento = feriasLiquido.Evento;
-                    eventoDanfe.Desconto = feriasLiquido.Desconto - somatorioFeriasINSSNegativo;
-                    eventoDanfe.Provento = feriasLiquido.Provento;
-                    eventoDanfe.EventoId = feriasLiquido.EventoId;
-                    eventoDanfe.FeriasId = feriasLiquido.FeriasId;
+                    eventoAgrupado.Evento = feriasLiquido.Evento;
+                    eventoAgrupado.Desconto = feriasLiquido.Desconto - somatorioFeriasINSSNegativo;
+                    eventoAgrupado.Provento = feriasLiquido.Provento;
+                    eventoAgrupado.EventoId = feriasLiquido.EventoId;
+                    eventoAgrupado.FeriasId = feriasLiquido.FeriasId;
 
                     // The adjusted event replaces the 505 event and ends up last in the list.
-                    lstFerias.Add((T)eventoDanfe);
+                    lstFerias.Add((T)eventoAgrupado);
                 }
             }
 
