@@ -259,25 +259,25 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                         if (totalizador.EventoBasesTrabalhista.InformacaoPisPasep != null &&
                                             totalizador.EventoBasesTrabalhista.InformacaoPisPasep.IdentificacaoEstabelecimento != null)
                                         {
-                                            double countPisPansep = 0;
-                                            foreach (var e in totalizador.EventoBasesTrabalhista.InformacaoPisPasep.IdentificacaoEstabelecimento)
+                                            double somaPisPasep = 0;
+                                            foreach (var estabelecimento in totalizador.EventoBasesTrabalhista.InformacaoPisPasep.IdentificacaoEstabelecimento)
                                             {
-                                                foreach (var e2 in e.InformacaoCategoriaPisPasep)
+                                                foreach (var categoria in estabelecimento.InformacaoCategoriaPisPasep)
                                                 {
-                                                    foreach (var e3 in e2.InformacaoBasePisPasep)
+                                                    foreach (var basePisPasep in categoria.InformacaoBasePisPasep)
                                                     {
-                                                        countPisPansep += e3.Valor;
+                                                        somaPisPasep += basePisPasep.Valor;
                                                     }
                                                 }
                                             }
-                                            if (countPisPansep > 0)
+                                            if (somaPisPasep > 0)
                                             {
                                                 ESocialContribuicao esC = new ESocialContribuicao();
                                                 esC.ESocialControleId = esControle.ESocialControleId;
                                                 esC.Tipo = 2;
                                                 // Only this PIS/PASEP total is divided by 100. Bases
                                                 // summing to 12345 are stored as 123.45.
-                                                esC.Valor = countPisPansep / 100;
+                                                esC.Valor = somaPisPasep / 100;
                                                 this.spedService.AddESocialContribuicao(esC);
                                             }
                                         }
