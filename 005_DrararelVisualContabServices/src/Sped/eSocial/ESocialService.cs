@@ -77,7 +77,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             // A null periodoInicial or chaveSecundaria drops that condition; the ESocialControleId
             // > 0 term stands in as the alternative. With periodoInicial set, periodoFinal must
             // also be set or the range matches nothing. Only three columns are projected.
-            var eventos2 = unitOfWork.ESocialControleRepository.Get(w => w.NumeroRecibo != null && w.EmpresaId == empresaId && w.TipoEventoId == tipoEvento && ((periodoInicial != null && (w.Periodo >= periodoInicial && w.Periodo <= periodoFinal)) || periodoInicial == null && w.ESocialControleId > 0) && w.TipoAmbiente == tipoAmbiente && ((chaveSecundaria != null && w.ChaveSecundaria == chaveSecundaria) || chaveSecundaria == null && w.ESocialControleId > 0),
+            var recibos = unitOfWork.ESocialControleRepository.Get(w => w.NumeroRecibo != null && w.EmpresaId == empresaId && w.TipoEventoId == tipoEvento && ((periodoInicial != null && (w.Periodo >= periodoInicial && w.Periodo <= periodoFinal)) || periodoInicial == null && w.ESocialControleId > 0) && w.TipoAmbiente == tipoAmbiente && ((chaveSecundaria != null && w.ChaveSecundaria == chaveSecundaria) || chaveSecundaria == null && w.ESocialControleId > 0),
                 w => new
                 {
                     w.ESocialControleId,
@@ -88,7 +88,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
 
             // List<T> is not thread-safe, so every Add is locked; the order of the result is not
             // the query order.
-            Parallel.ForEach(eventos2, item =>
+            Parallel.ForEach(recibos, item =>
             {
                 lock (eventos)
                 {

@@ -303,7 +303,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Eventos
 
         public static DomainModel.Reinf.R2099.InformacaoFechamento ObterInformacaoFechamento(ReinfControle reinfControle)
         {
-            var upfechamento = new DomainModel.Reinf.R2099.InformacaoFechamento();
+            var informacaoFechamento = new DomainModel.Reinf.R2099.InformacaoFechamento();
 
             // Each query checks whether this company already has records of one event type in the
             // same period and environment. The presence flags become S/N answers in the closing
@@ -316,16 +316,16 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Eventos
             var r2040 = reinfService.GetAllReinfFiltros("A", reinfControle.EmpresaId, 6, reinfControle.Periodo, reinfControle.Periodo, reinfControle.TipoAmbiente, true).Count() > 0;
 
 
-            upfechamento.ContratouServicoComRetencaoPrevidencia = r2010.ToStringSN();
-            upfechamento.PrestouServicoComRetencaoPrevidencia = r2020.ToStringSN();
-            upfechamento.AssociacaoDesportivaRecursosRecebidos = r2030.ToStringSN();
-            upfechamento.AssociacaoDesportivaRepassesEfetuados = r2040.ToStringSN();
+            informacaoFechamento.ContratouServicoComRetencaoPrevidencia = r2010.ToStringSN();
+            informacaoFechamento.PrestouServicoComRetencaoPrevidencia = r2020.ToStringSN();
+            informacaoFechamento.AssociacaoDesportivaRecursosRecebidos = r2030.ToStringSN();
+            informacaoFechamento.AssociacaoDesportivaRepassesEfetuados = r2040.ToStringSN();
             // Rural production sales are always reported as "N" here, whatever R2050 data exists.
-            upfechamento.ProdutorRuralComercializacao = "N";
-            upfechamento.InformacaoApuracaoCPRB = r2060.ToStringSN();
-            upfechamento.InformacaoAquisicaoProducaoRuralPF = r2055.ToStringSN();
+            informacaoFechamento.ProdutorRuralComercializacao = "N";
+            informacaoFechamento.InformacaoApuracaoCPRB = r2060.ToStringSN();
+            informacaoFechamento.InformacaoAquisicaoProducaoRuralPF = r2055.ToStringSN();
 
-            return upfechamento;
+            return informacaoFechamento;
         }
 
         public static DomainModel.Reinf.IdentificacaoEvento ObterIdentificacaoEvento(ReinfControle reinfControle)
@@ -695,10 +695,10 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Eventos
             foreach (var tipo in entradas.GroupBy(g => g.ClienteFornecedor.TipoInscricaoId).Select(g => g.First()))
             {
                 var entradasComTipo = entradas.Where(w => w.ClienteFornecedor.TipoInscricaoId == tipo.ClienteFornecedor.TipoInscricaoId);
-                var entradas2 = entradasComTipo.GroupBy(w => w.ClienteFornecedor.CNPJCPFPRODUTORRURAL).Select(g => g.First()).ToList();
+                var entradasPorProdutor = entradasComTipo.GroupBy(w => w.ClienteFornecedor.CNPJCPFPRODUTORRURAL).Select(g => g.First()).ToList();
                 var totalNotas = 0.0;
 
-                foreach (var entradasPorTipo in entradas2)
+                foreach (var entradasPorTipo in entradasPorProdutor)
                 {
                     // The producer block is replaced on each pass. Only the last producer
                     // processed remains in the result.
