@@ -124,8 +124,8 @@ namespace Drararel.VisualContab.Services.Comum
 
         public SelectList RetornarViewDataClienteFornecedor()
         {
-            var ClienteFornecedors = clienteRepository.Get(g => g.ClienteFornecedorId > 0, n => new { ClienteFornecedorId = n.ClienteFornecedorId, Nome = n.Nome }, o => o.OrderBy(s => s.Nome));
-            return new SelectList(ClienteFornecedors, "ClienteFornecedorId", "Nome");
+            var clienteFornecedorList = clienteRepository.Get(g => g.ClienteFornecedorId > 0, n => new { ClienteFornecedorId = n.ClienteFornecedorId, Nome = n.Nome }, o => o.OrderBy(s => s.Nome));
+            return new SelectList(clienteFornecedorList, "ClienteFornecedorId", "Nome");
         }
         public SelectList RetornarViewDataEspecieCache()
         {
@@ -228,8 +228,8 @@ namespace Drararel.VisualContab.Services.Comum
 
         public SelectList RetornarViewDataSexo()
         {
-            var sexotList = sexoRepository.Get(g => g.SexoId > 0, n => new { SexoId = n.SexoId, Descricao = n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
-            return new SelectList(sexotList, "SexoId", "Descricao");
+            var sexoList = sexoRepository.Get(g => g.SexoId > 0, n => new { SexoId = n.SexoId, Descricao = n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
+            return new SelectList(sexoList, "SexoId", "Descricao");
         }
 
         public SelectList RetornarViewDataPaisCache()
@@ -239,8 +239,8 @@ namespace Drararel.VisualContab.Services.Comum
 
             if (!cacheService.TryGetValue(stringTempoCachePais, out resultList))
             {
-                var paistList = paisRepository.Get(g => g.PaisId > 0, n => new { PaisId = n.PaisId, Nome = n.Nome }, orderBy => orderBy.OrderBy(o => o.Nome));
-                resultList = new SelectList(paistList, "PaisId", "Nome");
+                var paisList = paisRepository.Get(g => g.PaisId > 0, n => new { PaisId = n.PaisId, Nome = n.Nome }, orderBy => orderBy.OrderBy(o => o.Nome));
+                resultList = new SelectList(paisList, "PaisId", "Nome");
                 cacheService.Set(stringTempoCachePais, resultList, DateTime.UtcNow.AddSeconds(cacheAgeSeconds));
             }
             return resultList;
@@ -253,8 +253,8 @@ namespace Drararel.VisualContab.Services.Comum
 
             if (!cacheService.TryGetValue(stringTempoCacheEstadoCivil, out resultList))
             {
-                var paistList = estadoCivilRepository.Get(g => g.EstadoCivilId > 0, n => new { EstadoCivilId = n.EstadoCivilId, Descricao = n.Descricao, Text = n.EstadoCivilId + "-" + n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
-                resultList = new SelectList(paistList, "EstadoCivilId", "Text");
+                var estadoCivilList = estadoCivilRepository.Get(g => g.EstadoCivilId > 0, n => new { EstadoCivilId = n.EstadoCivilId, Descricao = n.Descricao, Text = n.EstadoCivilId + "-" + n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
+                resultList = new SelectList(estadoCivilList, "EstadoCivilId", "Text");
                 cacheService.Set(stringTempoCacheEstadoCivil, resultList, DateTime.UtcNow.AddSeconds(cacheAgeSeconds));
             }
             return resultList;
@@ -267,8 +267,8 @@ namespace Drararel.VisualContab.Services.Comum
 
             if (!cacheService.TryGetValue(stringTempoCacheInstrucao, out resultList))
             {
-                var paistList = instrucaoRepository.Get(g => g.InstrucaoId > 0, n => new { InstrucaoId = n.InstrucaoId, Descricao = n.Descricao, Text = n.InstrucaoId + "-" + n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
-                resultList = new SelectList(paistList, "InstrucaoId", "Text");
+                var instrucaoList = instrucaoRepository.Get(g => g.InstrucaoId > 0, n => new { InstrucaoId = n.InstrucaoId, Descricao = n.Descricao, Text = n.InstrucaoId + "-" + n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
+                resultList = new SelectList(instrucaoList, "InstrucaoId", "Text");
                 cacheService.Set(stringTempoCacheInstrucao, resultList, DateTime.UtcNow.AddSeconds(cacheAgeSeconds));
             }
             return resultList;
@@ -281,8 +281,8 @@ namespace Drararel.VisualContab.Services.Comum
 
             if (!cacheService.TryGetValue(stringTempoCacheTipoDeficiencia, out resultList))
             {
-                var paistList = tipoDeficienciaRepository.Get(g => g.TipoDeficienciaId > 0, n => new { TipoDeficienciaId = n.TipoDeficienciaId, Descricao = n.Descricao, Text = n.TipoDeficienciaId + "-" + n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
-                resultList = new SelectList(paistList, "TipoDeficienciaId", "Text");
+                var tipoDeficienciaList = tipoDeficienciaRepository.Get(g => g.TipoDeficienciaId > 0, n => new { TipoDeficienciaId = n.TipoDeficienciaId, Descricao = n.Descricao, Text = n.TipoDeficienciaId + "-" + n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
+                resultList = new SelectList(tipoDeficienciaList, "TipoDeficienciaId", "Text");
                 cacheService.Set(stringTempoCacheTipoDeficiencia, resultList, DateTime.UtcNow.AddSeconds(cacheAgeSeconds));
             }
             return resultList;
@@ -335,13 +335,13 @@ namespace Drararel.VisualContab.Services.Comum
         public SelectList RetornarViewDataCategoriaCache()
         {
             SelectList resultList = null;
-            var stringTempocacheCategoria = "CacheCategoria" + WebHelpers.GetCurrentConnection;
+            var stringTempoCacheCategoria = "CacheCategoria" + WebHelpers.GetCurrentConnection;
 
-            if (!cacheService.TryGetValue(stringTempocacheCategoria, out resultList))
+            if (!cacheService.TryGetValue(stringTempoCacheCategoria, out resultList))
             {
                 var categoriaList = categoriaRepository.Get(g => g.CategoriaId > 0, n => new { CategoriaId = n.CategoriaId, Descricao = n.Descricao, Text = n.CategoriaId + "-" + n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
                 resultList = new SelectList(categoriaList, "CategoriaId", "Text");
-                cacheService.Set(stringTempocacheCategoria, resultList, DateTime.UtcNow.AddSeconds(cacheAgeSeconds));
+                cacheService.Set(stringTempoCacheCategoria, resultList, DateTime.UtcNow.AddSeconds(cacheAgeSeconds));
             }
             return resultList;
         }
@@ -349,13 +349,13 @@ namespace Drararel.VisualContab.Services.Comum
         public SelectList RetornarViewDataCategoriaEsocialCache()
         {
             SelectList resultList = null;
-            var stringTempocacheCategoriaEsocial = "CacheCategoriaEsocial" + WebHelpers.GetCurrentConnection;
+            var stringTempoCacheCategoriaEsocial = "CacheCategoriaEsocial" + WebHelpers.GetCurrentConnection;
 
-            if (!cacheService.TryGetValue(stringTempocacheCategoriaEsocial, out resultList))
+            if (!cacheService.TryGetValue(stringTempoCacheCategoriaEsocial, out resultList))
             {
                 var categoriaList = categoriaEsocialRepository.Get(g => g.CategoriaId > 0, n => new { CategoriaId = n.CategoriaId, Descricao = n.Descricao, Text = n.CategoriaId + "-" + n.Descricao }, orderBy => orderBy.OrderBy(o => o.Descricao));
                 resultList = new SelectList(categoriaList, "CategoriaId", "Text");
-                cacheService.Set(stringTempocacheCategoriaEsocial, resultList, DateTime.UtcNow.AddSeconds(cacheAgeSeconds));
+                cacheService.Set(stringTempoCacheCategoriaEsocial, resultList, DateTime.UtcNow.AddSeconds(cacheAgeSeconds));
             }
             return resultList;
         }
