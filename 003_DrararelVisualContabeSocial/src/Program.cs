@@ -98,14 +98,14 @@ namespace Drararel.VisualContab.eSocial
             // Register a factory method for creating entities with dependencies injected by the container
             services.AddTransient<Func<Usuario, FormPaineleSocial>>(container => usuarioLogado =>
             {
-                var service = container.GetRequiredService<IESocialService>();
-                var service1 = container.GetRequiredService<IGeralService>();
-                var service2 = container.GetRequiredService<IFolhaPagamentoService>();
-                var service3 = container.GetRequiredService<IEscritaFiscalService>();
-                var service4 = container.GetRequiredService<IControleService>();
-                var service5 = container.GetRequiredService<IExameToxicologicoService>();
+                var eSocialService = container.GetRequiredService<IESocialService>();
+                var geralService = container.GetRequiredService<IGeralService>();
+                var folhaService = container.GetRequiredService<IFolhaPagamentoService>();
+                var escritaService = container.GetRequiredService<IEscritaFiscalService>();
+                var controleService = container.GetRequiredService<IControleService>();
+                var exameToxicologicoService = container.GetRequiredService<IExameToxicologicoService>();
                 // Create and return the entity with injected dependencies
-                return new FormPaineleSocial(service, service1, service2, service3, service4, service5, usuarioLogado);
+                return new FormPaineleSocial(eSocialService, geralService, folhaService, escritaService, controleService, exameToxicologicoService, usuarioLogado);
             });
         }
         static IHostBuilder CreateHostBuilder()
@@ -149,14 +149,14 @@ namespace Drararel.VisualContab.eSocial
                     // Register a factory method for creating entities with dependencies injected by the container
                     services.AddTransient<Func<Usuario, FormPaineleSocial>>(container => usuarioLogado =>
                     {
-                        var service = container.GetRequiredService<IESocialService>();
-                        var service1 = container.GetRequiredService<IGeralService>();
-                        var service2 = container.GetRequiredService<IFolhaPagamentoService>();
-                        var service3 = container.GetRequiredService<IEscritaFiscalService>();
-                        var service4 = container.GetRequiredService<IControleService>();
-                        var service5 = container.GetRequiredService<IExameToxicologicoService>();
+                        var eSocialService = container.GetRequiredService<IESocialService>();
+                        var geralService = container.GetRequiredService<IGeralService>();
+                        var folhaService = container.GetRequiredService<IFolhaPagamentoService>();
+                        var escritaService = container.GetRequiredService<IEscritaFiscalService>();
+                        var controleService = container.GetRequiredService<IControleService>();
+                        var exameToxicologicoService = container.GetRequiredService<IExameToxicologicoService>();
                         // Create and return the entity with injected dependencies
-                        return new FormPaineleSocial(service, service1, service2, service3, service4, service5, usuarioLogado);
+                        return new FormPaineleSocial(eSocialService, geralService, folhaService, escritaService, controleService, exameToxicologicoService, usuarioLogado);
                     });
                 });
         }
