@@ -75,9 +75,9 @@ public class EmpresaService : IEmpresaService
         }
     }
 
-        var empresaIQueryble = unitOfWork.EmpresaRepository.GetAll(expression).AsQueryable();
+        var empresaQueryable = unitOfWork.EmpresaRepository.GetAll(expression).AsQueryable();
 
-        var empresas = this.empresaSortHelper.ApplySort(empresaIQueryble, sort);
+        var empresas = this.empresaSortHelper.ApplySort(empresaQueryable, sort);
         var cont = empresas.Count();
 
         // When either value is missing both are reset, so a given page without a pageSize still

@@ -18,8 +18,8 @@ namespace Drararel.Framework.Core.Helpers.Paginate
 
             var totalItems = query.Count();
 
-            var skiper = (page - 1) * limit;
-            pagedModel.Items = query.Skip(skiper).Take(limit).ToList();
+            var skip = (page - 1) * limit;
+            pagedModel.Items = query.Skip(skip).Take(limit).ToList();
 
             pagedModel.TotalItems = totalItems;
             pagedModel.TotalPages = (int)Math.Ceiling(pagedModel.TotalItems / (double)limit);
