@@ -325,9 +325,7 @@ namespace Drararel.VisualContab.DomainModel.FolhaPagamento
         {
             // Vacation means events flagged Ferias == 1 on their Evento, plus event 592 regardless
             // of the flag.
-            var d = folha.Where(w => w.Evento.Ferias.GetValueOrDefault() == (short)1 || w.EventoId == 592);
-
-            List<T> lstFerias = d.ToList();
+            List<T> lstFerias = folha.Where(w => w.Evento.Ferias.GetValueOrDefault() == 1 || w.EventoId == 592).ToList();
 
             if (agruparEventoINSSNegativo)
             {
