@@ -23,7 +23,7 @@ using Xunit;
 namespace VisualContab.Desk.Tests
 {
     /// <summary>
-    /// The EFD-Reinf desk (jobs 35-39): the real FormReinf from the desk's ConfigureServices, the stand-in
+    /// The EFD-Reinf desk: the real FormReinf from the desk's ConfigureServices, the stand-in
     /// database and web services (VISUALCONTAB_WEBSERVICES_URL); its dialogs are answered from a timer.
     /// </summary>
     public class ReinfDeskTests : IDisposable

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace VisualContab.Tests
 {
-    /// <summary>Web API registers (jobs 4-6, 9-11, 13): Empresa, Contador, ClienteFornecedor, Financeiro and its settlements, Contabil, Trabalhador.</summary>
+    /// <summary>Web API registers: Empresa, Contador, ClienteFornecedor, Financeiro and its settlements, Contabil, Trabalhador.</summary>
     [Collection("database")]
     public class ApiCadastrosTests : ApiTestBase
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace VisualContab.Tests
 {
-    /// <summary>Web API jobs 1, 2, 3, 7, 8 and 34: login, dashboard, lookups, Escritorio, CEP, Swagger.</summary>
+    /// <summary>Web API: login, dashboard, lookups, Escritorio, CEP, Swagger.</summary>
     [Collection("database")]
     public class ApiComumTests : ApiTestBase
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace VisualContab.Tests
 {
-    /// <summary>Web API fiscal registers: job 12 UnidadeMedida (string key, its own routes).</summary>
+    /// <summary>Web API fiscal registers: UnidadeMedida (string key, its own routes).</summary>
     [Collection("database")]
     public class ApiEscritaFiscalTests : ApiTestBase
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace VisualContab.Tests
 {
-    /// <summary>Web API payroll registers (jobs 14-18): round trips, a validation message, PDF reports.</summary>
+    /// <summary>Web API payroll registers: round trips, a validation message, PDF reports.</summary>
     [Collection("database")]
     public class ApiFolhaCadastroTests : ApiTestBase
     {

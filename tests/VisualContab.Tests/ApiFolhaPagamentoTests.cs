@@ -8,7 +8,7 @@ using Xunit;
 
 namespace VisualContab.Tests
 {
-    /// <summary>Web API payroll (jobs 26-33): dependents, loans, toxicology exams, payslips, the payroll run and the payslip export.</summary>
+    /// <summary>Web API payroll: dependents, loans, toxicology exams, payslips, the payroll run and the payslip export.</summary>
     [Collection("database")]
     public class ApiFolhaPagamentoTests : ApiTestBase
     {

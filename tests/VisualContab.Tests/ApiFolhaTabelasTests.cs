@@ -4,7 +4,7 @@ using Xunit;
 
 namespace VisualContab.Tests
 {
-    /// <summary>Web API payroll tables (jobs 19-25): round trips and each service's validation message.</summary>
+    /// <summary>Web API payroll tables: round trips and each service's validation message.</summary>
     [Collection("database")]
     public class ApiFolhaTabelasTests : ApiTestBase
     {

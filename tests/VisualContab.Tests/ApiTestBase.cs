@@ -6,7 +6,7 @@ using Xunit;
 
 namespace VisualContab.Tests
 {
-    /// <summary>Helpers for the Web API job tests: JSON calls through the fixture's client.</summary>
+    /// <summary>Helpers for the Web API tests: JSON calls through the fixture's client.</summary>
     public abstract class ApiTestBase
     {
         protected readonly ApiFixture api;
