@@ -37,7 +37,7 @@ namespace VisualContab.Desk.Tests
         readonly List<int> linhas = new List<int>();
 
         [Fact]
-        public void Job40_LoginRecusaSenhaErradaEAbrePainel_UsuarioNaLinhaDeComandoAbrePainel()
+        public void LoginRecusaSenhaErradaEAbrePainel_UsuarioNaLinhaDeComandoAbrePainel()
         {
             string exe = Path.Combine(AppContext.BaseDirectory, "Drararel.VisualContab.eSocial.exe");
             // The panel opened for the user: its label names him (a panel for an unknown user has none).
@@ -67,7 +67,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job41_FiltroListaPendentesDaEmpresaEEventoEscolhidos()
+        public void FiltroListaPendentesDaEmpresaEEventoEscolhidos()
         {
             int id = NovaLinha();
             using (var painel = AbrirPainel())
@@ -89,7 +89,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job42_EnviarAssinaPostaEGuardaProtocolo()
+        public void EnviarAssinaPostaEGuardaProtocolo()
         {
             int id = NovaLinha();
             using (var painel = AbrirPainel())
@@ -103,7 +103,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job43_ConsultarTrazORecibo()
+        public void ConsultarTrazORecibo()
         {
             int id = NovaLinha();
             // The lot is posted by the desk's own sender (as Enviar does), so the row waits for its return.
@@ -128,7 +128,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job44_JanelasDeXmlEOcorrencias_EExcluir()
+        public void JanelasDeXmlEOcorrencias_EExcluir()
         {
             // Two rows with the same event Id: the stand-in gives the first consulted a receipt and
             // answers the other with occurrence 143 (duplicate event).
@@ -157,7 +157,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job42_EnviarTresEventosDaEmpresa_S1260DeixaAsNotasIntactas_CadaUmTemRecibo()
+        public void EnviarTresEventosDaEmpresa_S1260DeixaAsNotasIntactas_CadaUmTemRecibo()
         {
             var itens = Vendas();
             int[] ids = { NovaLinha(), NovaLinha(tipo: 17), NovaLinha() };
@@ -301,7 +301,7 @@ namespace VisualContab.Desk.Tests
         [DllImport("libX11.so.6")] static extern int XFree(IntPtr p);
 
         [Fact]
-        public void Job42_S2190_S1200_S1210_S2299_EnviadosComOsValoresDasLinhas()
+        public void S2190_S1200_S1210_S2299_EnviadosComOsValoresDasLinhas()
         {
             // The registers these events read, which no route of the desk writes, are inserted here and removed at the end:
             // a preliminary admission with its CBO (S-2190); a worker with a March 2024 payslip paid in March, its salary

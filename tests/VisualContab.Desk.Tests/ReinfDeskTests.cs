@@ -66,7 +66,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job35_Abrir_MostraAmbienteEmpresasETiposDeEvento()
+        public void Abrir_MostraAmbienteEmpresasETiposDeEvento()
         {
             Assert.Equal("PRÉ-PRODUÇÃO (Homologação)", C<Label>("lbAmbiente").Text);
             Assert.Contains(C<ComboBox>("cbEmpresa").Items.Cast<Empresa>(), e => e.EmpresaId == 1);
@@ -74,7 +74,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job36_Filtrar_PendentesDaEmpresaEDoTipo()
+        public void Filtrar_PendentesDaEmpresaEDoTipo()
         {
             C<ComboBox>("cbEmpresa").SelectedValue = 1;
             Filtrar("rbPendente");
@@ -87,7 +87,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job37_Enviar_AssinaPostaEGuardaProtocolo_SemCertificadoFalhaEORestoSegue()
+        public void Enviar_AssinaPostaEGuardaProtocolo_SemCertificadoFalhaEORestoSegue()
         {
             Filtrar("rbPendente");
             foreach (var id in ids) Grid.Rows[Linha(id)].Cells[0].Value = true;
@@ -104,7 +104,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job38_Consultar_BotaoETimer_AprovamComOReciboDoServico()
+        public void Consultar_BotaoETimer_AprovamComOReciboDoServico()
         {
             Enviar(ids[0]);
             Enviar(ids[1]);
@@ -122,7 +122,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job39_Grade_SelecionarTodosXmlOcorrenciasEExcluir()
+        public void Grade_SelecionarTodosXmlOcorrenciasEExcluir()
         {
             AguardarLoteRejeitado(ids[1]);
             Enviar(ids[0]);
@@ -141,7 +141,7 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void Job37_EnviarTresEventosComNotas_ItensFicamXmlLevaOsFiltradosECadaUmTemRecibo()
+        public void EnviarTresEventosComNotas_ItensFicamXmlLevaOsFiltradosECadaUmTemRecibo()
         {
             var itens = Notas();
             int[] enviados = { ids[0], NovaLinha(R2060, null), NovaLinha(R2055, Produtor) };

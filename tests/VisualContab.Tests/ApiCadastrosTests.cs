@@ -45,7 +45,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job04_Empresa_RoundTrip_AndValidation()
+        public async Task Empresa_RoundTrip_AndValidation()
         {
             var corpo = new Dictionary<string, object> { ["nome"] = "EMPRESA TESTE API", ["cnpj"] = "11444777000161", ["tipoInscricaoId"] = 1, ["contadorId"] = 1,
                 ["municipioId"] = 1, ["inicioAtivdade"] = "2021-01-01", ["tipoCertificado"] = 0 };
@@ -54,19 +54,19 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job05_Contador_RoundTrip_AndValidation()
+        public async Task Contador_RoundTrip_AndValidation()
         {
             await Invalido("/Contador", new { nome = "CONTADOR X", municipioId = 0 }, "Municipio deve existir na tabela de municipios");
             await RoundTrip("/Contador", "contadorId", "nome", new() { ["nome"] = "CONTADOR TESTE API", ["cpf"] = "52998224725", ["municipioId"] = 1 }, "nome");
         }
 
         [Fact]
-        public async Task Job06_ClienteFornecedor_CreateListGetUpdateDelete() =>
+        public async Task ClienteFornecedor_CreateListGetUpdateDelete() =>
             await RoundTripCreate("/ClienteFornecedor", "clienteFornecedorId", "nome",
                 new() { ["nome"] = "CLIFOR TESTE API", ["tipoInscricaoId"] = 1, ["cnpj"] = "11444777000161" }, "/ClienteFornecedor/GetById?clienteFornecedorId");
 
         [Fact]
-        public async Task Job09_Financeiro_CreateListUpdateDelete_AndValidation()
+        public async Task Financeiro_CreateListUpdateDelete_AndValidation()
         {
             var clifor = await NovoClienteFornecedor("CLIFOR FINANCEIRO API");
             try
@@ -83,7 +83,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job10_FinanceiroBaixa_CreateListUpdateDelete_AndValidation()
+        public async Task FinanceiroBaixa_CreateListUpdateDelete_AndValidation()
         {
             const string rota = "/Financeiro/FinanceiroBaixa";
             var clifor = await NovoClienteFornecedor("CLIFOR BAIXA API");
@@ -106,11 +106,11 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job11_Contabil_CreateListGetUpdateDelete() =>
+        public async Task Contabil_CreateListGetUpdateDelete() =>
             await RoundTripCreate("/Contabil", "contabilId", "descricao", new() { ["descricao"] = "CONTA TESTE API", ["natureza"] = 1 }, "/Contabil/GetById?id");
 
         [Fact]
-        public async Task Job13_Trabalhador_RoundTrip_Validation_AndPhoto()
+        public async Task Trabalhador_RoundTrip_Validation_AndPhoto()
         {
             const string rota = "/FolhaPagamento/Trabalhador";
             var depto = await Criar("/FolhaPagamento/Departamento", new { descricao = "DEPTO TRABALHADOR API" }, "departamentoId");
@@ -142,7 +142,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job13_Trabalhador_Employee_WithLookupValues_ReadBack()
+        public async Task Trabalhador_Employee_WithLookupValues_ReadBack()
         {
             var depto = await Criar("/FolhaPagamento/Departamento", new { descricao = "DEPTO FUNCIONARIO API" }, "departamentoId");
             var sindicato = await Criar("/FolhaPagamento/Sindicato", new { nome = "SIND FUNCIONARIO API", cnpj = "11222333000181", patronal = 0, cep = "01001000" }, "sindicatoId");

@@ -14,7 +14,7 @@ namespace VisualContab.Tests
         public ApiComumTests(ApiFixture api) : base(api) { }
 
         [Fact]
-        public async Task Job01_Login_GivesToken_WrongPasswordGivesLoginServiceMessage_AndAlias()
+        public async Task Login_GivesToken_WrongPasswordGivesLoginServiceMessage_AndAlias()
         {
             var ok = await Json(await Client.PostAsJsonAsync("/Seguranca", new { login = "admin", senha = "admin", alias = "base" }));
             Assert.Equal(3, ok.GetProperty("token").GetString().Split('.').Length);
@@ -26,7 +26,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job02_Dashboard_CountsThisMonthsProcessedPayroll_NotAnotherMonths()
+        public async Task Dashboard_CountsThisMonthsProcessedPayroll_NotAnotherMonths()
         {
             var mes = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             var outroMes = new DateTime(2024, 8, 1);
@@ -52,7 +52,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job03_LookupLists()
+        public async Task LookupLists()
         {
             Assert.Contains("\"SP\"", (await Get("/Lookup/Estado")).GetRawText());
             Assert.Equal(System.Text.Json.JsonValueKind.Array, (await Get("/Lookup/Departamento")).ValueKind);
@@ -60,7 +60,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job04_05_07_Empresa_Contador_Escritorio_NeedToken()
+        public async Task Empresa_Contador_Escritorio_NeedToken()
         {
             foreach (var rota in new[] { "/Escritorio", "/Empresa", "/Contador" })
             {
@@ -72,7 +72,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job08_MunicipioAndCep()
+        public async Task MunicipioAndCep()
         {
             Assert.NotEqual(0, (await Get("/Municipio")).GetArrayLength());
             var cep = await Get("/Municipio/GetMunicipioCep?cep=01001-000");
@@ -80,7 +80,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job34_SwaggerUi()
+        public async Task SwaggerUi()
         {
             var resposta = await Client.GetAsync("/swagger/index.html");
             Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);

@@ -11,7 +11,7 @@ namespace VisualContab.Tests
         public ApiEscritaFiscalTests(ApiFixture api) : base(api) { }
 
         [Fact]
-        public async Task Job12_UnidadeMedida_CreateListGetUpdateDelete()
+        public async Task UnidadeMedida_CreateListGetUpdateDelete()
         {
             await Json(await Client.PutAsJsonAsync("/UnidadeMedida", new { unidadeMedidaId = "", descricao = "X" }), HttpStatusCode.BadRequest);
             await Json(await Client.PostAsJsonAsync("/UnidadeMedida/Create", new { unidadeMedidaId = "ZTA93", descricao = "UNIDADE TESTE API" }), HttpStatusCode.Accepted);

@@ -10,7 +10,7 @@ namespace VisualContab.Tests
         public ApiFolhaCadastroTests(ApiFixture api) : base(api) { }
 
         [Fact]
-        public async Task Job14_Departamento_RoundTrip_Validation_AndPdf()
+        public async Task Departamento_RoundTrip_Validation_AndPdf()
         {
             await Invalido("/FolhaPagamento/Departamento", new { descricao = "" }, "Descrição deve estar preenchida");
             await RoundTrip("/FolhaPagamento/Departamento", "departamentoId", "descricao", new() { ["descricao"] = "DEPTO TESTE API" }, "descricao");
@@ -19,7 +19,7 @@ namespace VisualContab.Tests
             finally { await Client.DeleteAsync($"/FolhaPagamento/Departamento?id={id}"); }
         }
         [Fact]
-        public async Task Job15_Sindicato_RoundTrip_Validation_AndPdf()
+        public async Task Sindicato_RoundTrip_Validation_AndPdf()
         {
             await Invalido("/FolhaPagamento/Sindicato", new { nome = "SIND X", cnpj = "11222333000100", patronal = 0, cep = "01001000" }, "CNPJ inválido");
             Dictionary<string, object> Corpo(string nome) => new() { ["nome"] = nome, ["cnpj"] = "11222333000181", ["patronal"] = 0, ["cep"] = "01001000" };
@@ -30,7 +30,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job16_17_Cbo_And_Funcao_RoundTrips_AndValidation()
+        public async Task Cbo_And_Funcao_RoundTrips_AndValidation()
         {
             await Invalido("/FolhaPagamento/CBO", new { descricao = "CBO X", codigoCBO = "" }, "Codigo deve conter um valor");
             await RoundTrip("/FolhaPagamento/CBO", "cboId", "descricao", new() { ["descricao"] = "CBO TESTE API", ["codigoCBO"] = "999901" }, "descricao");
@@ -44,7 +44,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job18_Epi_RoundTrip_AndValidation()
+        public async Task Epi_RoundTrip_AndValidation()
         {
             await Invalido("/FolhaPagamento/Epi", new { descricao = "" }, "Descricao deve conter um valor");
             await RoundTrip("/FolhaPagamento/Epi", "epiId", "descricao", new() { ["descricao"] = "EPI TESTE API", ["certificado"] = "12345" }, "descricao");

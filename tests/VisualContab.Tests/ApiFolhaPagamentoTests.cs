@@ -42,7 +42,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job26_Dependente_RoundTrip_AndValidation()
+        public async Task Dependente_RoundTrip_AndValidation()
         {
             var id = await Socio("SOCIO DEPENDENTE API");
             try
@@ -54,7 +54,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job27_28_Emprestimo_RoundTrip_AndItsInstallments()
+        public async Task Emprestimo_RoundTrip_AndItsInstallments()
         {
             var id = await Socio("SOCIO EMPRESTIMO API");
             Dictionary<string, object> Corpo(string contrato, int parcelas) => new()
@@ -83,7 +83,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job29_ExameToxicologico_CreateListUpdate_AndDeleteMarksIt()
+        public async Task ExameToxicologico_CreateListUpdate_AndDeleteMarksIt()
         {
             var id = await Socio("SOCIO EXAME API");
             var medico = new Medico { MedicoId = 990001, Nome = "MEDICO TESTE API", OrgaoClasse = 1, CRM = "123456", UF = "SP", CPF = "52998224725" };
@@ -118,7 +118,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job30_31_DemonstrativoFolha_RoundTrip_AndItsLines_WithPayslipPdf()
+        public async Task DemonstrativoFolha_RoundTrip_AndItsLines_WithPayslipPdf()
         {
             Dictionary<string, object> Folha(string descricao) => new()
             {
@@ -156,7 +156,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job32_33_PayrollRun_WritesTheLinesWithInss_ThenPayslipExportAndPdf()
+        public async Task PayrollRun_WritesTheLinesWithInss_ThenPayslipExportAndPdf()
         {
             var id = await Socio("SOCIO FOLHA API");
             int? folha = null;
@@ -203,7 +203,7 @@ namespace VisualContab.Tests
         /// line and INSS of 11% of that year's ceiling, 7786.02.
         /// </summary>
         [Fact]
-        public async Task Job32_SalaryPayrollRun_WritesTheSalaryAndInssLines()
+        public async Task SalaryPayrollRun_WritesTheSalaryAndInssLines()
         {
             var depto = await Criar("/FolhaPagamento/Departamento", new { descricao = "DEPTO FOLHA API" }, "departamentoId");
             var sindicato = await Criar("/FolhaPagamento/Sindicato", new { nome = "SIND FOLHA API", cnpj = "11222333000181", patronal = 0, cep = "01001000" }, "sindicatoId");

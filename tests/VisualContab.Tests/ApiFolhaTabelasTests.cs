@@ -11,42 +11,42 @@ namespace VisualContab.Tests
         public ApiFolhaTabelasTests(ApiFixture api) : base(api) { }
 
         [Fact]
-        public async Task Job19_Dissidio_RoundTrip_AndValidation()
+        public async Task Dissidio_RoundTrip_AndValidation()
         {
             await Invalido("/FolhaPagamento/Dissidio", new { tipo = "A", descricao = "DISSIDIO X" }, "Data Dissidio deve conter uma data");
             await RoundTrip("/FolhaPagamento/Dissidio", "dissidioId", "descricao", new() { ["tipo"] = "A", ["descricao"] = "DISSIDIO TESTE API", ["dataDissidio"] = "2024-05-01" }, "descricao");
         }
 
         [Fact]
-        public async Task Job20_Tomador_RoundTrip_AndValidation()
+        public async Task Tomador_RoundTrip_AndValidation()
         {
             await Invalido("/FolhaPagamento/Tomador", new { nome = "TOMADOR X", tipoInscricaoId = 1, cnpj = "11444777000100" }, "CNPJ inválido");
             await RoundTrip("/FolhaPagamento/Tomador", "tomadorId", "nome", new() { ["nome"] = "TOMADOR TESTE API", ["tipoInscricaoId"] = 1, ["cnpj"] = "11444777000161" }, "nome");
         }
 
         [Fact]
-        public async Task Job21_PlanoSaude_RoundTrip_AndValidation()
+        public async Task PlanoSaude_RoundTrip_AndValidation()
         {
             await Invalido("/FolhaPagamento/PlanoSaude", new { nome = "PLANO X", cnpj = "11444777000161" }, "RegistroANS deve conter um valor de 6 digitos");
             await RoundTrip("/FolhaPagamento/PlanoSaude", "planoSaudeId", "nome", new() { ["nome"] = "PLANO TESTE API", ["cnpj"] = "11444777000161", ["registroANS"] = "123456" }, "nome");
         }
 
         [Fact]
-        public async Task Job22_Fapi_RoundTrip_AndValidation()
+        public async Task Fapi_RoundTrip_AndValidation()
         {
             await Invalido("/FolhaPagamento/FAPI", new { nome = "FAPI X", cnpj = "11444777000161", natureza = 2 }, "A propriedade Natureza deve estar preenchida.");
             await RoundTrip("/FolhaPagamento/FAPI", "fapiId", "nome", new() { ["nome"] = "FAPI TESTE API", ["cnpj"] = "11444777000161", ["natureza"] = 0 }, "nome");
         }
 
         [Fact]
-        public async Task Job23_Feriado_RoundTrip_AndValidation()
+        public async Task Feriado_RoundTrip_AndValidation()
         {
             await Invalido("/FolhaPagamento/Feriado", new { descricao = "FERIADO X", data = "2024-07-09", tipo = 2 }, "UF  é obrigatório.");
             await RoundTrip("/FolhaPagamento/Feriado", "feriadoId", "descricao", new() { ["descricao"] = "FERIADO TESTE API", ["data"] = "2024-11-20", ["tipo"] = 1, ["fixo"] = 1 }, "descricao");
         }
 
         [Fact]
-        public async Task Job24_Evento_RoundTrip_AndValidation()
+        public async Task Evento_RoundTrip_AndValidation()
         {
             await Invalido("/FolhaPagamento/Evento", new { eventoId = 9902, descricao = "" }, "Descrição deve conter um valor.");
             // The code is the caller's; RubricaId names a seeded rubric nature (Tabela 03).
@@ -55,7 +55,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job24_Evento_ListPageOne_HoldsTheThirdAndFourthRows()
+        public async Task Evento_ListPageOne_HoldsTheThirdAndFourthRows()
         {
             var ids = new[] { 9911, 9912, 9913, 9914, 9915 };
             try
@@ -74,7 +74,7 @@ namespace VisualContab.Tests
         }
 
         [Fact]
-        public async Task Job25_Particularidade_CreateListGetUpdateDelete_AndValidation()
+        public async Task Particularidade_CreateListGetUpdateDelete_AndValidation()
         {
             const string rota = "/FolhaPagamento/Particularidade";
             await Invalido(rota, new { empresaId = 1, eventoId = 9901, anoInicial = 2024 }, "Trabalhador é obrigatório.");
