@@ -62,7 +62,7 @@ public class DemonstrativoPagamentoBuilder
 
         // Control type 12 asks the payroll service for kind 2 statements, every other type for
         // kind 1.
-        List<DemonstrativoFolha> demonstrativo = folhaPagamentoService.GetDemonstrativoFolha(eSocialControle.EmpresaId, eSocialControle.Periodo, eSocialControle.Tipo == 12 ? 2 : 1, true);
+        List<DemonstrativoFolha> demonstrativo = folhaPagamentoService.GetDemonstrativoFolha(eSocialControle.EmpresaId, eSocialControle.Periodo, eSocialControle.Tipo == (int)EnumESocialMensagemRetornoTipo.Eventos_Periodicos_13_Salario ? 2 : 1, true);
 
         string cpfFiltrado = trabalhadorCpfBase.CPF;
 

@@ -235,7 +235,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             // A dismissal in the period being reported gives payment type 2, except for 13-2 and
             // RET slips and for slips of type 1 with no PeriodoFolhaId; all other cases use the
             // slip type's own payment type.
-            if (demitido & demitidoNoPeriodo && (!demonstrativoFolha.DemonstrativoTipo.Sigla.Contains("13-2") && !demonstrativoFolha.DemonstrativoTipo.Sigla.Contains("RET")) && (!(demonstrativoFolha.DemonstrativoTipoId == 1) || demonstrativoFolha.PeriodoFolhaId.HasValue))
+            if (demitido & demitidoNoPeriodo && (!demonstrativoFolha.DemonstrativoTipo.Sigla.Contains("13-2") && !demonstrativoFolha.DemonstrativoTipo.Sigla.Contains("RET")) && (!(demonstrativoFolha.DemonstrativoTipoId == (int)DemonstrativoTipoEnum.FolhaNormal) || demonstrativoFolha.PeriodoFolhaId.HasValue))
                 informacaoPagamento.TipoPagamento = 2;
             else
                 informacaoPagamento.TipoPagamento = demonstrativoFolha.DemonstrativoTipo.TipoPagamento;
@@ -253,7 +253,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             // every other type reads it with false.
             switch (eSocialControle.Tipo.Value)
             {
-                case 12:
+                case (int)EnumESocialMensagemRetornoTipo.Eventos_Periodicos_13_Salario:
                     inssPatronal = folhaService.GetInssPatronalById(eSocialControle.EmpresaId, eSocialControle.Periodo, true);
                     break;
                 default:
@@ -274,7 +274,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         {
             InssPatronal inssPatronal;
             // Same type-12 choice of employer record as in the relief method above.
-            if (eSocialControle.Tipo.Value == 12)
+            if (eSocialControle.Tipo.Value == (int)EnumESocialMensagemRetornoTipo.Eventos_Periodicos_13_Salario)
                 inssPatronal = folhaService.GetInssPatronalById(eSocialControle.EmpresaId, eSocialControle.Periodo, true);
             else
                 inssPatronal = folhaService.GetInssPatronalById(eSocialControle.EmpresaId, eSocialControle.Periodo, false);

@@ -358,7 +358,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             var indicativoApuracao = 1;
 
             // Control type 12 is reported with calculation indicator 2. All other types use 1.
-            if (eSocialControle.Tipo.Value == 12)
+            if (eSocialControle.Tipo.Value == (int)EnumESocialMensagemRetornoTipo.Eventos_Periodicos_13_Salario)
             {
                 indicativoApuracao = 2;
             }
@@ -399,7 +399,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         {
             var indicativoApuracao = 1;
 
-            if (eSocialControle.Tipo.Value == 12)
+            if (eSocialControle.Tipo.Value == (int)EnumESocialMensagemRetornoTipo.Eventos_Periodicos_13_Salario)
             {
                 indicativoApuracao = 2;
             }
@@ -441,7 +441,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
         {
             var indicativoApuracao = 1;
 
-            if (eSocialControle.Tipo.Value == 12)
+            if (eSocialControle.Tipo.Value == (int)EnumESocialMensagemRetornoTipo.Eventos_Periodicos_13_Salario)
             {
                 indicativoApuracao = 2;
             }

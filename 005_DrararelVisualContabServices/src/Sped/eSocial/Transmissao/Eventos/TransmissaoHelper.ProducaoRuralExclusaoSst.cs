@@ -224,7 +224,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                         // For types 12 and 19 the calculation indicator is 2 when this control's
                         // own Tipo is 12, and 1 otherwise. Types 15, 17 and 23 send only the
                         // period.
-                        informacaoExclusao.IdentificacaoFolhaPagto = new IdentificacaoFolhaPagto { IndicativoApuracao = eSocialControle.Tipo == 12 ? 2 : 1, PeriodoApuracao = eSocialControle.Periodo };
+                        informacaoExclusao.IdentificacaoFolhaPagto = new IdentificacaoFolhaPagto { IndicativoApuracao = eSocialControle.Tipo == (int)EnumESocialMensagemRetornoTipo.Eventos_Periodicos_13_Salario ? 2 : 1, PeriodoApuracao = eSocialControle.Periodo };
                     }
                     else
                     {
