@@ -170,7 +170,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                 // When type 41 carries one of these excluded types, the control
                                 // records tied to NumeroReciboRetificarExcluir for the same
                                 // company are deleted.
-                                if (eSocialControle.TipoEventoId == 41 && eSocialControle.TipoEventoExcluirId.In(12, 15, 36, 39))
+                                if (eSocialControle.TipoEventoId == (int)eTipoEventoESocial.S3000 && eSocialControle.TipoEventoExcluirId.In(12, 15, 36, 39))
                                 {
                                     IEnumerable<ESocialControle> rtce = this.spedService.GetAllESocialRetorno(eSocialControle.EmpresaId, eSocialControle.NumeroReciboRetificarExcluir);
 
@@ -194,7 +194,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                 {
                                     // Event type 41 never produces totalizer records; only its
                                     // receipt and the deletions above are handled.
-                                    if (!string.IsNullOrEmpty(totalizador.EventoBasesTrabalhista.Id) && eSocialControle.TipoEventoId != 41)
+                                    if (!string.IsNullOrEmpty(totalizador.EventoBasesTrabalhista.Id) && eSocialControle.TipoEventoId != (int)eTipoEventoESocial.S3000)
                                     {
                                         ESocialControle esControle = new ESocialControle();
                                         esControle.Acao = "I";
@@ -282,7 +282,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                             }
                                         }
                                     }
-                                    if (!string.IsNullOrEmpty(totalizador.EventoIrrfBeneficiario.Id) && eSocialControle.TipoEventoId != 41)
+                                    if (!string.IsNullOrEmpty(totalizador.EventoIrrfBeneficiario.Id) && eSocialControle.TipoEventoId != (int)eTipoEventoESocial.S3000)
                                     {
                                         ESocialControle esControle = new ESocialControle();
                                         esControle.Acao = "I";
@@ -329,7 +329,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                             this.spedService.AddESocialContribuicao(esC);
                                         }
                                     }
-                                    if (!string.IsNullOrEmpty(totalizador.EventoBasesFgts.Id) && eSocialControle.TipoEventoId != 41)
+                                    if (!string.IsNullOrEmpty(totalizador.EventoBasesFgts.Id) && eSocialControle.TipoEventoId != (int)eTipoEventoESocial.S3000)
                                     {
                                         ESocialControle esControle = new ESocialControle();
                                         esControle.Acao = "I";
@@ -388,7 +388,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                             }
                                         }
                                     }
-                                    if (!string.IsNullOrEmpty(totalizador.EventoCS.Id) && eSocialControle.TipoEventoId != 41)
+                                    if (!string.IsNullOrEmpty(totalizador.EventoCS.Id) && eSocialControle.TipoEventoId != (int)eTipoEventoESocial.S3000)
                                     {
                                         ESocialControle esControle = new ESocialControle();
                                         esControle.Acao = "I";
@@ -452,7 +452,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                             }
                                         }
                                     }
-                                    if (!string.IsNullOrEmpty(totalizador.EventoIrrf.Id) && eSocialControle.TipoEventoId != 41)
+                                    if (!string.IsNullOrEmpty(totalizador.EventoIrrf.Id) && eSocialControle.TipoEventoId != (int)eTipoEventoESocial.S3000)
                                     {
                                         ESocialControle esControle = new ESocialControle();
                                         esControle.Acao = "I";
@@ -492,7 +492,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                             }
                                         }
                                     }
-                                    if (!string.IsNullOrEmpty(totalizador.EventoFGTS.Id) && eSocialControle.TipoEventoId != 41)
+                                    if (!string.IsNullOrEmpty(totalizador.EventoFGTS.Id) && eSocialControle.TipoEventoId != (int)eTipoEventoESocial.S3000)
                                     {
                                         ESocialControle esControle = new ESocialControle();
                                         esControle.Acao = "I";
