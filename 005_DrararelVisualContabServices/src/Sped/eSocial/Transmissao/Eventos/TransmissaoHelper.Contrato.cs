@@ -175,7 +175,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 empregadorDomestico.TpLograd = "R";
                 empregadorDomestico.DscLograd = empresa.Endereco.Trim();
                 empregadorDomestico.NrLograd = empresa.Numero.Trim();
-                empregadorDomestico.Complemento = string.IsNullOrEmpty(empresa.Complemento) ? (string)null : empresa.Complemento.Trim();
+                empregadorDomestico.Complemento = string.IsNullOrEmpty(empresa.Complemento) ? null : empresa.Complemento.Trim();
                 empregadorDomestico.Bairro = empresa.Bairro.Trim();
                 empregadorDomestico.Cep = empresa.Cep.SomenteNumeros().Trim();
                 empregadorDomestico.CodMunic = empresa.Municipio.Rais.SomenteNumeros();
@@ -368,7 +368,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                     TipoLogradouro = funcionario.Logradouro?.CodigoLogradouro,
                     DescricaoLogradouro = funcionario.Endereco.Trim(),
                     NumeroLogradouro = funcionario.Numero.Trim(),
-                    Complemento = string.IsNullOrEmpty(funcionario.Complemento) ? (string)null : funcionario.Complemento.Trim(),
+                    Complemento = string.IsNullOrEmpty(funcionario.Complemento) ? null : funcionario.Complemento.Trim(),
                     Bairro = funcionario.Bairro.Trim(),
                     Uf = funcionario.Municipio.UF
                 }
