@@ -443,8 +443,8 @@ namespace Drararel.VisualContab.Reinf
             if (id != 0)
             {
                 ReinfControle vReinfControle = reinfService.GetReinfControleById(id);
-                    var vdata = vReinfControle.Ocorrencias.ToList();
-                new FormFactory().CreateFormReinfOcorrencias(vdata).ShowDialog();
+                    var vOcorrencias = vReinfControle.Ocorrencias.ToList();
+                new FormFactory().CreateFormReinfOcorrencias(vOcorrencias).ShowDialog();
             }
         
         }
