@@ -26,7 +26,7 @@ using Xunit;
 namespace VisualContab.Desk.Tests
 {
     /// <summary>
-    /// eSocial desk (003) under Mono and Xvfb: forms from the desk's own composition root
+    /// eSocial desk under Mono and Xvfb: forms from the desk's own composition root
     /// (Program.CompositionRoot: its services and FormFactory), the stand-in database and web services.
     /// Each test inserts its own S-1000 rows for the seed's Empresa 1 and deletes them at the end.
     /// </summary>

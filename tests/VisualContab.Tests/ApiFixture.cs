@@ -7,7 +7,7 @@ using Xunit;
 namespace VisualContab.Tests
 {
     /// <summary>
-    /// Starts the built Web API (007) as a process on ports 15000/15001 with a self-signed pfx and the
+    /// Starts the built Web API as a process on ports 15000/15001 with a self-signed pfx and the
     /// stand-in web services, and gives an HttpClient on HTTPS holding a bearer token from POST /Seguranca.
     /// Shared by the "database" collection, so API tests never run beside the repository tests.
     /// </summary>
@@ -28,7 +28,7 @@ namespace VisualContab.Tests
             while (!File.Exists(Path.Combine(raiz, "run-tests.sh"))) raiz = Path.GetDirectoryName(raiz.TrimEnd('/'));
             // Same configuration and target as this test build (bin/<Config>/net10.0).
             var config = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd('/')).Parent.Name;
-            var pasta = Path.Combine(raiz, "007_DrararelVisualContabApiControlle", "bin", config, "net10.0");
+            var pasta = Path.Combine(raiz, "Drararel.VisualContab.Api", "bin", config, "net10.0");
             var pfx = Path.Combine(Path.GetTempPath(), "visualcontab-tests-api.pfx");
             Executar("bash", $"\"{Path.Combine(raiz, "stubs/cert/make-cert.sh")}\" --pfx \"{pfx}\" visualcontab");
 
