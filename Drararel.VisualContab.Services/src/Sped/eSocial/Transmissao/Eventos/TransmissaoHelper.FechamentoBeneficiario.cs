@@ -91,42 +91,27 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 {
                     foreach (var detalhamento in calculo.DemonstrativosDetalhamentos)
                     {
+                        // Each detail row copies the rubric identity, factor, quantity and IR
+                        // indicator from the base item, and gets the detail's own discount; a
+                        // loan row also gets its loan information.
+                        var itemRemuneracaoDetalhe = new ItensRemuneracao();
+                        itemRemuneracaoDetalhe.IdentificacaoTabelaRubrica = itemRemuneracao.IdentificacaoTabelaRubrica; ;
+                        itemRemuneracaoDetalhe.CodigoRubrica = itemRemuneracao.CodigoRubrica;
+                        itemRemuneracaoDetalhe.FatorRubrica = itemRemuneracao.FatorRubrica;
+                        itemRemuneracaoDetalhe.QuantidadeRubrica = itemRemuneracao.QuantidadeRubrica;
+                        valorRubrica = detalhamento.Desconto;
+                        // The unit value is recomputed from the detail's discount over the
+                        // parent item's reference. A discount of 150.00 with reference 3 gives
+                        // 50.00.
+                        itemRemuneracaoDetalhe.ValorUnitario = ConvertUtils.ToDecimal_2Casas((valorRubrica / evento.Referencia).ToString());
+                        itemRemuneracaoDetalhe.ValorRubrica = ConvertUtils.ToDecimal_2Casas(valorRubrica);
+                        itemRemuneracaoDetalhe.IndicativoApuracaoIR = itemRemuneracao.IndicativoApuracaoIR;
                         if (detalhamento.EmprestimoId != null)
                         {
-                            // Each loan row copies the rubric identity, factor, quantity and IR
-                            // indicator from the base item, and gets the detail's own discount and
-                            // loan information.
-                            var itemRemuneracaoEmprestimo = new ItensRemuneracao();
-                            itemRemuneracaoEmprestimo.IdentificacaoTabelaRubrica = itemRemuneracao.IdentificacaoTabelaRubrica; ;
-                            itemRemuneracaoEmprestimo.CodigoRubrica = itemRemuneracao.CodigoRubrica;
-                            itemRemuneracaoEmprestimo.FatorRubrica = itemRemuneracao.FatorRubrica;
-                            itemRemuneracaoEmprestimo.QuantidadeRubrica = itemRemuneracao.QuantidadeRubrica;
-                            valorRubrica = detalhamento.Desconto;
-                            // The unit value is recomputed from the detail's discount over the
-                            // parent item's reference. A discount of 150.00 with reference 3 gives
-                            // 50.00.
-                            itemRemuneracaoEmprestimo.ValorUnitario = ConvertUtils.ToDecimal_2Casas((valorRubrica / evento.Referencia).ToString());
-                            itemRemuneracaoEmprestimo.ValorRubrica = ConvertUtils.ToDecimal_2Casas(valorRubrica);
-                            itemRemuneracaoEmprestimo.IndicativoApuracaoIR = itemRemuneracao.IndicativoApuracaoIR;
                             var emprestimo = folhaService.GetEmprestimoById(detalhamento.EmprestimoId.Value);
-                            itemRemuneracaoEmprestimo.DescontoFolha = ObterInformacaoEmprestimo(emprestimo);
-                            itensRemuneracoes.Add(itemRemuneracaoEmprestimo);
+                            itemRemuneracaoDetalhe.DescontoFolha = ObterInformacaoEmprestimo(emprestimo);
                         }
-                        else
-                        {
-                            // A detail row with no loan id gets its own row carrying that
-                            // detail's discount, without loan information.
-                            var itemRemuneracaoDetalhe = new ItensRemuneracao();
-                            itemRemuneracaoDetalhe.IdentificacaoTabelaRubrica = itemRemuneracao.IdentificacaoTabelaRubrica;
-                            itemRemuneracaoDetalhe.CodigoRubrica = itemRemuneracao.CodigoRubrica;
-                            itemRemuneracaoDetalhe.FatorRubrica = itemRemuneracao.FatorRubrica;
-                            itemRemuneracaoDetalhe.QuantidadeRubrica = itemRemuneracao.QuantidadeRubrica;
-                            valorRubrica = detalhamento.Desconto;
-                            itemRemuneracaoDetalhe.ValorUnitario = ConvertUtils.ToDecimal_2Casas((valorRubrica / evento.Referencia).ToString());
-                            itemRemuneracaoDetalhe.ValorRubrica = ConvertUtils.ToDecimal_2Casas(valorRubrica);
-                            itemRemuneracaoDetalhe.IndicativoApuracaoIR = itemRemuneracao.IndicativoApuracaoIR;
-                            itensRemuneracoes.Add(itemRemuneracaoDetalhe);
-                        }
+                        itensRemuneracoes.Add(itemRemuneracaoDetalhe);
                     }
                 }
                 else

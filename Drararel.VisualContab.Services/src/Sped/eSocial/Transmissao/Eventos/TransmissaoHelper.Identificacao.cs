@@ -66,40 +66,25 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                     {
                         foreach (var demonstrativoDetalhamento in demonstrativoEvento.DemonstrativosDetalhamentos)
                         {
+                            var detalhamentoVerbasDetalhe = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
+                            detalhamentoVerbasDetalhe.IdentificadorTabelaRubrica = detalhamentoVerba.IdentificadorTabelaRubrica;
+                            detalhamentoVerbasDetalhe.CodigoRubrica = detalhamentoVerba.CodigoRubrica;
+                            detalhamentoVerbasDetalhe.FatorRubrica = detalhamentoVerba.FatorRubrica;
+                            detalhamentoVerbasDetalhe.QuantidadeRubrica = detalhamentoVerba.QuantidadeRubrica;
+                            // This overwrites valor for the rest of the loop iteration. The
+                            // base entry built above already holds its own copy of the amount,
+                            // so it is not affected.
+                            valor = demonstrativoDetalhamento.Desconto;
+                            detalhamentoVerbasDetalhe.ValorUnitario = ((valor) / demonstrativoEvento.Referencia).ToString().ToDecimal_2Casas();
+                            detalhamentoVerbasDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
+                            detalhamentoVerbasDetalhe.IndicativoApuracaoIR = detalhamentoVerba.IndicativoApuracaoIR;
+                            // This fetches each loan by id through the service, one query per
+                            // detail row.
                             if (demonstrativoDetalhamento.EmprestimoId != null)
-                            {
-                                var detalhamentoVerbasEmprestimo = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
-                                detalhamentoVerbasEmprestimo.IdentificadorTabelaRubrica = detalhamentoVerba.IdentificadorTabelaRubrica;
-                                detalhamentoVerbasEmprestimo.CodigoRubrica = detalhamentoVerba.CodigoRubrica;
-                                detalhamentoVerbasEmprestimo.FatorRubrica = detalhamentoVerba.FatorRubrica;
-                                detalhamentoVerbasEmprestimo.QuantidadeRubrica = detalhamentoVerba.QuantidadeRubrica;
-                                // This overwrites valor for the rest of the loop iteration. The
-                                // base entry built above already holds its own copy of the amount,
-                                // so it is not affected.
-                                valor = demonstrativoDetalhamento.Desconto;
-                                detalhamentoVerbasEmprestimo.ValorUnitario = ((valor) / demonstrativoEvento.Referencia).ToString().ToDecimal_2Casas();
-                                detalhamentoVerbasEmprestimo.ValorRubrica = valor.ToDecimal_2Casas();
-                                detalhamentoVerbasEmprestimo.IndicativoApuracaoIR = detalhamentoVerba.IndicativoApuracaoIR;
-                                // This fetches each loan by id through the service, one query per
-                                // detail row.
-                                detalhamentoVerbasEmprestimo.DescontoFolha = ObterInformacaoEmprestimo(folhaService.GetEmprestimoById((int)demonstrativoDetalhamento.EmprestimoId));
+                                detalhamentoVerbasDetalhe.DescontoFolha = ObterInformacaoEmprestimo(folhaService.GetEmprestimoById((int)demonstrativoDetalhamento.EmprestimoId));
 
-                                detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerbasEmprestimo);
+                            detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerbasDetalhe);
 
-                            }
-                            else
-                            {
-                                var detalhamentoVerbaDetalhe = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
-                                detalhamentoVerbaDetalhe.IdentificadorTabelaRubrica = detalhamentoVerba.IdentificadorTabelaRubrica;
-                                detalhamentoVerbaDetalhe.CodigoRubrica = detalhamentoVerba.CodigoRubrica;
-                                detalhamentoVerbaDetalhe.FatorRubrica = detalhamentoVerba.FatorRubrica;
-                                detalhamentoVerbaDetalhe.QuantidadeRubrica = detalhamentoVerba.QuantidadeRubrica;
-                                valor = demonstrativoDetalhamento.Desconto;
-                                detalhamentoVerbaDetalhe.ValorUnitario = ((valor) / demonstrativoEvento.Referencia).ToString().ToDecimal_2Casas();
-                                detalhamentoVerbaDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
-                                detalhamentoVerbaDetalhe.IndicativoApuracaoIR = detalhamentoVerba.IndicativoApuracaoIR;
-                                detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerbaDetalhe);
-                            }
                         }
                     }
                     else
@@ -157,35 +142,20 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 {
                     foreach (var demonstrativoDetalhamento in demonstrativoAlocacao.DemonstrativoEvento.DemonstrativosDetalhamentos)
                     {
-                        if(demonstrativoDetalhamento.EmprestimoId != null)
-                        {
-                            var detalhamentoVerbasEmprestimo = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
-                            detalhamentoVerbasEmprestimo.IdentificadorTabelaRubrica = detalhamentoVerba.IdentificadorTabelaRubrica;
-                            detalhamentoVerbasEmprestimo.CodigoRubrica = detalhamentoVerba.CodigoRubrica;
-                            detalhamentoVerbasEmprestimo.FatorRubrica = detalhamentoVerba.FatorRubrica;
-                            detalhamentoVerbasEmprestimo.QuantidadeRubrica = detalhamentoVerba.QuantidadeRubrica;
-                            valor = demonstrativoDetalhamento.Desconto;
-                            detalhamentoVerbasEmprestimo.ValorUnitario = ((valor) / demonstrativoAlocacao.Referencia).ToString().ToDecimal_2Casas();
-                            detalhamentoVerbasEmprestimo.ValorRubrica = valor.ToDecimal_2Casas();
-                            detalhamentoVerbasEmprestimo.IndicativoApuracaoIR = detalhamentoVerba.IndicativoApuracaoIR;
-                            detalhamentoVerbasEmprestimo.DescontoFolha = ObterInformacaoEmprestimo(folhaService.GetEmprestimoById((int)demonstrativoDetalhamento.EmprestimoId));
+                        var detalhamentoVerbasDetalhe = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
+                        detalhamentoVerbasDetalhe.IdentificadorTabelaRubrica = detalhamentoVerba.IdentificadorTabelaRubrica;
+                        detalhamentoVerbasDetalhe.CodigoRubrica = detalhamentoVerba.CodigoRubrica;
+                        detalhamentoVerbasDetalhe.FatorRubrica = detalhamentoVerba.FatorRubrica;
+                        detalhamentoVerbasDetalhe.QuantidadeRubrica = detalhamentoVerba.QuantidadeRubrica;
+                        valor = demonstrativoDetalhamento.Desconto;
+                        detalhamentoVerbasDetalhe.ValorUnitario = ((valor) / demonstrativoAlocacao.Referencia).ToString().ToDecimal_2Casas();
+                        detalhamentoVerbasDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
+                        detalhamentoVerbasDetalhe.IndicativoApuracaoIR = detalhamentoVerba.IndicativoApuracaoIR;
+                        if (demonstrativoDetalhamento.EmprestimoId != null)
+                            detalhamentoVerbasDetalhe.DescontoFolha = ObterInformacaoEmprestimo(folhaService.GetEmprestimoById((int)demonstrativoDetalhamento.EmprestimoId));
 
-                            detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerbasEmprestimo);
+                        detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerbasDetalhe);
 
-                        }
-                        else
-                        {
-                            var detalhamentoVerbaDetalhe = new Drararel.VisualContab.DomainModel.eSocial.DetalhamentoVerbasRescisorias();
-                            detalhamentoVerbaDetalhe.IdentificadorTabelaRubrica = detalhamentoVerba.IdentificadorTabelaRubrica;
-                            detalhamentoVerbaDetalhe.CodigoRubrica = detalhamentoVerba.CodigoRubrica;
-                            detalhamentoVerbaDetalhe.FatorRubrica = detalhamentoVerba.FatorRubrica;
-                            detalhamentoVerbaDetalhe.QuantidadeRubrica = detalhamentoVerba.QuantidadeRubrica;
-                            valor = demonstrativoDetalhamento.Desconto;
-                            detalhamentoVerbaDetalhe.ValorUnitario = ((valor) / demonstrativoAlocacao.Referencia).ToString().ToDecimal_2Casas();
-                            detalhamentoVerbaDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
-                            detalhamentoVerbaDetalhe.IndicativoApuracaoIR = detalhamentoVerba.IndicativoApuracaoIR;
-                            detalhamentoVerbasRescisoriasLista.Add(detalhamentoVerbaDetalhe);
-                        }
                     }
                 }
                 else

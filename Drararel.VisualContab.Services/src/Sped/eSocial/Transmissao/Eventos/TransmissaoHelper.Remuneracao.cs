@@ -355,35 +355,22 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 {
                     foreach (var detalhe in demonstrativo.DemonstrativosDetalhamentos)
                     {
+                        var descFolha = new ItensRemuneracao();
+                        descFolha.IdentificacaoTabelaRubrica = item.IdentificacaoTabelaRubrica;
+                        descFolha.CodigoRubrica = item.CodigoRubrica;
+                        descFolha.FatorRubrica = item.FatorRubrica;
+                        descFolha.QuantidadeRubrica = item.QuantidadeRubrica;
+                        valor = detalhe.Desconto;
+                        descFolha.ValorUnitario = (valor / demonstrativo.Referencia).ToString().ToDecimal_2Casas();
+                        descFolha.ValorRubrica = valor.ToDecimal_2Casas();
+                        descFolha.IndicativoApuracaoIR = item.IndicativoApuracaoIR;
                         if (detalhe.EmprestimoId != null)
                         {
-                            var descFolha = new ItensRemuneracao();
-                            descFolha.IdentificacaoTabelaRubrica = item.IdentificacaoTabelaRubrica;
-                            descFolha.CodigoRubrica = item.CodigoRubrica;
-                            descFolha.FatorRubrica = item.FatorRubrica;
-                            descFolha.QuantidadeRubrica = item.QuantidadeRubrica;
-                            valor = detalhe.Desconto;
-                            descFolha.ValorUnitario = (valor / demonstrativo.Referencia).ToString().ToDecimal_2Casas();
-                            descFolha.ValorRubrica = valor.ToDecimal_2Casas();
-                            descFolha.IndicativoApuracaoIR = item.IndicativoApuracaoIR;
                             // The loan id is known to be non-null here, so the cast cannot fail on
                             // a missing value.
                             descFolha.DescontoFolha = ObterInformacaoEmprestimo(folhaService.GetEmprestimoById((int)detalhe.EmprestimoId));
-                            result.Add(descFolha);
                         }
-                        else
-                        {
-                            var itemDetalhe = new ItensRemuneracao();
-                            itemDetalhe.IdentificacaoTabelaRubrica = item.IdentificacaoTabelaRubrica;
-                            itemDetalhe.CodigoRubrica = item.CodigoRubrica;
-                            itemDetalhe.FatorRubrica = item.FatorRubrica;
-                            itemDetalhe.QuantidadeRubrica = item.QuantidadeRubrica;
-                            valor = detalhe.Desconto;
-                            itemDetalhe.ValorUnitario = (valor / demonstrativo.Referencia).ToString().ToDecimal_2Casas();
-                            itemDetalhe.ValorRubrica = valor.ToDecimal_2Casas();
-                            itemDetalhe.IndicativoApuracaoIR = item.IndicativoApuracaoIR;
-                            result.Add(itemDetalhe);
-                        }
+                        result.Add(descFolha);
                     }
                 }
                 else
