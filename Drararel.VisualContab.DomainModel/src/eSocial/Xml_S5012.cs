@@ -57,32 +57,16 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         public int IndicativoExistenciaIRRF { get; set; }
 
         /// <summary>
-        /// Every infoCRMen occurrence is mapped to the list below. This property exposes the first
-        /// occurrence.
+        /// Every infoCRMen occurrence is read into this array.
         /// </summary>
-        [XmlIgnore]
-        public InformacaoConsolidadaCodigoReceitaMensal InformacoesConsolidadaCodigoReceitaMensal
-        {
-            get { return (this.InformacoesConsolidadaCodigoReceitaMensalLista == null || this.InformacoesConsolidadaCodigoReceitaMensalLista.Length == 0) ? null : this.InformacoesConsolidadaCodigoReceitaMensalLista[0]; }
-            set { this.InformacoesConsolidadaCodigoReceitaMensalLista = value == null ? null : new[] { value }; }
-        }
-
         [XmlElement(ElementName = "infoCRMen", Order = 3)]
-        public InformacaoConsolidadaCodigoReceitaMensal[] InformacoesConsolidadaCodigoReceitaMensalLista { get; set; }
+        public InformacaoConsolidadaCodigoReceitaMensal[] InformacoesConsolidadaCodigoReceitaMensal { get; set; }
 
         /// <summary>
-        /// Every infoCRDia occurrence is mapped to the list below. This property exposes the first
-        /// occurrence.
+        /// Every infoCRDia occurrence is read into this array.
         /// </summary>
-        [XmlIgnore]
-        public InformacaoConsolidadaCodigoReceitaDiario InformacoesConsolidadaCodigoReceitaDiario
-        {
-            get { return (this.InformacoesConsolidadaCodigoReceitaDiarioLista == null || this.InformacoesConsolidadaCodigoReceitaDiarioLista.Length == 0) ? null : this.InformacoesConsolidadaCodigoReceitaDiarioLista[0]; }
-            set { this.InformacoesConsolidadaCodigoReceitaDiarioLista = value == null ? null : new[] { value }; }
-        }
-
         [XmlElement(ElementName = "infoCRDia", Order = 4)]
-        public InformacaoConsolidadaCodigoReceitaDiario[] InformacoesConsolidadaCodigoReceitaDiarioLista { get; set; }
+        public InformacaoConsolidadaCodigoReceitaDiario[] InformacoesConsolidadaCodigoReceitaDiario { get; set; }
     }
 
     [Serializable]

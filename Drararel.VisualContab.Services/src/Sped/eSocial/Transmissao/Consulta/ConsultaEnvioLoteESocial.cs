@@ -479,9 +479,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                         esControle.XmlRetorno = eSocialControle.XmlRetorno;
                                         this.spedService.AddESocialControle(esControle);
 
-                                        if (totalizador.EventoIrrf.InformacaoIRRF.InformacoesConsolidadaCodigoReceitaMensalLista != null)
+                                        if (totalizador.EventoIrrf.InformacaoIRRF.InformacoesConsolidadaCodigoReceitaMensal != null)
                                         {
-                                            double countIRRF = totalizador.EventoIrrf.InformacaoIRRF.InformacoesConsolidadaCodigoReceitaMensalLista.Sum(v => v.ValorMensal);
+                                            double countIRRF = totalizador.EventoIrrf.InformacaoIRRF.InformacoesConsolidadaCodigoReceitaMensal.Sum(v => v.ValorMensal);
                                             if (countIRRF > 0)
                                             {
                                                 ESocialContribuicao esC = new ESocialContribuicao();
