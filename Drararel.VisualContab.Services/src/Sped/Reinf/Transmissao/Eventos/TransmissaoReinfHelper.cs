@@ -550,7 +550,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Eventos
                         {
                             Tipo = Convert.ToInt32("1" + codigoServico),
                             ValorBaseRetencao = cno.BaseInssST.GetValueOrDefault(),
-                            ValorRetencao = cno.InssST.Value,
+                            ValorRetencao = cno.InssST.GetValueOrDefault(),
                             ValorRetencaoSubcontratadas = 0
                         });
                     }
@@ -1165,12 +1165,12 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Eventos
                             ValorBasePP = valorBasePP > 0 ? valorBasePP : default(double?),
                             ValorBaseCofins = valorBaseCofins > 0 ? valorBaseCofins : default(double?),
                             ValorBaseCSLL = itensPorNota.Where(w => w.CsllST > 0).Count() > 0 ? itensPorNota.Sum(s => s.ValorContabil) : default(double?),
-                            ValorIR = itensPorNota.Sum(s => s.IrpjST.Value) > 0 ? itensPorNota.Sum(s => s.IrpjST.Value) : default(double?),
-                            ValorCofins = itensPorNota.Sum(s => s.CofinsST.Value) > 0 ? itensPorNota.Sum(s => s.CofinsST.Value) : default(double?),
-                            ValorCSLL = itensPorNota.Sum(s => s.CsllST.Value) > 0 ? itensPorNota.Sum(s => s.CsllST.Value) : default(double?),
-                            ValorPP = itensPorNota.Sum(s => s.PisST.Value) > 0 ? itensPorNota.Sum(s => s.PisST.Value) : default(double?),
+                            ValorIR = itensPorNota.Sum(s => s.IrpjST.GetValueOrDefault()) > 0 ? itensPorNota.Sum(s => s.IrpjST.GetValueOrDefault()) : default(double?),
+                            ValorCofins = itensPorNota.Sum(s => s.CofinsST.GetValueOrDefault()) > 0 ? itensPorNota.Sum(s => s.CofinsST.GetValueOrDefault()) : default(double?),
+                            ValorCSLL = itensPorNota.Sum(s => s.CsllST.GetValueOrDefault()) > 0 ? itensPorNota.Sum(s => s.CsllST.GetValueOrDefault()) : default(double?),
+                            ValorPP = itensPorNota.Sum(s => s.PisST.GetValueOrDefault()) > 0 ? itensPorNota.Sum(s => s.PisST.GetValueOrDefault()) : default(double?),
                             ValorBaseAgregado = itensPorNota.Where(w => w.AgregadoST > 0).Count() > 0 ? itensPorNota.Sum(s => s.BaseAgregadoST) : default(double?),
-                            ValorAgregado = itensPorNota.Sum(s => s.AgregadoST) > 0 ? itensPorNota.Sum(s => s.AgregadoST.Value) : default(double?)
+                            ValorAgregado = itensPorNota.Sum(s => s.AgregadoST) > 0 ? itensPorNota.Sum(s => s.AgregadoST.GetValueOrDefault()) : default(double?)
                         }
                     }
                 });
@@ -1205,7 +1205,7 @@ namespace Drararel.VisualContab.Services.Sped.Reinf.Transmissao.Eventos
                 {
                     NumeroInscricao = Drararel.Framework.Core.Utils.StringUtils.SomenteNumeros(plano.PlanoSaude.CNPJ),
                     RegistroANS = plano.PlanoSaude.RegistroANS,
-                    ValorSaude = planoSaude.Sum(s => s.Valor)
+                    ValorSaude = plano.Valor
                 };
 
                 // A plan line for a dependent creates its own operator entry holding that
