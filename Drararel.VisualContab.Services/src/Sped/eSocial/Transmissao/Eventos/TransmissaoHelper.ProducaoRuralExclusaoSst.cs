@@ -183,10 +183,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 }
                 else
                 {
-                    // This sums only the first sale per buyer, because saidasPorCliente keeps one
-                    // record per buyer document. Further invoices from the same buyer are not included in
-                    // this total.
-                    tipoComercializacao.ValorTotalComercializacao = saidasPorCliente.Sum(x => x.ValorTotal);
+                    // This sums every sale of the buyers of this inscription type.
+                    tipoComercializacao.ValorTotalComercializacao = saidaServicoProducaoRural.Where(x => x.ClienteFornecedor.TipoInscricaoId == itemSaidas.ClienteFornecedor.TipoInscricaoId).Sum(x => x.ValorTotal);
                 }
 
                 identificacaoEstabelecimento.TipoComercializacao.Add(tipoComercializacao);

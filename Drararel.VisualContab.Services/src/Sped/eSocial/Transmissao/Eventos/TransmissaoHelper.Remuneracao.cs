@@ -83,7 +83,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
             // Only the first valid enquadramento for the period is used. If there is none, the
             // next line throws NullReferenceException rather than the message below.
             var enquadramentoVigente = geralService.GetEnquadramentoValido(eSocialControle.EmpresaId, eSocialControle.Periodo).FirstOrDefault();
-            if (!enquadramentoVigente.SindicatoId.HasValue && enquadramentoVigente.SindicatoId == 0)
+            if (!enquadramentoVigente.SindicatoId.HasValue || enquadramentoVigente.SindicatoId == 0)
                 throw new Exception("Sindicato não informado para a empresa no enquadramento");
             var contribuicaoSindical = folhaService.GetContribuicaoSindicalByEmpresaPeriodo(eSocialControle.EmpresaId, eSocialControle.Periodo);
             var result = new List<ContribuicaoSindicalPatronal>();
