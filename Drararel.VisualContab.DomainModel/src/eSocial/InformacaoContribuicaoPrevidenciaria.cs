@@ -3,16 +3,13 @@ using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial
 {
-    /// <summary>
-    /// No ElementName, so the element is named IdeEstabLot after the property.
-    /// </summary>
     [Serializable]
     public class InformacaoContribuicaoPrevidenciaria
     {
         /// <summary>
         /// Omitted when null.
         /// </summary>
-        [XmlElement(Order = 1)]
+        [XmlElement(ElementName = "ideEstabLot", Order = 1)]
         public IdentificacaoEstabelecimentoLotacaoBases IdeEstabLot { get; set; }
     }
 }

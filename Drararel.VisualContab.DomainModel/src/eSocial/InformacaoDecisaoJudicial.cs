@@ -9,9 +9,6 @@ namespace Drararel.VisualContab.DomainModel.eSocial;
 [Serializable]
 public class InformacaoDecisaoJudicial
 {
-    /// <summary>
-    /// Stored as an int, so leading zeros are not kept.
-    /// </summary>
     [XmlElement(ElementName = "nrProcJud", Order = 1)]
-    public int NumeroProcessoJudicial { get; set; }
+    public string NumeroProcessoJudicial { get; set; }
 }

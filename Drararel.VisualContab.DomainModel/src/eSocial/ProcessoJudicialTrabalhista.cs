@@ -12,9 +12,6 @@ public class ProcessoJudicialTrabalhista
     [XmlElement(ElementName = "tpTrib", Order = 1)]
     public int TipoTributo { get; set; }
 
-    /// <summary>
-    /// Text, unlike the int case number in InformacaoDecisaoJudicial.
-    /// </summary>
     [XmlElement(ElementName = "nrProcJud", Order = 2)]
     public string NumeroProcessoJudicial { get; set; }
 

@@ -5,12 +5,13 @@ using System.Xml.Serialization;
 namespace Drararel.VisualContab.DomainModel.eSocial
 {
     /// <summary>
-    /// Root of the contribution totalizer. No XmlRoot is declared, so the serializer names the root
-    /// after the class and uses no namespace, unlike Xml_S5012 and Xml_S5013.
+    /// Root of the contribution totalizer, as Xml_S5012 and Xml_S5013.
     /// </summary>
     [Serializable]
+    [XmlRoot(ElementName = "eSocial", Namespace = "http://www.esocial.gov.br/schema/evt/evtCS/v_S_01_03_00")]
     public class Xml_S5011
     {
+        [XmlElement(ElementName = "evtCS")]
         public EventoContribuicaoSocial EvtCS { get; set; }
 
         /// <summary>

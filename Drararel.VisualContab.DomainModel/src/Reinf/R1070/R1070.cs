@@ -201,11 +201,10 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R1070
     }
 
     /// <summary>
-    /// Root Reinf, but this namespace targets the batch-envelope schema rather than an event
-    /// schema.
+    /// Root Reinf, in the evtTabProcesso event schema's namespace.
     /// </summary>
     [Serializable]
-    [XmlRoot(ElementName = "Reinf", Namespace = "http://www.reinf.esocial.gov.br/schemas/envioLoteEventos/v1_03_02")]
+    [XmlRoot(ElementName = "Reinf", Namespace = "http://www.reinf.esocial.gov.br/schemas/evtTabProcesso/v2_01_02")]
     public class Xml_R1070
     {
         public Xml_R1070()
@@ -215,7 +214,7 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R1070
         }
 
         [XmlAttribute(AttributeName = "AtributoNamespace")]
-        public string AtributoNamespace { get { return "http://www.reinf.esocial.gov.br/schemas/envioLoteEventos/v1_03_02"; } }
+        public string AtributoNamespace { get { return "http://www.reinf.esocial.gov.br/schemas/evtTabProcesso/v2_01_02"; } }
         [XmlElement(ElementName = "evtTabProcesso")]
         public EventoTabelaProcesso EventoTabelaProcesso { get; set; }
     }

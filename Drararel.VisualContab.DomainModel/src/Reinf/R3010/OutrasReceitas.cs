@@ -11,11 +11,8 @@ namespace Drararel.VisualContab.DomainModel.Reinf.R3010
     [XmlElement(ElementName = "tpReceita", Order = 1)]
     public int TipoReceita { get; set; }
 
-    /// <summary>
-    /// The value is an int, so cents are lost; the ticket amounts use double.
-    /// </summary>
     [XmlElement(ElementName = "vlrReceita", Order = 2)]
-    public int VrReceita { get; set; }
+    public double VrReceita { get; set; }
 
     [XmlElement(ElementName = "descReceita", Order = 3)]
     public string DescricaoReceita { get; set; }

@@ -3,9 +3,6 @@ using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S1080;
 
-/// <summary>
-/// Rate fields are int, so fractional values cannot be held.
-/// </summary>
 [Serializable]
 public class DadosOperadorPortuario
 {
@@ -13,8 +10,8 @@ public class DadosOperadorPortuario
     public int AliquotaRat { get; set; }
 
     [XmlElement(ElementName = "fap", Order = 2)]
-    public int Fap { get; set; }
+    public double Fap { get; set; }
 
     [XmlElement(ElementName = "aliqRatAjust", Order = 3)]
-    public int AliquotaRatAjustada { get; set; }
+    public double AliquotaRatAjustada { get; set; }
 }

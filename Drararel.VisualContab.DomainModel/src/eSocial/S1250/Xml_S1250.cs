@@ -152,16 +152,12 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1250
         public string NumeroProcessoJudicial { get; set; }
         [XmlAttribute("codSusp")]
         public int CodigoIndicativoSuspensao { get; set; }
-        /// <summary>
-        /// These non-retained amounts are ints, so they are written without decimals, unlike the
-        /// string-formatted amounts on the producer.
-        /// </summary>
         [XmlAttribute("vrCPNRet")]
-        public int ValorContribuicaoPrevidenciariaNaoRetida { get; set; }
+        public double ValorContribuicaoPrevidenciariaNaoRetida { get; set; }
         [XmlAttribute("vrRatNRet")]
-        public int ValorGILRATNaoRetido { get; set; }
+        public double ValorGILRATNaoRetido { get; set; }
         [XmlAttribute("vrSenarNRet")]
-        public int ValorSenarNaoRetido { get; set; }
+        public double ValorSenarNaoRetido { get; set; }
     }
 
 

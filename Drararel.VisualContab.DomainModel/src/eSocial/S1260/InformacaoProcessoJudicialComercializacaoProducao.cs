@@ -40,7 +40,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1260
         /// Preenchimento: Caso tenha valor suspenso de Contribuição Previdenciária, informar o valor referente à suspensão.
         /// </summary>
         [XmlElement(ElementName = "vrCPSusp", Order = 4)]
-        public int ValorContribuicaoPrevidenciariaSuspensao { get; set; }
+        public double ValorContribuicaoPrevidenciariaSuspensao { get; set; }
 
         /// <summary>
         /// [vrRatSusp] Valor do Rat suspenso
@@ -49,7 +49,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1260
         /// -Preenchimento: Caso tenha valor suspenso da Contribuição para o Seguro contra Acidentes do Trabalho, informar o valor referente à suspensão.
         /// </summary>
         [XmlElement(ElementName = "vrRatSusp", Order = 5)]
-        public int ValorRateioSuspensao { get; set; }
+        public double ValorRateioSuspensao { get; set; }
 
         /// <summary>
         /// [vrSenarSusp]Valor da Contribuição para o Senar suspenso.
@@ -57,6 +57,6 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S1260
         /// referente à suspensão.
         /// </summary>
         [XmlElement(ElementName = "vrSenarSusp", Order = 6)]
-        public int ValorContribuicaoSenar { get; set; }
+        public double ValorContribuicaoSenar { get; set; }
     }
 }

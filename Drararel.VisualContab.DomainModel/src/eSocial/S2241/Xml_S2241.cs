@@ -3,14 +3,13 @@ using System.Xml.Serialization;
 
 namespace Drararel.VisualContab.DomainModel.eSocial.S2241
 {
-    /// <summary>
-    /// Has no XmlRoot, so the root element takes the class name and has no namespace.
-    /// </summary>
     [Serializable]
+    [XmlRoot(ElementName = "eSocial", Namespace = "http://www.esocial.gov.br/schema/evt/evtInsApo/v02_05_00")]
     public class Xml_S2241
     {
         #region Atributos
 
+        [XmlElement(ElementName = "evtInsApo")]
         public EvtInsApo EvtInsApo { get; set; }
 
         #endregion Atributos

@@ -17,7 +17,7 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S5003
         /// Este campo pode ser preenchido com informações constantes do Quadro 03 - Diário de Classe  - Disponibilizado no Portal do E-Social)
         /// </remarks>        
         [XmlElement(ElementName = "codLotacao", Order = 0)]
-        public int CodigoLotacao { get; set; }
+        public string CodigoLotacao { get; set; }
 
         /// <summary>
         /// Informa o tipo de lotação.

@@ -51,11 +51,8 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S5013
         [XmlElement(ElementName = "indExistInfo", Order = 2)]
         public int IndicativoExistenciaFGTS { get; set; }
 
-        /// <summary>
-        /// A single ideEstab is mapped. If the document repeats it, only one occurrence is kept.
-        /// </summary>
         [XmlElement(ElementName = "ideEstab", Order = 3)]
-        public IdentificacaoEstabelecimento5013 IdentificacaoEstabelecimento { get; set; }
+        public List<IdentificacaoEstabelecimento5013> IdentificacaoEstabelecimento { get; set; }
     }
 
     public class IdentificacaoEstabelecimento5013 

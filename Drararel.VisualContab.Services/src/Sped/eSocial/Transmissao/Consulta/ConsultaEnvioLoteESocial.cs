@@ -57,7 +57,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
         /// An exception from the call only sets the flag and keeps its message. In that case the
         /// reply is not parsed; the message is stored and the record saved.
         /// </summary>
-        public async void Consultar(ESocialControle eSocial)
+        public void Consultar(ESocialControle eSocial)
         {
             TransmissaoHelper.Init(spedService, geralService);
             ConsultaEnvio consultaEnvio = new ConsultaEnvio();
@@ -372,8 +372,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
                                             // Only the first establishment and lotação path is
                                             // read. A null anywhere along the optional chain skips
                                             // the Tipo 4 sum.
-                                            if (totalizador.EventoBasesFgts.InformacaoFgts.IdentificacaoEstabelecimento.IdentificacaoLotacao
-                                                        .InformacaoTrabalhadorFgts?.InformacaoBaseFgts?.BasePeriodoApuracao != null)
+                                            if (totalizador.EventoBasesFgts.InformacaoFgts.IdentificacaoEstabelecimento?.IdentificacaoLotacao
+                                                        ?.InformacaoTrabalhadorFgts?.InformacaoBaseFgts?.BasePeriodoApuracao != null)
                                             {
                                                 double countFGTS = totalizador.EventoBasesFgts.InformacaoFgts.IdentificacaoEstabelecimento.
                                                                 IdentificacaoLotacao.InformacaoTrabalhadorFgts.InformacaoBaseFgts.BasePeriodoApuracao.Sum(v => v.Valor);
@@ -521,11 +521,12 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta
 
                                         if (totalizador.EventoFGTS.InformacaoFgts != null)
                                         {
-                                            // Any missing link in this chain skips the Tipo 8 sum.
-                                            if (totalizador.EventoFGTS.InformacaoFgts.IdentificacaoEstabelecimento?.IdentificacaoLotacao?.InformacaoBaseFGTS?.BasePerApur != null)
+                                            // The Tipo 8 sum covers every establishment; one with a
+                                            // missing link in this chain adds nothing.
+                                            if (totalizador.EventoFGTS.InformacaoFgts.IdentificacaoEstabelecimento != null)
                                             {
-                                                double countFGTS = totalizador.EventoFGTS.InformacaoFgts.IdentificacaoEstabelecimento.IdentificacaoLotacao
-                                                    .InformacaoBaseFGTS.BasePerApur.Sum(v => v.Valor);
+                                                double countFGTS = totalizador.EventoFGTS.InformacaoFgts.IdentificacaoEstabelecimento.Sum(e => e.IdentificacaoLotacao
+                                                    ?.InformacaoBaseFGTS?.BasePerApur?.Sum(v => v.Valor) ?? 0);
                                                 if (countFGTS > 0)
                                                 {
                                                     ESocialContribuicao esC = new ESocialContribuicao();
