@@ -20,6 +20,7 @@ using Drararel.VisualContab.Services.FolhaPagamento;
 using Drararel.VisualContab.Services.Geral;
 using Drararel.VisualContab.Services.Sped.eSocial;
 using Drararel.VisualContab.Services.Sped.eSocial.Factory;
+using Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Consulta;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -125,6 +126,29 @@ namespace VisualContab.Desk.Tests
             Assert.Matches(@"^1\.2\.\d{19}$", linha.NumeroRecibo);
             Assert.Contains("<nrRecibo>" + linha.NumeroRecibo + "</nrRecibo>", linha.XmlConsultaRetorno);
             Assert.Equal(201, linha.CodigoResposta);
+
+            // The same reply with FGTS totalizers: an S-5003 with an alphanumeric lotação and one with no establishment,
+            // and an S-5013 with two establishments; each totalizer gets its row, the FGTS sums cover every establishment.
+            string Tot(string evento, string corpo) => $"<tot tipo=\"{evento}\"><eSocial xmlns=\"http://www.esocial.gov.br/schema/evt/{evento}/v_S_01_03_00\">"
+                + $"<{evento} Id=\"ID{id}{evento}\"><ideEvento><nrRecArqBase>TOT-{id}</nrRecArqBase><perApur>2024-03</perApur></ideEvento>{corpo}</{evento}></eSocial></tot>";
+            string Lotacao(string codigo, string valor, string grupo) => $"<ideLotacao><codLotacao>{codigo}</codLotacao><tpLotacao>01</tpLotacao>{grupo.Replace("#", valor)}</ideLotacao>";
+            string Estab(string lotacao) => "<ideEstab><tpInsc>1</tpInsc><nrInsc>11222333000181</nrInsc>" + lotacao + "</ideEstab>";
+            var trabalhador = "<infoTrabFGTS><matricula>M1</matricula><infoBaseFGTS><basePerApur><tpValor>11</tpValor><remFGTS>1000</remFGTS><dpsFGTS>#</dpsFGTS></basePerApur></infoBaseFGTS></infoTrabFGTS>";
+            var baseFgts = "<infoBaseFGTS><basePerApur><tpValor>11</tpValor><baseFGTS>1000</baseFGTS><vrFGTS>#</vrFGTS></basePerApur></infoBaseFGTS>";
+            var totalizadores = Tot("evtBasesFGTS", "<infoFGTS>" + Estab(Lotacao("LOT-A1", "80", trabalhador)) + "</infoFGTS>") + Tot("evtBasesFGTS", "<infoFGTS/>")
+                + Tot("evtFGTS", "<infoFGTS><nrRecArqBase>TOT-" + id + "</nrRecArqBase><indExistInfo>1</indExistInfo>" + Estab(Lotacao("1", "80", baseFgts)) + Estab(Lotacao("2", "40", baseFgts)) + "</infoFGTS>");
+            new ConsultaEnvioLoteESocial(eSocial, servicos.GetRequiredService<IFolhaPagamentoService>(), servicos.GetRequiredService<IGeralService>())
+                .TratarRetorno(linha.XmlConsultaRetorno.Replace("</evento>", totalizadores + "</evento>"), eSocial.GetESocialControleById(id));
+            using (var db = new EntitiesContext())
+            {
+                var totais = db.Set<ESocialControle>().Where(e => e.ProtocoloEnvio == "TOT-" + id).ToList();
+                linhas.AddRange(totais.Select(t => t.ESocialControleId));
+                var somas = db.Set<ESocialContribuicao>().Where(c => linhas.Contains(c.ESocialControleId)).ToList();
+                db.RemoveRange(somas);
+                db.SaveChanges();
+                Assert.Equal(new[] { 46, 48, 48 }, totais.Select(t => t.TipoEventoId).OrderBy(t => t));
+                Assert.Equal(new[] { "4: 80", "8: 120" }, somas.Select(c => $"{c.Tipo}: {c.Valor}").OrderBy(c => c));
+            }
         }
 
         [Fact]

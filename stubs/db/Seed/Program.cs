@@ -139,7 +139,8 @@ namespace VisualContab.Seed
         static int GrupoESocial(string cod) =>
             cod.StartsWith("S-10") ? 1 : cod.StartsWith("S-12") || cod == "S-1300" ? 3 : cod.StartsWith("S-50") ? 0 : 2;
 
-        // Ids as Services' Sped/eSocial/Factory/FactoryTransmissao and TransmissaoHelper use them.
+        // Ids as Services' Sped/eSocial/Factory/FactoryTransmissao and TransmissaoHelper use them, and the totalisers' as
+        // ConsultaEnvioLoteESocial.TratarRetorno writes them (44 S-5011, 45 S-5012, 48 S-5003).
         static readonly (int, string, string)[] EventosESocial =
         {
             (1, "S-1000", "Informações do Empregador/Contribuinte/Órgão Público"),
@@ -185,10 +186,11 @@ namespace VisualContab.Seed
             (41, "S-3000", "Exclusão de Eventos"),
             (42, "S-5001", "Informações das Contribuições Sociais por Trabalhador"),
             (43, "S-5002", "Imposto de Renda Retido na Fonte por Trabalhador"),
-            (44, "S-5003", "Informações do FGTS por Trabalhador"),
-            (45, "S-5011", "Informações das Contribuições Sociais Consolidadas por Contribuinte"),
+            (44, "S-5011", "Informações das Contribuições Sociais Consolidadas por Contribuinte"),
+            (45, "S-5012", "Imposto de Renda Retido na Fonte Consolidado por Contribuinte"),
             (46, "S-5013", "Informações do FGTS Consolidadas por Contribuinte"),
             (47, "S-2221", "Exame Toxicológico do Motorista Profissional Empregado"),
+            (48, "S-5003", "Informações do FGTS por Trabalhador"),
         };
 
         // Ids as Services' Sped/Reinf/Factory/FactoryTransmissao and ReinfService use them (14 = R-9000).
