@@ -192,8 +192,9 @@ namespace VisualContab.Desk.Tests
             Assert.Equal(3, lidos.Select(l => l.NumeroRecibo).Where(r => r != null).Distinct().Count());
             // Events built in one second differ by the Id's last five digits, its sequence.
             Assert.Equal(3, lidos.Select(l => l.IdEvento.Substring(l.IdEvento.Length - 5)).Distinct().Count());
-            // S-1260: the sale's item of account 161 alone; the sale keeps both items.
+            // S-1260: the sale's item of account 161 alone; the sale keeps both items. The CEI buyer's total holds both its sales.
             Assert.Contains("<vlrBruto>800.00</vlrBruto>", lidos[1].XmlEnvio);
+            Assert.Contains("<vrTotCom>650.00</vrTotCom>", lidos[1].XmlEnvio);
             Assert.Equal(itens, Vendas(false));
         }
 
@@ -223,7 +224,7 @@ namespace VisualContab.Desk.Tests
 
         /// <summary>
         /// Test data (with novas, made anew): a sale of the rows' period to a company, with an item of the rural
-        /// production account 161 and one of another account; returns the item rows' values.
+        /// production account 161 and one of another account, and two sales to a CEI buyer; returns the item rows' values.
         /// </summary>
         static List<string> Vendas(bool novas = true)
         {
@@ -233,8 +234,8 @@ namespace VisualContab.Desk.Tests
             {
                 if (novas)
                 {
-                    db.RemoveRange(db.Set<ItemSaida>().Where(i => i.Lancamento == venda));
-                    db.RemoveRange(db.Set<Saida>().Where(i => i.Lancamento == venda));
+                    db.RemoveRange(db.Set<ItemSaida>().Where(i => i.Lancamento >= venda && i.Lancamento <= venda + 2));
+                    db.RemoveRange(db.Set<Saida>().Where(i => i.Lancamento >= venda && i.Lancamento <= venda + 2));
                     if (db.Set<ClienteFornecedor>().Find(venda) == null)
                     {
                         db.Add(new ClienteFornecedor { ClienteFornecedorId = venda, Nome = "ADQUIRENTE", TipoInscricaoId = 1, Cnpj = "11222333000181" });
@@ -242,12 +243,17 @@ namespace VisualContab.Desk.Tests
                         db.Add(new Contabil { ContabilId = venda, Descricao = "OUTRA" });
                         if (db.Set<Contabil>().Find(161) == null) db.Add(new Contabil { ContabilId = 161, Descricao = "VENDA PRODUÇÃO RURAL" });
                     }
+                    if (db.Set<ClienteFornecedor>().Find(venda + 1) == null)
+                        db.Add(new ClienteFornecedor { ClienteFornecedorId = venda + 1, Nome = "ADQUIRENTE CEI", TipoInscricaoId = 2, Cnpj = "123456789012" });
+                    foreach (var (lancamento, valor) in new[] { (venda + 1, 400), (venda + 2, 250) })
+                        db.Add(new Saida { EmpresaId = 1, Periodo = periodo, Lancamento = lancamento, Serie = "1", Numero = lancamento.ToString(), DataEmissao = periodo, ClienteFornecedorId = venda + 1, ValorTotal = valor,
+                            ItensSaida = new List<ItemSaida> { new ItemSaida { Item = 1, ContabilId = 161, ValorContabil = valor, ProdutoId = venda } } });
                     db.Add(new Saida { EmpresaId = 1, Periodo = periodo, Lancamento = venda, Serie = "1", Numero = "123", DataEmissao = periodo, ClienteFornecedorId = venda, ValorTotal = 1000, ItensSaida = new List<ItemSaida> {
                         new ItemSaida { Item = 1, ContabilId = 161, ValorContabil = 800, ProdutoId = venda },
                         new ItemSaida { Item = 2, ContabilId = venda, ValorContabil = 200, ProdutoId = venda } } });
                     db.SaveChanges();
                 }
-                return db.Set<ItemSaida>().Where(i => i.Lancamento == venda).AsEnumerable().Select(i => $"{i.Item}: {i.ContabilId} {i.ValorContabil}").OrderBy(i => i).ToList();
+                return db.Set<ItemSaida>().Where(i => i.Lancamento >= venda && i.Lancamento <= venda + 2).AsEnumerable().Select(i => $"{i.Lancamento} {i.Item}: {i.ContabilId} {i.ValorContabil}").OrderBy(i => i).ToList();
             }
         }
 
