@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Drararel.VisualContab.DataAccess.Context;
+using Drararel.VisualContab.Domain.EscritaFiscal;
 using Drararel.VisualContab.DomainModel.EscritaFiscal;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.DomainModel.Reinf.Controle;
@@ -28,7 +29,7 @@ namespace VisualContab.Desk.Tests
     /// </summary>
     public class ReinfDeskTests : IDisposable
     {
-        const int R1000 = 1, R2060 = 8, R2099 = 10, R2055 = 15, SemCertificado = 920010, Produtor = 920055;
+        const int R1000 = 1, R2020 = 4, R2060 = 8, R2099 = 10, R2055 = 15, R4020 = 17, SemCertificado = 920010, Produtor = 920055;
         static readonly string Url = Environment.GetEnvironmentVariable("VISUALCONTAB_WEBSERVICES_URL");
         readonly ServiceProvider provedor;
         readonly IServiceScope escopo;
@@ -141,10 +142,10 @@ namespace VisualContab.Desk.Tests
         }
 
         [Fact]
-        public void EnviarTresEventosComNotas_ItensFicamXmlLevaOsFiltradosECadaUmTemRecibo()
+        public void EnviarEventosComNotas_ItensFicamXmlLevaOsFiltradosECadaUmTemRecibo()
         {
             var itens = Notas();
-            int[] enviados = { ids[0], NovaLinha(R2060, null), NovaLinha(R2055, Produtor) };
+            int[] enviados = { ids[0], NovaLinha(R2060, null), NovaLinha(R2055, Produtor), NovaLinha(R2020, null, Produtor + 2), NovaLinha(R4020, Produtor + 2) };
             Filtrar("rbPendente");
             foreach (var id in enviados) Grid.Rows[Linha(id)].Cells[0].Value = true;
             // Enviar consults the lots it has just sent.
@@ -152,12 +153,15 @@ namespace VisualContab.Desk.Tests
 
             Assert.Equal(itens, Notas(false));
             var lidos = enviados.Select(Ler).ToList();
-            Assert.Equal(3, lidos.Select(l => l.NumeroRecibo).Where(r => r != null).Distinct().Count());
+            Assert.Equal(5, lidos.Select(l => l.NumeroRecibo).Where(r => r != null).Distinct().Count());
             // Events built in one second differ by the Id's last five digits, its sequence.
-            Assert.Equal(3, lidos.Select(l => Regex.Match(l.XmlEnvio, @"Id=""ID1112223330{6}\d{14}(\d{5})""").Groups[1].Value).Where(v => v != "").Distinct().Count());
+            Assert.Equal(5, lidos.Select(l => Regex.Match(l.XmlEnvio, @"Id=""ID1112223330{6}\d{14}(\d{5})""").Groups[1].Value).Where(v => v != "").Distinct().Count());
             // R-2060: the sale's and the service's CPRB items (1000 + 300); R-2055: the producer's purchase item of account 11.
             Assert.Contains("<vlrRecBrutaAtiv>1300.00</vlrRecBrutaAtiv>", lidos[1].XmlEnvio);
             Assert.Contains("<vlrBruto>700.00</vlrBruto>", lidos[2].XmlEnvio);
+            // R-2020 and R-4020: the taker's service and the supplier's service purchase, whose first items have no withholding recorded.
+            Assert.Contains("<vlrTotalRetPrinc>55.00</vlrTotalRetPrinc>", lidos[3].XmlEnvio);
+            Assert.Contains("<vlrIR>15.00</vlrIR>", lidos[4].XmlEnvio);
         }
 
         DataGridView Grid => C<DataGridView>("GridReinf");
@@ -207,11 +211,11 @@ namespace VisualContab.Desk.Tests
             }
         }
 
-        int NovaLinha(int tipo, long? chave)
+        int NovaLinha(int tipo, long? chave, int? cliente = null)
         {
             using (var db = new EntitiesContext())
             {
-                var linha = new ReinfControle { EmpresaId = 1, ReinfTipoEventoId = tipo, ChaveSecundaria = chave, Periodo = new DateTime(2020, 1, 1), DataEvento = new DateTime(2020, 1, 1), Acao = "I", TipoAmbiente = 1 };
+                var linha = new ReinfControle { EmpresaId = 1, ReinfTipoEventoId = tipo, ChaveSecundaria = chave, Tipo = cliente, Periodo = new DateTime(2020, 1, 1), DataEvento = new DateTime(2020, 1, 1), Acao = "I", TipoAmbiente = 1 };
                 db.Add(linha);
                 db.SaveChanges();
                 return linha.ReinfControleId;
@@ -220,7 +224,8 @@ namespace VisualContab.Desk.Tests
 
         /// <summary>
         /// Test data (with novas, made anew): a sale, a service and a rural producer's purchase of the rows' period, each
-        /// with an item of a CPRB account or of account 11 and items of another account; returns the item rows' values.
+        /// with an item of a CPRB account or of account 11 and items of another account, and a company's service taken and
+        /// service purchase, each with an item without withholding before one with it; returns the first four's item rows' values.
         /// </summary>
         static List<string> Notas(bool novas = true)
         {
@@ -234,6 +239,10 @@ namespace VisualContab.Desk.Tests
                     db.RemoveRange(db.Set<ItemEntrada>().Where(i => i.Lancamento == Produtor));
                     db.RemoveRange(db.Set<Saida>().Where(i => i.Lancamento == Produtor));
                     db.RemoveRange(db.Set<Servico>().Where(i => i.Lancamento == Produtor));
+                    db.RemoveRange(db.Set<ItemServico>().Where(i => i.Lancamento == Produtor + 1));
+                    db.RemoveRange(db.Set<Servico>().Where(i => i.Lancamento == Produtor + 1));
+                    db.RemoveRange(db.Set<ItemEntradaServico>().Where(i => i.Lancamento == Produtor));
+                    db.RemoveRange(db.Set<EntradaServico>().Where(i => i.Lancamento == Produtor));
                     db.RemoveRange(db.Set<Entrada>().Where(i => i.Lancamento == Produtor));
                     if (db.Set<ClienteFornecedor>().Find(Produtor) == null)
                     {
@@ -254,6 +263,16 @@ namespace VisualContab.Desk.Tests
                     db.Add(new Entrada { EmpresaId = 1, Periodo = periodo, Lancamento = Produtor, DataEntrada = periodo, DataEmissao = periodo, ClienteFornecedorId = Produtor, ValorTotal = 750, ItensEntrada = new List<ItemEntrada> {
                         new ItemEntrada { Item = 1, ContabilId = 11, PartilhaId = Produtor, ValorContabil = 700, ProdutoId = Produtor },
                         new ItemEntrada { Item = 2, ContabilId = Produtor + 1, PartilhaId = Produtor, ValorContabil = 50, ProdutoId = Produtor } } });
+                    if (db.Set<ClienteFornecedor>().Find(Produtor + 2) == null)
+                    {
+                        db.Add(new ClienteFornecedor { ClienteFornecedorId = Produtor + 2, Nome = "EMPRESA CLIENTE", TipoInscricaoId = 1, Cnpj = "11222333000181" });
+                        db.Add(new NaturezaRendimentoReceita { NaturezaRendimentoReceitaId = Produtor, CodigoNaturezaRendimento = 17001, CodigoReceita = 1708 });
+                    }
+                    db.Add(new Servico { EmpresaId = 1, Periodo = periodo, Lancamento = Produtor + 1, DataEmissao = periodo, ClienteFornecedorId = Produtor + 2, ValorTotal = 1000, ItensServico = new List<ItemServico> {
+                        new ItemServico { Item = 1, ContabilId = Produtor + 1, ValorContabil = 400, ProdutoId = Produtor },
+                        new ItemServico { Item = 2, ContabilId = Produtor + 1, ValorContabil = 600, ProdutoId = Produtor, BaseInssST = 500, InssST = 55 } } });
+                    db.Add(new EntradaServico { EmpresaId = 1, Periodo = periodo, Lancamento = Produtor, DataEmissao = periodo, ClienteFornecedorId = Produtor + 2, ValorTotal = 1000, ItensEntradaServico = new List<ItemEntradaServico> {
+                        new ItemEntradaServico { Item = 1, ContabilId = Produtor + 1, ValorContabil = 1000, ProdutoId = Produtor, NaturezaRendimentoReceitaId = Produtor, BaseIrpjST = 1000, IrpjST = 15 } } });
                     db.SaveChanges();
                 }
                 return db.Set<ItemSaida>().Where(i => i.Lancamento == Produtor).AsEnumerable().Select(i => $"saída {i.Item}: {i.ValorContabil}")
