@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Drararel.VisualContab.DataAccess.Context;
 using Drararel.VisualContab.Domain.EscritaFiscal;
+using Drararel.VisualContab.Domain.FolhaPagamento;
+using Drararel.VisualContab.DomainModel.FolhaPagamento;
 using Drararel.VisualContab.DomainModel.EscritaFiscal;
 using Drararel.VisualContab.DomainModel.Geral;
 using Drararel.VisualContab.DomainModel.Reinf.Controle;
@@ -29,7 +31,7 @@ namespace VisualContab.Desk.Tests
     /// </summary>
     public class ReinfDeskTests : IDisposable
     {
-        const int R1000 = 1, R2020 = 4, R2060 = 8, R2099 = 10, R2055 = 15, R4020 = 17, SemCertificado = 920010, Produtor = 920055;
+        const int R1000 = 1, R2020 = 4, R2060 = 8, R2099 = 10, R2055 = 15, R4010 = 16, R4020 = 17, SemCertificado = 920010, Produtor = 920055;
         static readonly string Url = Environment.GetEnvironmentVariable("VISUALCONTAB_WEBSERVICES_URL");
         readonly ServiceProvider provedor;
         readonly IServiceScope escopo;
@@ -145,7 +147,8 @@ namespace VisualContab.Desk.Tests
         public void EnviarEventosComNotas_ItensFicamXmlLevaOsFiltradosECadaUmTemRecibo()
         {
             var itens = Notas();
-            int[] enviados = { ids[0], NovaLinha(R2060, null), NovaLinha(R2055, Produtor), NovaLinha(R2020, null, Produtor + 2), NovaLinha(R4020, Produtor + 2) };
+            int[] enviados = { ids[0], NovaLinha(R2060, null), NovaLinha(R2055, Produtor), NovaLinha(R2020, null, Produtor + 2), NovaLinha(R4020, Produtor + 2),
+                NovaLinha(R4010, Produtor, 1) }; // R-4010 of a partner: Tipo 1, TomadorPF
             Filtrar("rbPendente");
             foreach (var id in enviados) Grid.Rows[Linha(id)].Cells[0].Value = true;
             // Enviar consults the lots it has just sent.
@@ -153,15 +156,18 @@ namespace VisualContab.Desk.Tests
 
             Assert.Equal(itens, Notas(false));
             var lidos = enviados.Select(Ler).ToList();
-            Assert.Equal(5, lidos.Select(l => l.NumeroRecibo).Where(r => r != null).Distinct().Count());
+            Assert.Equal(6, lidos.Select(l => l.NumeroRecibo).Where(r => r != null).Distinct().Count());
             // Events built in one second differ by the Id's last five digits, its sequence.
-            Assert.Equal(5, lidos.Select(l => Regex.Match(l.XmlEnvio, @"Id=""ID1112223330{6}\d{14}(\d{5})""").Groups[1].Value).Where(v => v != "").Distinct().Count());
+            Assert.Equal(6, lidos.Select(l => Regex.Match(l.XmlEnvio, @"Id=""ID1112223330{6}\d{14}(\d{5})""").Groups[1].Value).Where(v => v != "").Distinct().Count());
             // R-2060: the sale's and the service's CPRB items (1000 + 300); R-2055: the producer's purchase item of account 11.
             Assert.Contains("<vlrRecBrutaAtiv>1300.00</vlrRecBrutaAtiv>", lidos[1].XmlEnvio);
             Assert.Contains("<vlrBruto>700.00</vlrBruto>", lidos[2].XmlEnvio);
             // R-2020 and R-4020: the taker's service and the supplier's service purchase, whose first items have no withholding recorded.
             Assert.Contains("<vlrTotalRetPrinc>55.00</vlrTotalRetPrinc>", lidos[3].XmlEnvio);
             Assert.Contains("<vlrIR>15.00</vlrIR>", lidos[4].XmlEnvio);
+            // R-4010: each of the partner's two health plan lines with its own value.
+            Assert.Contains("<vlrSaude>120.00</vlrSaude>", lidos[5].XmlEnvio);
+            Assert.Contains("<vlrSaude>80.00</vlrSaude>", lidos[5].XmlEnvio);
         }
 
         DataGridView Grid => C<DataGridView>("GridReinf");
@@ -225,7 +231,8 @@ namespace VisualContab.Desk.Tests
         /// <summary>
         /// Test data (with novas, made anew): a sale, a service and a rural producer's purchase of the rows' period, each
         /// with an item of a CPRB account or of account 11 and items of another account, and a company's service taken and
-        /// service purchase, each with an item without withholding before one with it; returns the first four's item rows' values.
+        /// service purchase, each with an item without withholding before one with it, and a partner's two health plan lines;
+        /// returns the first four's item rows' values.
         /// </summary>
         static List<string> Notas(bool novas = true)
         {
@@ -243,6 +250,7 @@ namespace VisualContab.Desk.Tests
                     db.RemoveRange(db.Set<Servico>().Where(i => i.Lancamento == Produtor + 1));
                     db.RemoveRange(db.Set<ItemEntradaServico>().Where(i => i.Lancamento == Produtor));
                     db.RemoveRange(db.Set<EntradaServico>().Where(i => i.Lancamento == Produtor));
+                    db.RemoveRange(db.Set<PlanoSaudeValor>().Where(v => v.SocioId == Produtor));
                     db.RemoveRange(db.Set<Entrada>().Where(i => i.Lancamento == Produtor));
                     if (db.Set<ClienteFornecedor>().Find(Produtor) == null)
                     {
@@ -268,6 +276,13 @@ namespace VisualContab.Desk.Tests
                         db.Add(new ClienteFornecedor { ClienteFornecedorId = Produtor + 2, Nome = "EMPRESA CLIENTE", TipoInscricaoId = 1, Cnpj = "11222333000181" });
                         db.Add(new NaturezaRendimentoReceita { NaturezaRendimentoReceitaId = Produtor, CodigoNaturezaRendimento = 17001, CodigoReceita = 1708 });
                     }
+                    if (db.Set<PlanoSaude>().Find(Produtor) == null)
+                    {
+                        db.Add(new Trabalhador { EmpresaId = 1, SocioId = Produtor, Nome = "SÓCIO", CPF = "52998224725" });
+                        db.Add(new PlanoSaude { PlanoSaudeId = Produtor, Nome = "PLANO", CNPJ = "11444777000161", RegistroANS = "123456" });
+                    }
+                    foreach (var (id, valor) in new[] { (Produtor, 120), (Produtor + 1, 80) })
+                        db.Add(new PlanoSaudeValor { PlanoSaudeValorId = id, EmpresaId = 1, SocioId = Produtor, Periodo = periodo, PlanoSaudeId = Produtor, Valor = valor });
                     db.Add(new Servico { EmpresaId = 1, Periodo = periodo, Lancamento = Produtor + 1, DataEmissao = periodo, ClienteFornecedorId = Produtor + 2, ValorTotal = 1000, ItensServico = new List<ItemServico> {
                         new ItemServico { Item = 1, ContabilId = Produtor + 1, ValorContabil = 400, ProdutoId = Produtor },
                         new ItemServico { Item = 2, ContabilId = Produtor + 1, ValorContabil = 600, ProdutoId = Produtor, BaseInssST = 500, InssST = 55 } } });
