@@ -83,7 +83,8 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 // This builds one representative sale per buyer document (Cnpj) within the
                 // current inscription type. Each buyer is therefore processed once, even when it
                 // has several invoices.
-                var saidasPorCliente = saidaServicoProducaoRural.Where(x => x.ClienteFornecedor.TipoInscricaoId == itemSaidas.ClienteFornecedor.TipoInscricaoId).GroupBy(x => x.ClienteFornecedor.Cnpj).Select(x => x.First());
+                var saidasDoTipo = saidaServicoProducaoRural.Where(x => x.ClienteFornecedor.TipoInscricaoId == itemSaidas.ClienteFornecedor.TipoInscricaoId);
+                var saidasPorCliente = saidasDoTipo.GroupBy(x => x.ClienteFornecedor.Cnpj).Select(x => x.First());
 
                 var tipoComercializacao = new TipoComercializacao { IndicativoComercializacao = itemSaidas.ClienteFornecedor.TipoInscricaoId == 1 ? 3 : 2 };
 
@@ -184,7 +185,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                 else
                 {
                     // This sums every sale of the buyers of this inscription type.
-                    tipoComercializacao.ValorTotalComercializacao = saidaServicoProducaoRural.Where(x => x.ClienteFornecedor.TipoInscricaoId == itemSaidas.ClienteFornecedor.TipoInscricaoId).Sum(x => x.ValorTotal);
+                    tipoComercializacao.ValorTotalComercializacao = saidasDoTipo.Sum(x => x.ValorTotal);
                 }
 
                 identificacaoEstabelecimento.TipoComercializacao.Add(tipoComercializacao);
