@@ -87,6 +87,28 @@ namespace VisualContab.Desk.Tests
                 Assert.Empty(Janelas.Responder(() => Filtrar(painel, "rbPendente")));
                 Assert.NotNull(Linha(painel, afastamento));
             }
+            // Limited to one record, a user permitted for a second company alone gets that company's pending row.
+            var eSocial = ((IServiceProvider)fabrica.GetType().GetField("_serviceProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fabrica)).GetRequiredService<IESocialService>();
+            using (var db = new EntitiesContext())
+            {
+                var outra = new Empresa { EmpresaId = db.Set<Empresa>().Max(e => e.EmpresaId) + 1, Nome = "OUTRA EMPRESA LTDA", Ativo = 1, GeraESocial = 1, TipoInscricaoId = 1,
+                    Cnpj = "11444777000161", MunicipioId = 1, ContadorId = 1 };
+                db.Add(outra);
+                db.SaveChanges();
+                var daOutra = db.Set<ESocialControle>().Find(NovaLinha());
+                daOutra.EmpresaId = outra.EmpresaId;
+                db.SaveChanges();
+                try
+                {
+                    var lista = eSocial.GetAllESocialFiltros("P", null, null, null, null, daOutra.TipoAmbiente, null, new[] { outra.EmpresaId }, 1);
+                    Assert.Equal(daOutra.ESocialControleId, Assert.Single(lista).ESocialControleId);
+                }
+                finally
+                {
+                    db.RemoveRange(daOutra, outra);
+                    db.SaveChanges();
+                }
+            }
         }
 
         [Fact]

@@ -78,6 +78,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
             && (periodoInicialDate != null ? (w.Periodo >= periodoInicialDate && w.Periodo <= periodoFinalDate) : true)
             && (w.Empresa.GeraESocial == 1 && w.Empresa.Ativo == 1)
             && w.TipoAmbiente == tipoAmbiente
+            && (listaEmpresasPermitidas.Count() <= 0 || listaEmpresasPermitidas.Contains(w.EmpresaId))
             && (chaveSecundaria != null ? w.ChaveSecundaria == chaveSecundaria : true)
             && (situacao.Equals("P") ? w.DataEnvio != null && (
                 w.DataRetorno != null || w.ProtocoloEnvio == null)
@@ -170,6 +171,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
         && (empresaId != null ? w.EmpresaId == empresaId : true)
             && (w.Empresa.GeraESocial == 1 && w.Empresa.Ativo == 1)
             && w.TipoAmbiente == tipoAmbiente
+            && (listaEmpresasPermitidas.Count() <= 0 || listaEmpresasPermitidas.Contains(w.EmpresaId))
             && (chaveSecundaria != null ? w.ChaveSecundaria == chaveSecundaria : true)
             && (tipoEvento != null ? w.TipoEventoId == tipoEvento : true)
             && (periodoInicialDate != null ? (w.Periodo >= periodoInicialDate && w.Periodo <= periodoFinalDate) : true),
@@ -246,16 +248,10 @@ namespace Drararel.VisualContab.Services.Sped.eSocial
                     retorno.Add(v);
                 }
             }
-            // contToRet stays a lazy filter over retorno, so every enumeration below yields the
-            // same instances. The labels set in the parallel loop are therefore kept in the
-            // returned list.
+            // contToRet holds the same instances as retorno, so every enumeration below yields
+            // them. The labels set in the parallel loop are therefore kept in the returned list.
+            // The company permission filter is part of both queries, before the limit.
             contToRet = retorno.ToList();
-            // The company permission filter runs after the database limit. The result can hold
-            // fewer than qtdRegistros records even when more permitted ones exist.
-            if (listaEmpresasPermitidas.Count() > 0)
-            {
-                contToRet = contToRet.Where(w => w.EmpresaId.In(listaEmpresasPermitidas));
-            }
 
             // Each lookup list is loaded only when at least one record needs it and stays null
             // otherwise. Each switch case below reads only the list loaded for its event type.
