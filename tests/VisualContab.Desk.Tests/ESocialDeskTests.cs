@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Drararel.VisualContab.DataAccess.Context;
 using Drararel.VisualContab.DomainModel.ControleAcesso;
@@ -383,6 +384,14 @@ namespace VisualContab.Desk.Tests
                 new DemonstrativoTomador { DemonstrativoEvento = salario, Tomador = tomador, Referencia = 18, Provento = 1800.25 },
                 new DemonstrativoEvento { DemonstrativoFolha = rescisao, Funcionario = demitido, EventoId = 1, Dia = rescisao.PeriodoFinal, Valor = 1500, Referencia = 15, Provento = 1500.75 });
             db.SaveChanges();
+            // Two agreements' difference statements of January and February 2024, for the active worker, refer to the March payslip.
+            bool tipoDissidio = db.Set<DemonstrativoTipo>().Find(5) == null;
+            if (tipoDissidio)
+                db.Add(new DemonstrativoTipo { DemonstrativoTipoId = 5, Descricao = "DISSÍDIO", Sigla = "DIS", TipoPagamento = 1 });
+            var diferencas = new[] { (1, "A"), (2, "B") }.Select(d => new DemonstrativoFolha { EmpresaId = 1, Apuracao = 1, PeriodoInicial = new DateTime(2024, d.Item1, 1),
+                PeriodoFinal = new DateTime(2024, d.Item1 + 1, 1).AddDays(-1), DemonstrativoTipoId = 5, DemonstrativoReferenciaId = folha.DemonstrativoFolhaId, Descricao = "DIFERENÇA " + d.Item2,
+                Dissidio = new Dissidio { Tipo = d.Item2, DataDissidio = new DateTime(2024, d.Item1 + 1, 1), Descricao = "ACORDO " + d.Item2 } }).ToArray();
+            db.AddRange(diferencas.Select(d => new DemonstrativoEvento { DemonstrativoFolha = d, Funcionario = ativo, EventoId = 1, Dia = d.PeriodoFinal, Valor = 100, Referencia = 30, Provento = 100 }));
             var baixa = new Demitido { EmpresaId = 1, FuncionarioId = demitido.FuncionarioId.Value, TrabalhadorId = demitido.TrabalhadorIdBanco, DataDemissao = new DateTime(2024, 4, 15),
                 DemissaoId = 2, PensaoAlimenticia = 0 }; // seeded: dismissal without just cause, eSocial code 02
             db.Add(baixa);
@@ -415,6 +424,10 @@ namespace VisualContab.Desk.Tests
                 Contem(linhas[0], "<cpfTrab>52998224725</cpfTrab>", "<dtAdm>2024-03-04</dtAdm>", "<matricula>PRE-0001</matricula>", "<CBOCargo>212405</CBOCargo>", "<vrSalFx>3500.50</vrSalFx>");
                 Contem(linhas[1], "<cpfTrab>39053344705</cpfTrab>", "<perApur>2024-03</perApur>", "<codLotacao>" + tomador.TomadorId + "</codLotacao>", "<matricula>MAT-ATIVO</matricula>",
                     "<ideTabRubr>1</ideTabRubr><qtdRubr>18.00</qtdRubr>", "<vrRubr>1800.25</vrRubr>");
+                // Each agreement holds only the period of its own statement.
+                Contem(linhas[1], "<tpAcConv>A</tpAcConv><dsc>ACORDO A</dsc><remunSuc>N</remunSuc><idePeriodo><perRef>2024-01</perRef>",
+                    "<tpAcConv>B</tpAcConv><dsc>ACORDO B</dsc><remunSuc>N</remunSuc><idePeriodo><perRef>2024-02</perRef>");
+                Assert.Equal(2, Regex.Matches(linhas[1].XmlEnvio, "<idePeriodo>").Count);
                 Contem(linhas[2], "<cpfBenef>39053344705</cpfBenef><infoPgto><dtPgto>2024-03-28</dtPgto>", "<vrLiq>1800.25</vrLiq>");
                 Contem(linhas[3], "<cpfTrab>11144477735</cpfTrab><matricula>MAT-DEMITIDO</matricula>", "<mtvDeslig>02</mtvDeslig><dtDeslig>2024-04-15</dtDeslig>",
                     "<ideDmDev>0001" + (funcionario + 1).ToString("00000") + db.Set<DemonstrativoTipo>().Find(3).Sigla + "</ideDmDev>", "<qtdRubr>15.00</qtdRubr>", "<vrRubr>1500.75</vrRubr>");
@@ -427,7 +440,11 @@ namespace VisualContab.Desk.Tests
             }
             finally
             {
+                db.RemoveRange(diferencas.Select(d => d.Dissidio));
+                db.RemoveRange(diferencas);
                 db.RemoveRange(baixa, folha, rescisao, ativo, demitido, tomador, preliminar, cbo);
+                if (tipoDissidio)
+                    db.Remove(db.Set<DemonstrativoTipo>().Find(5));
                 if (tipoRescisao)
                     db.Remove(db.Set<DemonstrativoTipo>().Find(3));
                 db.SaveChanges();

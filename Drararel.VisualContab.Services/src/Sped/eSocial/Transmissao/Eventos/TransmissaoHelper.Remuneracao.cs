@@ -141,9 +141,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                     adicao.Tipo = dissidio.Dissidio.Tipo;
                     adicao.RemunSuc = "N";
 
-                    // Only statements whose start period precedes the agreement's start date
+                    // Only this agreement's statements whose start period precedes its start date
                     // become retroactive periods under that agreement.
-                    foreach (var folha in referencias.Where(w => w.PeriodoInicial < dissidio.Dissidio.DataDissidio.Value))
+                    foreach (var folha in referencias.Where(w => w.DissidioId == dissidio.DissidioId && w.PeriodoInicial < dissidio.Dissidio.DataDissidio.Value))
                     {
                         var identificador = ObterLocalTrabalho(eSocialControle.Empresa);
                         var demonstrativoEventos = folhaService.GetEventosDemonstrativo(folha, trabalhador, true);
@@ -181,10 +181,9 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                         remuneracaoPeriodoApuracao.Matricula = trabalhador.MatriculaESocial;
                                         remuneracaoPeriodoApuracao.ItensRemuneracao = itensRemuneracao;
 
-                                        // Exposure data is attached for type "F" or category 738
-                                        // here. The current-period methods below also include 731
-                                        // and 734.
-                                        if (trabalhador.Tipo.Equals("F") || trabalhador.CategoriaESocialId == 738)
+                                        // Exposure data is attached for type "F" or categories 731,
+                                        // 734 and 738, as in the current-period methods below.
+                                        if (trabalhador.Tipo.Equals("F") || trabalhador.CategoriaESocialId.In(731, 734, 738))
                                         {
                                             remuneracaoPeriodoApuracao.InformacaoAgenteNocivo = new InformacaoAgenteNocivo()
                                             {
@@ -218,7 +217,7 @@ namespace Drararel.VisualContab.Services.Sped.eSocial.Transmissao.Eventos
                                     remuneracaoPeriodoApuracao.Matricula = trabalhador.MatriculaESocial;
                                     remuneracaoPeriodoApuracao.ItensRemuneracao = itensRemuneracao;
 
-                                    if (trabalhador.Tipo.Equals("F") || trabalhador.CategoriaESocialId == 738)
+                                    if (trabalhador.Tipo.Equals("F") || trabalhador.CategoriaESocialId.In(731, 734, 738))
                                     {
                                         remuneracaoPeriodoApuracao.InformacaoAgenteNocivo = new InformacaoAgenteNocivo()
                                         {
