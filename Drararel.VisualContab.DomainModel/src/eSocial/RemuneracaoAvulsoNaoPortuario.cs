@@ -32,29 +32,26 @@ namespace Drararel.VisualContab.DomainModel.eSocial
         [XmlElement(ElementName = "codLotacao", Order = 2)]
         public string CodigoLotacao { get; set; }
 
-        /// <summary>
-        /// The bases and discount below are int, so they carry no fractional cents.
-        /// </summary>
         [XmlElement(ElementName = "vrBcCp00", Order = 3)]
-        public int ValorBaseCalculoContribuicaoPrevidenciariaRemuneracao { get; set; }
+        public double ValorBaseCalculoContribuicaoPrevidenciariaRemuneracao { get; set; }
 
         [XmlElement(ElementName = "vrBcCp15", Order = 4)]
-        public int ValorBaseCalculoContribuicaoAdicional15 { get; set; }
+        public double ValorBaseCalculoContribuicaoAdicional15 { get; set; }
 
         [XmlElement(ElementName = "vrBcCp20", Order = 5)]
-        public int ValorBaseCalculoContribuicaoAdicional20 { get; set; }
+        public double ValorBaseCalculoContribuicaoAdicional20 { get; set; }
 
         [XmlElement(ElementName = "vrBcCp25", Order = 6)]
-        public int ValorBaseCalculoContribuicaoAdicional25 { get; set; }
+        public double ValorBaseCalculoContribuicaoAdicional25 { get; set; }
 
         [XmlElement(ElementName = "vrBcCp13", Order = 7)]
-        public int ValorBaseCalculoContribuicaoPrevidenciaria13 { get; set; }
+        public double ValorBaseCalculoContribuicaoPrevidenciaria13 { get; set; }
 
         [XmlElement(ElementName = "vrBcFgts", Order = 8)]
-        public int ValorBaseCalculoFgts { get; set; }
+        public double ValorBaseCalculoFgts { get; set; }
 
         [XmlElement(ElementName = "vrDescCP", Order = 9)]
-        public int ValorDescontoContribuicao { get; set; }
+        public double ValorDescontoContribuicao { get; set; }
 
     }
 }

@@ -8,10 +8,11 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
     /// XML de envio para o E-Social
     /// </summary>
     [Serializable]
+    [XmlRoot(ElementName = "eSocial", Namespace = "http://www.esocial.gov.br/schema/evt/evtCdBenPrRP/v02_05_00")]
     public class Xml_S2400
     {
         /// <summary>
-        /// Written as evtCdBenPrRP; no XmlRoot, so no eSocial namespace is applied.
+        /// Written as evtCdBenPrRP inside the eSocial root.
         /// </summary>
         [XmlElement(ElementName = "evtCdBenPrRP")]
         public EvtCdBenPrRP EvtCdBenPrRP { get; set; }
@@ -175,11 +176,8 @@ namespace Drararel.VisualContab.DomainModel.eSocial.S2400
             }
         }
 
-        /// <summary>
-        /// Benefit value is an int, so any cents are lost before serialization.
-        /// </summary>
         [XmlElement(ElementName = "vrBenef", Order = 4)]
-        public int VrBenef { get; set; }
+        public double VrBenef { get; set; }
 
         [XmlElement(ElementName = "infoPenMorte", Order = 5)]
         public InfoPenMorte InfoPenMorte { get; set; }
