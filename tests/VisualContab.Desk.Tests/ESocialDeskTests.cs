@@ -36,6 +36,8 @@ namespace VisualContab.Desk.Tests
     {
         static readonly IFormFactory fabrica = (IFormFactory)typeof(FormLogin).Assembly
             .GetType("Drararel.VisualContab.eSocial.Program").GetMethod("CompositionRoot", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        /// <summary>The services the desk's FormFactory hands its forms.</summary>
+        static readonly IServiceProvider servicos = (IServiceProvider)fabrica.GetType().GetField("_serviceProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fabrica);
         readonly List<int> linhas = new List<int>();
 
         [Fact]
@@ -89,7 +91,7 @@ namespace VisualContab.Desk.Tests
                 Assert.NotNull(Linha(painel, afastamento));
             }
             // Limited to one record, a user permitted for a second company alone gets that company's pending row.
-            var eSocial = ((IServiceProvider)fabrica.GetType().GetField("_serviceProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fabrica)).GetRequiredService<IESocialService>();
+            var eSocial = servicos.GetRequiredService<IESocialService>();
             using (var db = new EntitiesContext())
             {
                 var outra = new Empresa { EmpresaId = db.Set<Empresa>().Max(e => e.EmpresaId) + 1, Nome = "OUTRA EMPRESA LTDA", Ativo = 1, GeraESocial = 1, TipoInscricaoId = 1,
@@ -131,7 +133,6 @@ namespace VisualContab.Desk.Tests
         {
             int id = NovaLinha();
             // The lot is posted by the desk's own sender (as Enviar does), so the row waits for its return.
-            var servicos = (IServiceProvider)fabrica.GetType().GetField("_serviceProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fabrica);
             var eSocial = servicos.GetRequiredService<IESocialService>();
             FactoryTransmissao.GetTransmissao(1, eSocial, servicos.GetRequiredService<IGeralService>(), servicos.GetRequiredService<IFolhaPagamentoService>(),
                 servicos.GetRequiredService<IEscritaFiscalService>(), servicos.GetRequiredService<IControleService>(), servicos.GetRequiredService<IExameToxicologicoService>())
